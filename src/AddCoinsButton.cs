@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class AddCoinsButton:MonoBehaviour
+{
+	
+	void Start()
+	{
+	}
+	
+	void Update()
+	{
+	}
+	
+	void OnClick()
+	{
+		MessageWindow.GetInstance().PurchaseDiamonds();
+	}
+	
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class GameOverPlayAgainButton : MonoBehaviour
+{
+    // Use this for initialization
+    void Start ()
+    {
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+	
+	}
+
+    void OnClick()
+    {
+        MessageWindow.GetInstance().CloseDialog();
+        UIManager.GetInstance().ShowView(2);
+
+    }
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class HelpBackButton : MonoBehaviour {
+
+	void OnClick()
+	{
+	}
+}

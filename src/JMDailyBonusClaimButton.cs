@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class JMDailyBonusClaimButton : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class JMEmailPurchaseIssueButton : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void OnClick()
+	{
+	}
+}

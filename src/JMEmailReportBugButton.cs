@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class JMEmailReportBugButton : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void OnClick()
+	{
+	}
+}

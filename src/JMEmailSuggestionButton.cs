@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class JMEmailSuggestionButton : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void OnClick()
+	{
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class JMPurchaseCBuyButton : MonoBehaviour
+{
+	public JMPurchaseCoinsWindow purchaseWindow;
+
+	private void Start()
+	{
+	}
+
+	private void OnClick()
+	{
+		MusicManager.GetInstance().PlayButtonClickSound();
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class LocalScoresButton : MonoBehaviour
+{
+    #region member
+    #endregion
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+	
+    // Update is called once per frame
+    void Update()
+    {
+	
+    }
+
+    #region callback handle
+    void OnClick()
+    {
+        LocalLeaderBoardPanel.GetInstance().ConstructLeaderBoard();
+    }
+    #endregion
+}

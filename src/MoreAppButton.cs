@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class MoreAppButton : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+	#region callback handle
+
+	void OnClick()
+    {
+        UIManager.GetInstance().ShowView(10);
+    }
+
+	#endregion
+}

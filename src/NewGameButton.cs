@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class NewGameButton : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    #region callback handle
+
+    void OnClick()
+    {
+        if (UserManager.GetInstance().Corns < BoostPanel.GetInstance().TotalPrice)
+        {
+            MessageWindow.GetInstance().ShowWarning("Not enough coins. Click \"+\" to get more.");
+            return;
+        }
+
+        UIManager.GetInstance().NewGameFlag = true;
+        UIManager.GetInstance().ShowView(2);
+        UserManager.GetInstance().UseCorns(BoostPanel.GetInstance().TotalPrice);
+    }
+    #endregion
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class OptionsBackButton : MonoBehaviour {
+	
+	void OnClick(){
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class OptionsButton : MonoBehaviour
+{
+	#region callback handle
+	void OnClick()
+	{
+	}
+	#endregion
+}

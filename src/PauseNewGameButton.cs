@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class PauseNewGameButton:MonoBehaviour
+{
+
+	void Start()
+	{
+	}
+	
+	void Update()
+	{	
+		
+	}
+	
+
+	private	void OnClick()
+	{
+		if (UserManager.GetInstance().Stage==1)
+		{
+			GameView.GetInstance().RestartLevel();
+			return;
+		}
+		
+		if (UserManager.GetInstance().Corns<UserManager.GetInstance().CONTINUE_COST_CORNS)
+		{
+			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough gold corns!!! get more???",5);
+			return;
+		}
+		
+		GameView.GetInstance().RestartLevel();
+		MusicManager.GetInstance().PlaySE(19,100,2);
+		
+		UserManager.GetInstance().UseCorns(UserManager.GetInstance().CONTINUE_COST_CORNS);
+	}
+
+}

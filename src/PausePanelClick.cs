@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class PausePanelClick:MonoBehaviour
+{
+
+	void Start()
+	{
+	}
+	
+	void Update()
+	{	
+		
+	}
+	
+
+	private	void OnClick()
+	{
+		GameView.GetInstance().GameResume();
+	}
+
+}

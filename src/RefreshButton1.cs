@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class RefreshButton1:MonoBehaviour
+{
+
+	void Start()
+	{
+	}
+	
+	void Update()
+	{	
+		
+	}
+	
+
+	
+	
+	
+	private	void OnClick()
+	{
+		if (UserManager.GetInstance().Corns<UserManager.GetInstance().REFRESH_COST_CORNS)
+		{
+			MessageWindow.GetInstance().CloseDialog();
+			
+			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough lives!!! get more???",5);
+			
+			return;
+		}
+	
+		UserManager.GetInstance().UseCorns(UserManager.GetInstance().REFRESH_COST_CORNS);
+		
+		GameEngine.GetInstance().GameReinit();
+	}
+
+}

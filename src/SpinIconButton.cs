@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class SpinIconButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnClick()
+	{
+		MusicManager.GetInstance().PlayButtonClickSound();
+		MessageWindow.GetInstance().ShowMiikWindow();
+	}
+}

@@ -1,0 +1,76 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class SpriteScaleInDownOut : MonoBehaviour {
+
+	public const int STATE_IN = 1;
+	public const int STATE_LAST = 2;
+	public const int STATE_OUT = 3;
+	
+	private UISprite _sprite;
+	
+	public float startAlpha = 0.2f;
+	
+	public float alphaStep = 0.1f;
+	
+	private float inTime = 0.333f;
+	
+	private float lastTime = 0.6f;
+	
+	public float outAlphaStep = 0.06f;
+	
+	public float outYStep = 0.4f;
+	
+	public int ORIG_ALPHA_W = 100;
+	public int ORIG_ALPHA_H = 100;
+	// Use this for initialization
+	
+	private int currentState = STATE_IN;
+
+	void Start () {
+		
+		_sprite = this.GetComponent(typeof(UISprite)) as UISprite;
+		
+		_sprite.alpha = startAlpha;
+		
+		_sprite.transform.localScale = new Vector3(0.05f, 0.05f, 1);
+		
+		iTween.ScaleTo(_sprite.gameObject, iTween.Hash("scale", new Vector3(ORIG_ALPHA_W, ORIG_ALPHA_H, 1), "time", inTime, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
+		
+		StartCoroutine("ProcessCo");
+	}
+	
+	IEnumerator ProcessCo(){
+		currentState = STATE_IN;
+		yield return new WaitForSeconds(inTime);
+		currentState = STATE_LAST;
+		yield return new WaitForSeconds(lastTime);
+		currentState = STATE_OUT;			
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		switch(currentState){
+			case STATE_IN:
+				if(_sprite.alpha <= 1){
+					float alphastep = alphaStep;
+					_sprite.alpha += alphastep;
+				}
+				break;
+			case STATE_LAST:
+				if(_sprite.alpha <= 1){
+					float alphastep = alphaStep;
+					_sprite.alpha += alphastep;
+				}
+				break;
+			case STATE_OUT:
+				_sprite.transform.localPosition = new Vector3(_sprite.transform.localPosition.x, _sprite.transform.localPosition.y - 1, _sprite.transform.localPosition.z);
+				_sprite.alpha -= outAlphaStep;
+				if(_sprite.alpha <= 0){
+					GameObject.Destroy(gameObject);
+				}
+				break;
+		}
+	}
+}

@@ -1,0 +1,100 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class SpriteUpInDownOut1 : MonoBehaviour {
+
+	public const int STATE_IN = 1;
+	public const int STATE_LAST = 2;
+	public const int STATE_OUT = 3;
+	
+	private Vector3 origPos;
+	
+	private string spriteName;
+	
+	private int depth;
+	
+	private UISprite _sprite;
+	
+	public float startAlpha = 0.05f;
+	
+	public float alphaStep = 0.05f;
+	
+	private  float inTime = 0.8f;
+	
+	private  float lastTime = 1;
+	
+	public float outAlphaStep = 0.06f;
+	
+	public float outYStep = 0.5f;
+	
+	// Use this for initialization
+	
+	private int currentState = STATE_IN;
+	
+	private int inYOffsetStarPos = 400;
+
+	void Start () {
+		
+		_sprite = this.GetComponent(typeof(UISprite)) as UISprite;
+		
+		_sprite.spriteName = SpriteName;
+		
+		_sprite.depth = Depth;
+		
+		_sprite.MakePixelPerfect();
+		
+		_sprite.alpha = startAlpha;
+		
+		origPos = _sprite.transform.localPosition;
+		
+		_sprite.transform.localPosition = new Vector3( origPos.x, origPos.y + inYOffsetStarPos, origPos.z);
+	
+		iTween.MoveTo(_sprite.gameObject, iTween.Hash("position", origPos, "time", inTime, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
+		
+		StartCoroutine("ProcessCo");
+	}
+	
+	public float InTime{set{inTime = value;}}
+	
+	public float LastTime {set{lastTime = value;}}
+	
+	public int InYOffsetPos{get{return inYOffsetStarPos;} set{inYOffsetStarPos = value;}}
+	
+	public string SpriteName{get{return spriteName;}set{spriteName = value;}}
+	
+	public int Depth{get{return depth;}set{depth = value;}}
+	
+	IEnumerator ProcessCo(){
+		currentState = STATE_IN;
+		yield return new WaitForSeconds(inTime);
+		currentState = STATE_LAST;
+		yield return new WaitForSeconds(lastTime);
+		currentState = STATE_OUT;			
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		switch(currentState){
+			case STATE_IN:
+				if(_sprite.alpha <= 1){
+					float alphastep = alphaStep;
+					_sprite.alpha += alphastep;
+				}
+				break;
+			case STATE_LAST:
+				if(_sprite.alpha <= 1){
+					float alphastep = alphaStep;
+					_sprite.alpha += alphastep;
+				}
+				break;
+			case STATE_OUT:
+				_sprite.transform.localPosition = new Vector3(_sprite.transform.localPosition.x, _sprite.transform.localPosition.y - 1, _sprite.transform.localPosition.z);
+				_sprite.alpha -= outAlphaStep;
+				if(_sprite.alpha <= 0){
+					GameObject.Destroy(gameObject);
+				}
+				break;
+		}
+	}
+}

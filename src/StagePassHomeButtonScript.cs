@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class StagePassHomeButtonScript : MonoBehaviour
+{
+	#region member
+	#endregion
+	// Use this for initialization
+	void Start()
+	{
+
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+
+	}
+
+	#region callback handle
+	void OnClick()
+	{
+        MusicManager.GetInstance().PlayButtonClickSound();
+
+		MainView.GetInstance().HideStageView();
+        FacebookLeaderboardPannel.GetInstance().HideWindow();
+        MainView.GetInstance().HideStagePassView();
+	}
+	#endregion
+}
