@@ -60,6 +60,13 @@ public class GameCenterConnection : MonoBehaviour {
 		-Leaderboards-
 	**/
 	public void ReportScore(string leaderboardId, long score) {
+		_leaderBoardID = leaderboardId ;
+		_score = score ;
+		if(Social.localUser.authenticated) {
+			Social.ReportScore(score, leaderboardId, HandleScoreReported) ;
+		} else {
+			Social.localUser.Authenticate(HandleAuthenticatedReportScore) ;
+		}
 	}
 
 	// This function gets called when Authenticate completes
@@ -85,5 +92,10 @@ public class GameCenterConnection : MonoBehaviour {
 	
 	// Display the default leaderboard 
 	public void ShowLeaderboard () {
+		if(Social.localUser.authenticated) {
+			Social.ShowLeaderboardUI();
+		} else {
+			Social.localUser.Authenticate(HandleAuthenticatedShowLeaderboard);
+		}
 	}
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Diagnostics;
 using Debug = UnityEngine.Debug;
 using System;
-using MySelf.Model;
 
 public partial class GameEngine : MonoBehaviour {
 

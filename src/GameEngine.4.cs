@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Bingo;
-using Bingo.BingInput;
 
 //every row has same count cube;
 public partial class GameEngine : MonoBehaviour

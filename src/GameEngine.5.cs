@@ -116,7 +116,7 @@ public partial class GameEngine : MonoBehaviour
 	public void InvokeMagicBoosterAt(int boostIndex, int xCo, int yCo, int targetType = 0)
 	{
 		GameObject powerPiece;
-		KingBoosterPowerPieceScript powerScript;
+		SuperPowerScript powerScript;
 		Props3PowerScript props3PowerScript;
 		Props4PowerScript props4PowerScript;
 		Vector3 v3Dis;
@@ -236,7 +236,7 @@ public partial class GameEngine : MonoBehaviour
 						powerPiece.transform.Rotate(new Vector3(0, 0, 1), Mathf.Atan(v3Dis.y/ v3Dis.x) * 180 / Mathf.PI - 180);
 
 					
-					powerScript = powerPiece.GetComponent(typeof(KingBoosterPowerPieceScript)) as KingBoosterPowerPieceScript;
+					powerScript = powerPiece.GetComponent(typeof(SuperPowerScript)) as SuperPowerScript;
 					powerScript.TargetPos = GetCubePosition(i, j);
 					powerScript.PowerFlag = (int)SpecialEffectCubes.SPECIAL_EFFECT_CUBE_CROSS3X3_USE_PROPS;
 					powerScript.CubeObj = _cubeData[i, j]; 

@@ -1055,7 +1055,7 @@ public partial class GameEngine : MonoBehaviour
                 {
                     if (!gameCube.MatchRowFlag || !gameCube.MatchColumFlag)
                     {
-                        InvokeFishPowerCrossAt(gameCube.GetCOX(), gameCube.GetCOY());
+                        InvokeFishPowerCrossAt(gameCube.GetCOX(), gameCube.GetCOY(), 0, 0, 0, 0, 0, 0, 0, 0);
                     }
                 }
             }

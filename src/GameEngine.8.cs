@@ -293,7 +293,7 @@ public partial class GameEngine : MonoBehaviour
 										go.transform.Rotate(new Vector3(0,0,1), Mathf.Atan(delta.y / delta.x) * 180 / Mathf.PI - 180);
 									}
 				
-									KingBoosterPowerPieceScript kbpps = go.GetComponent(typeof(KingBoosterPowerPieceScript)) as KingBoosterPowerPieceScript;
+									SuperPowerScript kbpps = go.GetComponent(typeof(SuperPowerScript)) as SuperPowerScript;
 									kbpps.TargetPos = GetCubePosition(m, n) ;
 									kbpps.PowerFlag = 6;
 									kbpps.CubeObj = _cubeData[m, n];

@@ -134,10 +134,10 @@ public class HeroVO
         set { this.detail = value; }
     }
 
-    public int LifeBase
+    public float LifeBase
     {
         get { return this.lifeBase; }
-        set { this.lifeBase = value; }
+        set { this.lifeBase = (int)value; }
     }
 
     public int GetLifeCount(int level)
@@ -166,10 +166,10 @@ public class HeroVO
       	return "No";
     }
 
-    public int LifeFactor
+    public float LifeFactor
     {
         get { return this.lifeFactor; }
-        set { this.lifeFactor = value; }
+        set { this.lifeFactor = (int)value; }
     }
 
     public int LifeFactorLevel
@@ -178,10 +178,10 @@ public class HeroVO
         set { this.lifeFactorLevel = value; }
     }
 
-    public int AttackRangeMin
+    public float AttackRangeMin
     {
         get { return this.attackRangeMin; }
-        set { this.attackRangeMin = value; }
+        set { this.attackRangeMin = (int)value; }
     }
 
     public int GetAttackMin(int level)

@@ -8,5 +8,6 @@ public class JMEmailPurchaseIssueButton : MonoBehaviour
 
 	private void OnClick()
 	{
+		Application.OpenURL("mailto:?subject=Purchase%20Issue");
 	}
 }

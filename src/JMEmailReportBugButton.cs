@@ -8,5 +8,6 @@ public class JMEmailReportBugButton : MonoBehaviour
 
 	private void OnClick()
 	{
+		Application.OpenURL("mailto:?subject=Report%20Bug");
 	}
 }

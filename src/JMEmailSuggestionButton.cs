@@ -8,5 +8,6 @@ public class JMEmailSuggestionButton : MonoBehaviour
 
 	private void OnClick()
 	{
+		Application.OpenURL("mailto:?subject=Suggestion");
 	}
 }

@@ -45,6 +45,11 @@ public class MusicManager : MonoBehaviour {
 	public const int SE_CLIP_SELECT_9 = 39;
 
     public const int SE_CLIP_BOSS_HIT = 40;
+	public enum SE_HISTORY { SE_ADD_BOOSTER1 = SE_CLIP_USE_CORNS }
+
+	//SE sources (the third argument of PlaySE)
+	public const int ID_SE_CH_1 = 1;
+	public const int SE_PRIO_MENU = 2;
 
 	
 	//MUSIC CONFIGS

@@ -24,7 +24,7 @@ public class PauseRestartButton : MonoBehaviour {
 		StageTargetObj.GetInstance().UpdateTarget();
 		
 		
-		UIManager.GetInstance().ShowView(UIManager.UIView.VIEW_STAGE);
+		UIManager.GetInstance().ShowView(13);
 		
 		AdBannerManager.GetInstance().ShowInterstitialAD();
 	}

@@ -69,7 +69,7 @@ public class StageTargetObj : MonoBehaviour {
 		GameObject gatherItemObj;
 		switch(StageManager.GetInstance().StageMode)
 		{
-		case StageManager.MODE_SCORE:
+		case StageManager.STAGE_MODE_SCORE:
 			//内容转换
 			targetScoreObj.transform.localPosition = new Vector3(0,0,0);
 			targetScoreLabel.text = "Get score : "+ StageManager.GetInstance().TargetScore;
@@ -77,14 +77,14 @@ public class StageTargetObj : MonoBehaviour {
 			if(StageManager.GetInstance().StageMoves>0)
 				targetScoreLabel.text += "\nYou have "+StageManager.GetInstance().StageMoves+" moves";
 			break;
-		case StageManager.MODE_MUD:
+		case StageManager.STAGE_MODE_MUD_CLEAR:
 			//清理泥巴
 			targetMudObj.transform.localPosition = new Vector3(0,0,0);
 			targetMudLabel.text = "Clear all this mud"; 
 			if(StageManager.GetInstance().StageMoves>0)
 				targetMudLabel.text += "\nYou have "+StageManager.GetInstance().StageMoves+" moves";
 			break;
-		case StageManager.MODE_GATHER:
+		case StageManager.STAGE_MODE_GATHER:
 			//收集水果
 			targetGatherObj.transform.localPosition = new Vector3(0,0,0);
 			int enableGatherTarget = 0;
@@ -124,42 +124,42 @@ public class StageTargetObj : MonoBehaviour {
 				break;
 			}
 			break;
-		case StageManager.MODE_FIND_DIAMOND:
+		case StageManager.STAGE_MODE_DIAMOND:
 			//收集钻石
 			targetDiamondObj.transform.localPosition = new Vector3(0,0,0);
 			targetDiamondLabel.text = "Bring "+StageManager.GetInstance().TargetDiamondNum+" keys to the bottom.";
 			if(StageManager.GetInstance().StageMoves>0)
 				targetDiamondLabel.text += "\nYou have "+StageManager.GetInstance().StageMoves+" moves";
 			break;
-		case StageManager.MODE_MUSHROOM_RECAPTURE:
+		case StageManager.STAGE_MODE_MUSHROOM:
 			//消灭蘑菇
 			targetMushroomObj.transform.localPosition = new Vector3(0,0,0);
 			targetMushroomLabel.text = "Clear all mushrooms";
 			if(StageManager.GetInstance().StageMoves>0)
 				targetMushroomLabel.text += "\nYou have "+StageManager.GetInstance().StageMoves+" moves";
 			break;
-		case StageManager.MODE_MONSTER:
+		case StageManager.STAGE_MODE_ENEMY:
 			//消灭敌对目标
 			targetEnemyObj.transform.localPosition = new Vector3(0,0,0);
 			targetEnemyLabel.text = "Clear all enemies";
 			if(StageManager.GetInstance().StageMoves>0)
 				targetEnemyLabel.text += "\nYou have "+StageManager.GetInstance().StageMoves+" moves";
 			break;
-		case StageManager.MODE_EGG:
+		case StageManager.STAGE_MODE_EGG:
 			//奇异鸟关
 			targetEggObj.transform.localPosition = new Vector3(0,0,0);
 			targetEggLabel.text = "Birth your birds";
 			if(StageManager.GetInstance().StageMoves>0)
 				targetEggLabel.text += "\nYou have "+StageManager.GetInstance().StageMoves+" moves";
 			break;
-		case StageManager.MODE_FLOWER:
+		case StageManager.STAGE_MODE_FLOWER:
 			//种花
 			targetFlowerObj.transform.localPosition = new Vector3(0,0,0);
 			targetFlowerLabel.text = "Grow your flowers";
 			if(StageManager.GetInstance().StageMoves>0)
 				targetFlowerLabel.text += "\nYou have "+StageManager.GetInstance().StageMoves+" moves";
 			break;
-		case StageManager.MODE_PIG:
+		case StageManager.STAGE_MODE_PIG:
 			//抓小猪
 			targetPigObj.transform.localPosition = new Vector3(0,0,0);
 			targetPigLabel.text = "Catch pigs";
@@ -167,12 +167,12 @@ public class StageTargetObj : MonoBehaviour {
 				targetPigLabel.text += "\nYou have "+StageManager.GetInstance().StageMoves+" moves";
 			break;
 			
-		case StageManager.MODE_BOSS:
+		case StageManager.STAGE_MODE_BOSS:
 			//Boss关
 			targetBossObj.transform.localPosition = new Vector3(0,0,0);
 			break;
 			
-		case StageManager.MODE_RESCUE_UNDER_CAPTURE:
+		case StageManager.STAGE_MODE_RESCUE:
 			//解除封困
 			targetRescueObj.transform.localPosition = new Vector3(0,0,0);
 			//内容转换
@@ -180,7 +180,7 @@ public class StageTargetObj : MonoBehaviour {
 			if(StageManager.GetInstance().StageMoves>0)
 				targetRescueLabel.text += "\nYou have "+StageManager.GetInstance().StageMoves+" moves";
 			break;
-		case StageManager.MODE_RESCUE_FROM_MUD:
+		case StageManager.STAGE_MODE_RESCUE_FROM_MUD:
 			//解救泥巴附近的水果
 			targetFromMudRescueObj.transform.localPosition = new Vector3(0,0,0);
 			//内容转换
@@ -188,7 +188,7 @@ public class StageTargetObj : MonoBehaviour {
 			if(StageManager.GetInstance().StageMoves>0)
 				targetFromMudRescueLabel.text += "\nYou have "+StageManager.GetInstance().StageMoves+" moves";
 			break;
-		case StageManager.MODE_COLOR_SEQUENCE:
+		case StageManager.STAGE_MODE_COLOR_SQE:
 			//颜色排序游戏
 			targetColorSeqObj.transform.localPosition = new Vector3(0,0,0);
 			//内容转换

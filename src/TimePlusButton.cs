@@ -22,7 +22,7 @@ public class TimePlusButton : MonoBehaviour {
 		if(UserManager.GetInstance().Corns<UserManager.GetInstance().TIMEPLUS_COST_CORNS)
 		{
 			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough gold corns!!! get more???",
-			MessageWindow.REASON_NOT_ENOUGH_CORNS_INGAME_SWAP);
+			5);
 			return;
 		}
 		GameEngine.GetInstance().AddTime(60);

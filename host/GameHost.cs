@@ -1,0 +1,134 @@
+// The host: does Unity's part. It builds the scene, runs frames, and plays the player's commands.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+public class GameHost
+{
+	readonly TextWriter output;
+	readonly string dataDir;
+	public bool Ended { get; private set; }
+
+	public GameHost(TextWriter output, string dataDir = null)
+	{
+		this.output = output;
+		this.dataDir = dataDir ?? Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? "GameData";
+	}
+
+	public void Start()
+	{
+		Engine.Reset();
+		Application.output = output;
+		Console.SetOut(output);
+		Application.quitRequested = false;
+		PlayerPrefs.Load(dataDir);
+		string seed = Environment.GetEnvironmentVariable("GAME_SEED");
+		if (seed != null) UnityEngine.Random.seed = int.Parse(seed);
+		Engine.Loading = true;
+		Scene.Build();
+		Engine.EndLoad();
+		Frame();
+	}
+
+	public void Stop() { PlayerPrefs.Save(); }
+
+	public void Frame()
+	{
+		Engine.Frame();
+		if (Application.quitRequested) Ended = true;
+	}
+
+	public void Wait(float seconds)
+	{
+		for (int i = (int)Math.Round(seconds * 60); i > 0 && !Ended; i--) Frame();
+	}
+
+	public void Run(string line)
+	{
+		string[] words = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#")) return;
+		string rest = words.Length > 1 ? words[1] : null;
+		switch (words[0])
+		{
+			case "click":
+				GameObject target = rest == null ? null : FindActive(rest);
+				if (target == null) { output.WriteLine("no active object " + rest); return; }
+				Click(target);
+				break;
+			case "drag":
+			case "tap":
+				int[] cells = Array.ConvertAll(words, w => int.TryParse(w, out int n) ? n : 0);
+				if (!Board.Touch(words[0] == "tap", cells[1..], output)) return;
+				break;
+			case "key":
+				if (rest != "escape") { output.WriteLine("unknown key " + rest); return; }
+				Input.Press(KeyCode.Escape);
+				Frame();
+				break;
+			case "wait":
+				Wait(float.Parse(rest ?? "1", CultureInfo.InvariantCulture));
+				return;
+			case "show":
+				Show(rest);
+				return;
+			case "board":
+				Board.Print(output);
+				return;
+			case "quit":
+				Ended = true;
+				return;
+			default:
+				output.WriteLine("unknown command " + words[0]);
+				return;
+		}
+		Frame();
+	}
+
+	public static void Click(GameObject target)
+	{
+		target.SendMessage("OnPress", true);
+		target.SendMessage("OnPress", false);
+		target.SendMessage("OnClick");
+	}
+
+	// NAME or NAME#k: the k-th active object of that name (from 1).
+	public static GameObject FindActive(string name)
+	{
+		int k = 1, hash = name.LastIndexOf('#');
+		if (hash > 0) { k = int.Parse(name.Substring(hash + 1)); name = name.Substring(0, hash); }
+		foreach (GameObject go in Engine.Objects)
+			if (go.name == name && go.activeInHierarchy && --k == 0) return go;
+		return null;
+	}
+
+	public static string PathOf(Transform t)
+	{
+		return t.parent == null ? t.gameObject.name : PathOf(t.parent) + "/" + t.gameObject.name;
+	}
+
+	// Stands in for the screen: the active labels and sprites (under NAME), with their text or sprite name.
+	public void Show(string name)
+	{
+		GameObject under = name == null ? null : FindActive(name);
+		if (name != null && under == null) { output.WriteLine("no active object " + name); return; }
+		StringBuilder text = new StringBuilder();
+		foreach (GameObject go in Engine.Objects)
+		{
+			if (!go.activeInHierarchy || (under != null && !Below(go.transform, under.transform))) continue;
+			UILabel label = go.GetComponent(typeof(UILabel)) as UILabel;
+			UISprite sprite = go.GetComponent(typeof(UISprite)) as UISprite;
+			if (label != null) text.AppendLine(PathOf(go.transform) + ": \"" + label.text + "\"");
+			else if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) text.AppendLine(PathOf(go.transform) + ": [" + sprite.spriteName + "]");
+		}
+		output.Write(text.ToString());
+	}
+
+	static bool Below(Transform t, Transform root)
+	{
+		for (; t != null; t = t.parent) if (t == root) return true;
+		return false;
+	}
+}

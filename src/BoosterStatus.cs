@@ -1,0 +1,8 @@
+public enum BoosterStatus
+{
+	MIX_ONE_ITEM_WITH_ITEM1 = 1,
+	MIX_TWO_ITEMS = 2,
+	MIX_THREE_ITEMS = 3,
+	MIX_FOUR_ITEM = 4,
+	MIX_FIVE_ITEM = 5
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class BossAttackBulletScript : MonoBehaviour {
+
+	private const float TWEEN_TIME = 0.6f;
+
+	private int _bulletType;
+	private GameCube _targetCube;
+
+	public void SetBulletType(int t) {
+		_bulletType = t;
+	}
+
+	public void SetTargetCube(GameCube g) {
+		_targetCube = g;
+	}
+
+	void Start () {
+		GameEngine.GetInstance().FlyingBossBullet++;
+		iTween.MoveTo(gameObject, iTween.Hash("position", _targetCube.transform.localPosition, "time", TWEEN_TIME, "islocal", true, "easetype", iTween.EaseType.linear, "onComplete", "MoveTweenCompleteHandle", "onCompleteTarget", gameObject));
+	}
+
+	void MoveTweenCompleteHandle() {
+		GameEngine.GetInstance().FlyingBossBullet--;
+		Destroy(gameObject);
+		if (_targetCube != null && !_targetCube.IsDestroying()) {
+			_targetCube.SetCubeType(_bulletType, false);
+			GameEngine.GetInstance().NotifyCubeTypeChanged(_targetCube.GetCOX(), _targetCube.GetCOY(), _bulletType);
+		}
+	}
+}

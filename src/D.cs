@@ -1,0 +1,4 @@
+public class D
+{
+	public const int IS_INITILIZING = 1;
+}

@@ -1,0 +1,4 @@
+public class GameCubeType
+{
+	public const int BUG = 2;
+}

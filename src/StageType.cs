@@ -1,0 +1,5 @@
+public enum StageType
+{
+	STAGE_TYPE_STONE = StageManager.STAGE_MODE_RESCUE,
+	STAGE_TYPE_MUD = StageManager.STAGE_MODE_RESCUE_FROM_MUD
+}

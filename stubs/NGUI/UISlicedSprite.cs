@@ -1,0 +1,2 @@
+// Stand-in for NGUI's UISlicedSprite.
+public class UISlicedSprite : UISprite { }

@@ -1,0 +1,43 @@
+// Plays the game through the host as a player would: commands in, the host's output back; a fresh data folder a game.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Player
+{
+	public readonly string DataDir;
+	readonly StringWriter output = new StringWriter();
+	public GameHost Host { get; private set; }
+
+	public Player(string dataDir = null)
+	{
+		DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		Host = new GameHost(output, DataDir);
+		Host.Start();
+	}
+
+	// Runs the commands and returns what the host printed meanwhile.
+	public string Run(params string[] commands)
+	{
+		int start = output.GetStringBuilder().Length;
+		foreach (string c in commands) Host.Run(c);
+		return output.ToString().Substring(start);
+	}
+
+	// Quits and starts the game again on the same data.
+	public Player Restart()
+	{
+		Run("quit");
+		Host.Stop();
+		return new Player(DataDir);
+	}
+
+	public static T Find<T>(string name = null) where T : Component
+	{
+		GameObject go = GameHost.FindActive(name ?? typeof(T).Name);
+		return go == null ? null : go.GetComponent(typeof(T)) as T;
+	}
+}
