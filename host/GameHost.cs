@@ -117,13 +117,20 @@ public class GameHost
 		StringBuilder text = new StringBuilder();
 		foreach (GameObject go in Engine.Objects)
 		{
-			if (!go.activeInHierarchy || (under != null && !Below(go.transform, under.transform))) continue;
+			if (!go.activeInHierarchy || !OnScreen(go.transform) || (under != null && !Below(go.transform, under.transform))) continue;
 			UILabel label = go.GetComponent(typeof(UILabel)) as UILabel;
 			UISprite sprite = go.GetComponent(typeof(UISprite)) as UISprite;
 			if (label != null) text.AppendLine(PathOf(go.transform) + ": \"" + label.text + "\"");
 			else if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) text.AppendLine(PathOf(go.transform) + ": [" + sprite.spriteName + "]");
 		}
 		output.Write(text.ToString());
+	}
+
+	// On the screen (640 x 960 around the UI root's centre), not slid away.
+	static bool OnScreen(Transform t)
+	{
+		Vector3 p = t.position - Scene.Root.transform.position;
+		return Math.Abs(p.x) < 640 && Math.Abs(p.y) < 960;
 	}
 
 	static bool Below(Transform t, Transform root)

@@ -5,9 +5,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
-public static class Scene
+public static partial class Scene
 {
 	// The outside code's own MonoBehaviours (stand-ins), which are not game scripts.
 	static readonly HashSet<string> outside = new HashSet<string> {
@@ -27,24 +28,75 @@ public static class Scene
 			&& !t.IsAbstract && !outside.Contains(t.Name)).OrderBy(t => t.Name, StringComparer.Ordinal).ToArray();
 	}
 
+	// The screens: a root object for each, shown by UIManager.ShowView(id); ids 1 and 13 are both the map.
+	static readonly (string root, int[] ids)[] views = {
+		("MapView", new[] { 1, 13 }), ("BoardView", new[] { 2 }), ("AboutView", new[] { 3 }), ("BoostView", new[] { 4 }),
+		("ShopView", new[] { 5 }), ("GlobalScoresView", new[] { 9 }), ("MoreAppsView", new[] { 10 }), ("GameOverScoresView", new[] { 11 }) };
+
+	// Where a script's object sits below the UI root, when not right below it.
+	static readonly Dictionary<string, string> places = new Dictionary<string, string>();
+
+	// Scripts that only live on prefabs, or that the scene holds in another shape (built by an area below).
+	static readonly HashSet<string> notStandalone = new HashSet<string> { "FishScript" };
+
+	// Each area of the game adds its places and hand-made objects.
+	static partial void PlaceMap(Dictionary<string, string> places, HashSet<string> notStandalone);
+	static partial void BuildMap();
+	static partial void PlaceBoard(Dictionary<string, string> places, HashSet<string> notStandalone);
+	static partial void BuildBoard();
+	static partial void PlaceShops(Dictionary<string, string> places, HashSet<string> notStandalone);
+	static partial void BuildShops();
+	static partial void PlaceBonus(Dictionary<string, string> places, HashSet<string> notStandalone);
+	static partial void BuildBonus();
+	static partial void PlaceSocial(Dictionary<string, string> places, HashSet<string> notStandalone);
+	static partial void BuildSocial();
+
 	public static void Build()
 	{
 		prefabs = new Dictionary<string, GameObject>();
 		prefabSlots = Scripts.PrefabSlots();
 		Objects.Clear();
+		PlaceMap(places, notStandalone);
+		PlaceBoard(places, notStandalone);
+		PlaceShops(places, notStandalone);
+		PlaceBonus(places, notStandalone);
+		PlaceSocial(places, notStandalone);
 		HashSet<string> onClones = new HashSet<string>(prefabSlots.SelectMany(Scripts.CloneParts).Select(p => p.Item2).Where(c => c != null));
 		Root = new GameObject("UI Root");
 		(Root.AddComponent(typeof(UIRoot)) as UIRoot).manualHeight = 960;
 		Child(Root, "Camera").AddComponent(typeof(Camera));
+		foreach ((string root, int[] ids) in views) Child(Root, root);
 		foreach (Type type in ScriptTypes())
 		{
-			if (onClones.Contains(type.Name)) continue;
-			GameObject go = type.Name == "MyUIRoot" ? Root : Child(Root, type.Name);
+			// an effect that destroys itself is a prefab's
+			if (onClones.Contains(type.Name) || notStandalone.Contains(type.Name) || Regex.IsMatch(Scripts.Text(type.Name), @"Destroy\s*\(\s*(?:this\.|base\.)?gameObject\s*\)")) continue;
+			GameObject go = type.Name == "MyUIRoot" ? Root : At(Root, places.TryGetValue(type.Name, out string place) ? place + "/" + type.Name : type.Name, null);
 			go.AddComponent(type);
 			Objects[type] = go;
 		}
 		foreach (KeyValuePair<Type, GameObject> pair in Objects.ToArray()) Lay(pair.Value, pair.Key.Name);
+		BuildMap();
+		BuildBoard();
+		BuildShops();
+		BuildBonus();
+		BuildSocial();
 		foreach (GameObject go in Engine.Objects.ToArray()) FillAll(go);
+		UIManager manager = Get<UIManager>();
+		manager.viewRoots = new GameObject[14];
+		foreach ((string root, int[] ids) in views)
+			foreach (int id in ids) manager.viewRoots[id] = Root.transform.FindChild(root).gameObject;
+		manager.uiCamera = Root.transform.FindChild("Camera").GetComponent(typeof(Camera)) as Camera;
+	}
+
+	public static T Get<T>() where T : Component { return Objects[typeof(T)].GetComponent(typeof(T)) as T; }
+
+	// An object carrying a script, with the children and components that the script reads off it.
+	public static GameObject Item(GameObject parent, string name, Type script)
+	{
+		GameObject go = Child(parent, name);
+		go.AddComponent(script);
+		Lay(go, script.Name);
+		return go;
 	}
 
 	public static GameObject Child(GameObject parent, string name)
@@ -55,7 +107,7 @@ public static class Scene
 	}
 
 	// Makes (or finds) the object at a path below go, carrying the component if one is named.
-	static GameObject At(GameObject go, string path, string component)
+	public static GameObject At(GameObject go, string path, string component)
 	{
 		foreach (string part in path.Split('/'))
 		{
@@ -82,7 +134,7 @@ public static class Scene
 		foreach ((string path, string component) in Scripts.OwnChildren(className)) At(go, path, component);
 	}
 
-	static GameObject Prefab(string slot)
+	public static GameObject Prefab(string slot)
 	{
 		if (prefabs.TryGetValue(slot, out GameObject prefab)) return prefab;
 		prefab = prefabs[slot] = new GameObject(slot);

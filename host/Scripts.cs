@@ -30,20 +30,49 @@ public static class Scripts
 
 	const string Path = @"((?:\.FindChild\(""[^""]+""\))+)\)?(?:\.(?:gameObject\.)?GetComponent\(typeof\((\w+)\)\))?";
 
-	// (path, component or null) for each child that the class finds below its own object.
+	const string Self = "transform|gameObject|base|this";
+
+	// (path, component or null) for each child that the class finds below its own object, also through the fields and
+	// locals that hold its children (a GameObject field that nothing assigns is a child of that name).
 	public static IEnumerable<(string, string)> OwnChildren(string className)
 	{
-		return Children(Text(className), @"(?<![\w\.])(?:this\.|base\.|gameObject\.)?transform");
+		string text = Text(className);
+		Dictionary<string, string> alias = new Dictionary<string, string>();
+		for (int pass = 0; pass < 4; pass++)
+		{
+			foreach (Match m in Regex.Matches(text, @"(?:this\.)?(\w+)\s*=\s*(?:\(\w+\))?\s*\(?(?:(?:this|base)\.)?(?:(\w+)\.)?transform" + Path))
+				if (m.Groups[1].Value != m.Groups[2].Value && Resolve(m.Groups[2].Value, alias, text) is string at)
+					alias[m.Groups[1].Value] = Join(at, Parts(m.Groups[3].Value));
+			foreach (Match m in Regex.Matches(text, @"(?:this\.)?(\w+)\s*=\s*(?:\(\w+\))?\s*(?:(?:this|base|gameObject|transform)\.)?GetComponent\(typeof"))
+				alias[m.Groups[1].Value] = "";
+		}
+		foreach (Match m in Regex.Matches(text, @"(?<![\w\.])(?:(?:this|base)\.)?(?:(\w+)\.)?transform" + Path))
+			if (Resolve(m.Groups[1].Value, alias, text) is string at)
+				yield return (Join(at, Parts(m.Groups[2].Value)), m.Groups[3].Success ? m.Groups[3].Value : null);
+	}
+
+	// Where a receiver stands below the object: itself, a child held in a field or local, or null for another object.
+	static string Resolve(string receiver, Dictionary<string, string> alias, string text)
+	{
+		if (receiver == "" || Regex.IsMatch(receiver, "^(" + Self + ")$")) return "";
+		if (alias.TryGetValue(receiver, out string path)) return path;
+		if (Regex.IsMatch(text, @"\bpublic\s+(?:GameObject|Transform|UI\w+)\s+" + receiver + @"\s*[;=]")) return receiver;
+		return null;
+	}
+
+	static string Join(string a, string b) { return a == "" ? b : a + "/" + b; }
+
+	static string Parts(string chain)
+	{
+		List<string> parts = new List<string>();
+		foreach (Match p in Regex.Matches(chain, @"""([^""]+)""")) parts.Add(p.Groups[1].Value);
+		return string.Join("/", parts);
 	}
 
 	static IEnumerable<(string, string)> Children(string text, string receiver)
 	{
 		foreach (Match m in Regex.Matches(text, receiver + Path))
-		{
-			List<string> parts = new List<string>();
-			foreach (Match p in Regex.Matches(m.Groups[1].Value, @"""([^""]+)""")) parts.Add(p.Groups[1].Value);
-			yield return (string.Join("/", parts), m.Groups[2].Success ? m.Groups[2].Value : null);
-		}
+			yield return (Parts(m.Groups[1].Value), m.Groups[2].Success ? m.Groups[2].Value : null);
 	}
 
 	// The components that the class reads off its own object.
