@@ -1,0 +1,70 @@
+// The shops: the popups for lives, diamond packs (billing), coins for diamonds and the special offers, each with its
+// buttons; the packs' items are named PurchaseItem<k>, which their scripts read as the pack number.
+using System.Collections.Generic;
+using UnityEngine;
+
+public static partial class Scene
+{
+	static readonly string[] shopPopupScripts = { "JMPurchaseWindow", "JMPurchaseDiamondWindow", "JMPurchaseCoinsItemScript",
+		"JMPurchaseBuyButton", "JMPurchaseDiamondCloseButton", "JMPurchaseCoinsWindow", "JMPurchaseCItemScript", "JMPurchaseCBuyButton",
+		"JMPurchaseCoinsCloseButton", "JMPurchaseLifeRefillButton", "JMIncreaseMaxLive", "PurchaseLifeClose", "JMFirstPurchaseBuyButton",
+		"JMFirstPurchaseCloseButton", "JMChristmasPurchaseCloseButton", "JMFirstPurchaseSplashCloseButton", "JMPurchaseLimitOfferButton",
+		"MessageOKButton" };
+
+	static partial void PlaceShops(Dictionary<string, string> places, HashSet<string> notStandalone)
+	{
+		notStandalone.UnionWith(shopPopupScripts);
+	}
+
+	static partial void BuildShops()
+	{
+		MessageWindow window = Get<MessageWindow>();
+		GameObject diamonds = window.purchaseDiamondsWindowPrefab = Prefab("purchaseDiamondsWindowPrefab");
+		JMPurchaseWindow packs = At(diamonds, "", "JMPurchaseWindow").GetComponent(typeof(JMPurchaseWindow)) as JMPurchaseWindow;
+		At(diamonds, "", "JMPurchaseDiamondWindow");
+		packs.itemScripts = ShopItems<JMPurchaseCoinsItemScript>(diamonds, 2);
+		ShopPopup(diamonds, "JMPurchaseBuyButton", "JMPurchaseDiamondCloseButton");
+		(diamonds.transform.FindChild("JMPurchaseBuyButton").GetComponent(typeof(JMPurchaseBuyButton)) as JMPurchaseBuyButton).purchaseWindow = packs;
+
+		GameObject coins = window.purchaseCoinsWindowPrefab = Prefab("purchaseCoinsWindowPrefab");
+		JMPurchaseCoinsWindow exchange = At(coins, "", "JMPurchaseCoinsWindow").GetComponent(typeof(JMPurchaseCoinsWindow)) as JMPurchaseCoinsWindow;
+		exchange.itemScripts = ShopItems<JMPurchaseCItemScript>(coins, 1);
+		ShopPopup(coins, "JMPurchaseCBuyButton", "JMPurchaseCoinsCloseButton");
+		(coins.transform.FindChild("JMPurchaseCBuyButton").GetComponent(typeof(JMPurchaseCBuyButton)) as JMPurchaseCBuyButton).purchaseWindow = exchange;
+
+		ShopPopup(window.lifePurchaseWindowPrefab = Prefab("lifePurchaseWindowPrefab"), "JMPurchaseLifeRefillButton", "JMIncreaseMaxLive", "PurchaseLifeClose");
+		ShopPopup(window.firstPurchaseWindowPrefab = Prefab("firstPurchaseWindowPrefab"), "JMFirstPurchaseBuyButton", "JMFirstPurchaseCloseButton");
+		ShopPopup(window.christmasPurchaseWindowPrefab = Prefab("christmasPurchaseWindowPrefab"), "JMFirstPurchaseBuyButton", "JMChristmasPurchaseCloseButton");
+		ShopPopup(window.firstPurchaseFlashWindowPrefab = Prefab("firstPurchaseFlashWindowPrefab"), "JMFirstPurchaseSplashCloseButton");
+		ShopPopup(window.christmasPurchaseFlashWindowPrefab = Prefab("christmasPurchaseFlashWindowPrefab"), "JMFirstPurchaseSplashCloseButton");
+		ShopPopup(window.limitOfferWindowPrefab = Prefab("limitOfferWindowPrefab"), "JMPurchaseLimitOfferButton");
+		ShopPopup(window.warningWindowPrefab = Prefab("warningWindowPrefab"), "MessageOKButton");
+
+		// the board's booster bar, which the first purchase and the limited offer fill, unless the board's area built it
+		GameBottomBannerView bar = Get<GameBottomBannerView>();
+		if (bar.boosterScripts != null) return;
+		bar.boosterScripts = new KingBoosterItemScript[5];
+		for (int i = 1; i <= 5; i++)
+		{
+			GameObject slot = At(bar.gameObject, "Boost" + i + "/countLabel", "UILabel").transform.parent.gameObject;
+			At(slot, "Sprite (BoostNumBg)", "UISprite");
+			bar.boosterScripts[i - 1] = At(Item(slot, "KingBoosterItemScript", typeof(KingBoosterItemScript)), "", "UISprite").GetComponent(typeof(KingBoosterItemScript)) as KingBoosterItemScript;
+		}
+	}
+
+	// Six items PurchaseItem<first>.., each holding the item's button; the window reads them in this order.
+	static T[] ShopItems<T>(GameObject window, int first) where T : Component
+	{
+		T[] items = new T[6];
+		for (int i = 0; i < 6; i++)
+			items[i] = Item(At(window, "PurchaseItem" + (first + i), null), typeof(T).Name, typeof(T)).GetComponent(typeof(T)) as T;
+		return items;
+	}
+
+	static void ShopPopup(GameObject prefab, params string[] buttons)
+	{
+		foreach (string button in buttons) Item(prefab, button, TypeOf(button));
+		FillAll(prefab);
+		Engine.MakeAsset(prefab);
+	}
+}
