@@ -36,6 +36,9 @@ public static partial class Scene
 	// Where a script's object sits below the UI root, when not right below it.
 	static readonly Dictionary<string, string> places = new Dictionary<string, string>();
 
+	// Unity's script execution order: these start before the others (others read them in their Start).
+	static readonly string[] executionOrder = { "LangManager" };
+
 	// Scripts that only live on prefabs, or that the scene holds in another shape (built by an area below).
 	static readonly HashSet<string> notStandalone = new HashSet<string> { "FishScript" };
 
@@ -66,7 +69,7 @@ public static partial class Scene
 		(Root.AddComponent(typeof(UIRoot)) as UIRoot).manualHeight = 960;
 		Child(Root, "Camera").AddComponent(typeof(Camera));
 		foreach ((string root, int[] ids) in views) Child(Root, root);
-		foreach (Type type in ScriptTypes())
+		foreach (Type type in ScriptTypes().OrderBy(t => Array.IndexOf(executionOrder, t.Name) < 0))
 		{
 			// an effect that destroys itself is a prefab's
 			if (onClones.Contains(type.Name) || notStandalone.Contains(type.Name) || Regex.IsMatch(Scripts.Text(type.Name), @"Destroy\s*\(\s*(?:this\.|base\.)?gameObject\s*\)")) continue;
@@ -113,11 +116,11 @@ public static partial class Scene
 		foreach (string part in path.Split('/'))
 		{
 			if (part == "") continue;
-			Transform t = go.transform.FindChild(part);
+			Transform t = part == ".." ? go.transform.parent : go.transform.FindChild(part);
 			go = t != null ? t.gameObject : Child(go, part);
 		}
 		Type type = component == null ? null : TypeOf(component);
-		if (type != null && !type.IsAbstract && go.GetComponent(type) == null && (!IsScript(type) || !Objects.ContainsKey(type) || Objects[type] == go))
+		if (type != null && !type.IsAbstract && go.GetComponent(type) == null && (!IsScript(type) || type.GetMethod("GetInstance") == null || !Objects.ContainsKey(type)))
 			go.AddComponent(type);
 		return go;
 	}
@@ -131,8 +134,7 @@ public static partial class Scene
 
 	static void Lay(GameObject go, string className)
 	{
-		foreach (string component in Scripts.OwnComponents(className)) At(go, "", component);
-		foreach ((string path, string component) in Scripts.OwnChildren(className)) At(go, path, component);
+		foreach ((string path, string component) in Scripts.OwnParts(className)) At(go, path, component);
 	}
 
 	public static GameObject Prefab(string slot)

@@ -28,36 +28,54 @@ public static class Scripts
 		return texts.TryGetValue(className, out string s) ? s : "";
 	}
 
-	const string Path = @"((?:\.FindChild\(""[^""]+""\))+)\)?(?:\.(?:gameObject\.)?GetComponent\(typeof\((\w+)\)\))?";
+	const string Path = @"((?:\.FindChild\s*\(\s*""[^""]+""\s*\))+)\)?(?:\.(?:gameObject\.)?GetComponent\s*\(\s*typeof\((\w+)\)\s*\))?";
 
 	const string Self = "transform|gameObject|base|this";
 
-	// (path, component or null) for each child that the class finds below its own object, also through the fields and
-	// locals that hold its children (a GameObject field that nothing assigns is a child of that name).
-	public static IEnumerable<(string, string)> OwnChildren(string className)
+	// (path, component or null) for each child that the class finds below its own object (or beside it: "../name"), and
+	// ("", component) for each component that it reads off itself, also through the fields and locals that hold its
+	// children (a GameObject field that nothing assigns is a child of that name).
+	public static IEnumerable<(string, string)> OwnParts(string className)
 	{
 		string text = Text(className);
-		Dictionary<string, string> alias = new Dictionary<string, string>();
+		// each field or local that holds a part of the object: where it was set, and to which part
+		Dictionary<string, SortedList<int, string>> alias = new Dictionary<string, SortedList<int, string>>();
+		const string receiver = @"(?:(?:this|base)\.)?(?:(\w+)\.)?transform(\.parent)?";
 		for (int pass = 0; pass < 4; pass++)
 		{
-			foreach (Match m in Regex.Matches(text, @"(?:this\.)?(\w+)\s*=\s*(?:\(\w+\))?\s*\(?(?:(?:this|base)\.)?(?:(\w+)\.)?transform" + Path))
-				if (m.Groups[1].Value != m.Groups[2].Value && Resolve(m.Groups[2].Value, alias, text) is string at)
-					alias[m.Groups[1].Value] = Join(at, Parts(m.Groups[3].Value));
-			foreach (Match m in Regex.Matches(text, @"(?:this\.)?(\w+)\s*=\s*(?:\(\w+\))?\s*(?:(?:this|base|gameObject|transform)\.)?GetComponent\(typeof"))
-				alias[m.Groups[1].Value] = "";
+			foreach (Match m in Regex.Matches(text, @"(?:this\.)?(\w+)\s*=\s*(?:\(\w+\))?\s*\(?" + receiver + Path))
+				if (m.Groups[1].Value != m.Groups[2].Value && Resolve(m.Groups[2].Value, m.Groups[3].Success, m.Index, alias, text) is string at)
+					Alias(alias, m.Groups[1].Value, m.Index, Join(at, Parts(m.Groups[4].Value)));
+			foreach (Match m in Regex.Matches(text, @"(?:this\.)?(\w+)\s*=\s*(?:\(\w+\))?\s*(?:(?:this|base|gameObject|transform)\.)?GetComponent\s*\(\s*typeof"))
+				Alias(alias, m.Groups[1].Value, m.Index, "");
 		}
-		foreach (Match m in Regex.Matches(text, @"(?<![\w\.])(?:(?:this|base)\.)?(?:(\w+)\.)?transform" + Path))
-			if (Resolve(m.Groups[1].Value, alias, text) is string at)
-				yield return (Join(at, Parts(m.Groups[2].Value)), m.Groups[3].Success ? m.Groups[3].Value : null);
+		foreach (Match m in Regex.Matches(text, @"(?<![\w\.])" + receiver + Path))
+			if (Resolve(m.Groups[1].Value, m.Groups[2].Success, m.Index, alias, text) is string at)
+				yield return (Join(at, Parts(m.Groups[3].Value)), m.Groups[4].Success ? m.Groups[4].Value : null);
+		foreach (Match m in Regex.Matches(text, @"(?<![\w\.])(?:(?:this|base)\.)?(?:(\w+)\.)?(?:transform(\.parent)?\.|gameObject\.)?GetComponent\s*\(\s*typeof\((\w+)\)\s*\)"))
+			if (Resolve(m.Groups[1].Value, m.Groups[2].Success, m.Index, alias, text) is string at)
+				yield return (at, m.Groups[3].Value);
 	}
 
-	// Where a receiver stands below the object: itself, a child held in a field or local, or null for another object.
-	static string Resolve(string receiver, Dictionary<string, string> alias, string text)
+	static void Alias(Dictionary<string, SortedList<int, string>> alias, string name, int at, string path)
 	{
-		if (receiver == "" || Regex.IsMatch(receiver, "^(" + Self + ")$")) return "";
-		if (alias.TryGetValue(receiver, out string path)) return path;
-		if (Regex.IsMatch(text, @"\bpublic\s+(?:GameObject|Transform|UI\w+)\s+" + receiver + @"\s*[;=]")) return receiver;
-		return null;
+		if (!alias.TryGetValue(name, out SortedList<int, string> list)) alias[name] = list = new SortedList<int, string>();
+		list[at] = path;
+	}
+
+	// Where a receiver stands from the object at a place in the text: itself, a child held in a field or local (as last
+	// set before that place), or null for another object.
+	static string Resolve(string receiver, bool parent, int at, Dictionary<string, SortedList<int, string>> alias, string text)
+	{
+		string path = null;
+		if (receiver == "" || Regex.IsMatch(receiver, "^(" + Self + ")$")) path = "";
+		else if (alias.TryGetValue(receiver, out SortedList<int, string> list))
+		{
+			path = list.Values[list.Count - 1];
+			foreach (KeyValuePair<int, string> set in list) if (set.Key < at) path = set.Value;
+		}
+		else if (Regex.IsMatch(text, @"\bpublic\s+(?:GameObject|Transform|UI\w+)\s+" + receiver + @"\s*[;=]")) path = receiver;
+		return path != null && parent ? Join(path, "..") : path;
 	}
 
 	static string Join(string a, string b) { return a == "" ? b : a + "/" + b; }
@@ -73,13 +91,6 @@ public static class Scripts
 	{
 		foreach (Match m in Regex.Matches(text, receiver + Path))
 			yield return (Parts(m.Groups[1].Value), m.Groups[2].Success ? m.Groups[2].Value : null);
-	}
-
-	// The components that the class reads off its own object.
-	public static IEnumerable<string> OwnComponents(string className)
-	{
-		foreach (Match m in Regex.Matches(Text(className), @"(?<![\w\.\)""])(?:this\.|base\.|gameObject\.|transform\.)?GetComponent\s*\(\s*typeof\((\w+)\)\s*\)"))
-			yield return m.Groups[1].Value;
 	}
 
 	static HashSet<string> slots;
