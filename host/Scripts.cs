@@ -28,7 +28,7 @@ public static class Scripts
 		return texts.TryGetValue(className, out string s) ? s : "";
 	}
 
-	const string Path = @"((?:\.FindChild\(""[^""]+""\))+)\)?(?:\.(?:gameObject\.)?GetComponent\(typeof\((\w+)\)\))?";
+	const string Path = @"((?:\.FindChild\s*\(""[^""]+""\))+)\)?(?:\.(?:gameObject\.)?GetComponent\s*\(typeof\((\w+)\)\))?";
 
 	const string Self = "transform|gameObject|base|this";
 
@@ -78,7 +78,7 @@ public static class Scripts
 	// The components that the class reads off its own object.
 	public static IEnumerable<string> OwnComponents(string className)
 	{
-		foreach (Match m in Regex.Matches(Text(className), @"(?<![\w\.\)""])(?:this\.|base\.|gameObject\.|transform\.)?GetComponent\(typeof\((\w+)\)\)"))
+		foreach (Match m in Regex.Matches(Text(className), @"(?<![\w\.\)""])(?:this\.|base\.|gameObject\.|transform\.)?GetComponent\s*\(typeof\((\w+)\)\)"))
 			yield return m.Groups[1].Value;
 	}
 
@@ -106,7 +106,7 @@ public static class Scripts
 			cloneParts = new Dictionary<string, List<(string, string)>>();
 			Text("");
 			foreach (string text in new HashSet<string>(texts.Values))
-				foreach (Match m in Regex.Matches(text, @"(\w+)\s*=\s*(?:\(GameObject\)\s*)?(?:UnityEngine\.Object\.)?Instantiate\(\s*(?:[\w\.\(\)]*\.)?(\w+)\s*\)"))
+				foreach (Match m in Regex.Matches(text, @"(\w+)\s*=\s*\(?(?:\(GameObject\)\s*)?(?:UnityEngine\.Object\.)?Instantiate\(\s*(?:[\w\.\(\)]*\.)?(\w+)\s*\)"))
 				{
 					if (!cloneParts.TryGetValue(m.Groups[2].Value, out List<(string, string)> parts))
 						cloneParts[m.Groups[2].Value] = parts = new List<(string, string)>();

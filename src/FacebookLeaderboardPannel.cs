@@ -5,7 +5,6 @@ using System.Text.Json;
 public class FacebookLeaderboardPannel : MonoBehaviour {
 
 	private const string LOGIN_SCOPE = "public_profile,user_friends";
-	private const int LOGIN_REWARD_CORNS = 500;
 	private const string INVITE_TITLE = "Invite friends";
 	private const string INVITE_MESSAGE = "Come and play with me!";
 	private const string LIFE_TITLE = "Send a life";
@@ -46,11 +45,7 @@ public class FacebookLeaderboardPannel : MonoBehaviour {
 	private void OnLoginResult(FBResult result) {
 		if (result.Error != null || !FB.IsLoggedIn)
 			return;
-		if (!UserRewardManager.GetInstance().FacebookLoginRewarded) {
-			UserRewardManager.GetInstance().FacebookLoginRewarded = true;
-			UserManager.GetInstance().AddCorns(LOGIN_REWARD_CORNS);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(1, LOGIN_REWARD_CORNS);
-		}
+		UserRewardManager.GetInstance().FacebookLoginRewarded = true;
 		OnLoggedIn();
 	}
 

@@ -1,0 +1,58 @@
+// Settings, Facebook, leaderboards, more apps, the rate prompt, the feedback mail, navigation and the road block: the popups'
+// buttons inside their MessageWindow prefabs, the screens' scripts below their view roots, the side menu and the road block items.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static partial class Scene
+{
+	// The buttons that live inside each popup prefab of MessageWindow.
+	static readonly (string slot, Type[] buttons)[] popups = {
+		("settingWindowPrefab", new[] { typeof(JMSettingFacebookConnectButton), typeof(JMSettingWindowFacebookNameLabel), typeof(JMEmailButton) }),
+		("emailWindowPrefab", new[] { typeof(JMEmailPurchaseIssueButton), typeof(JMEmailReportBugButton), typeof(JMEmailSuggestionButton), typeof(JMEmailCloseButton) }),
+		("reviewWindowPrefab", new[] { typeof(ReviewWindowLaterButton), typeof(ReviewWindowNeverButton) }),
+		("fMessageWindowPrefab", new[] { typeof(JMMessageCloseButton) }),
+		("friendAppRequestWindowPrefab", new[] { typeof(FriendAppRequestOKButton), typeof(FriendAppRequestNOButton) }),
+		("messageWindowPrefab", new[] { typeof(MessageOKButton), typeof(MessageNOButton) }) };
+
+	static partial void PlaceSocial(Dictionary<string, string> places, HashSet<string> notStandalone)
+	{
+		foreach ((string slot, Type[] buttons) in popups)
+			foreach (Type t in buttons) notStandalone.Add(t.Name);
+		notStandalone.Add("MuteButtonClick");
+		notStandalone.Add("RoadBlockItemClick");
+		places["AboutBackButton"] = "AboutView";
+		places["StoreBackButton"] = "ShopView";
+		places["GlobalLeaderBoardPanel"] = "GlobalScoresView";
+		places["MoreAppItemClick"] = "MoreAppsView";
+		places["GameOverLeaderPanel"] = "GameOverScoresView";
+	}
+
+	static partial void BuildSocial()
+	{
+		foreach ((string slot, Type[] buttons) in popups)
+		{
+			GameObject prefab = Prefab(slot);
+			foreach (Type t in buttons) Item(prefab, t.Name, t);
+			FillAll(prefab);
+			Engine.MakeAsset(prefab);
+		}
+		// the side menu: music and sound toggles, the settings window and the messages, slid out by SettingButton
+		Item(Root, "MuteMusicButton", typeof(MuteButtonClick)).GetComponent<MuteButtonClick>()._forMusic = true;
+		Item(Root, "MuteSoundButton", typeof(MuteButtonClick));
+		List<UISprite> menu = new List<UISprite>();
+		foreach (string name in new[] { "MuteMusicButton", "MuteSoundButton", "JMFacebookButton", "JMMessageButton" })
+			menu.Add(At(Root, name, "UISprite").GetComponent<UISprite>());
+		Get<SettingButton>().buttons = menu.ToArray();
+		// friends' scores on the stage preview, which opens from a stage button (the map's: made here only when missing)
+		for (int i = 1; i <= 3; i++) At(Objects[typeof(StageDescPanel)], "Star" + i, "UISprite");
+		GameObject stage1 = At(Objects[typeof(MapPanel)], "AAATempO/Stage1", null);
+		if (stage1.GetComponent(typeof(StageClickScript)) == null) { stage1.AddComponent(typeof(StageClickScript)); Lay(stage1, "StageClickScript"); }
+		Objects[typeof(FacebookLeaderboardPannel)].transform.parent = At(Objects[typeof(MainView)], "stageViewObj", null).transform;
+		// the legacy options panel's checkboxes and the legacy leaderboard's loading panel beside it
+		foreach (string box in new[] { "MagicEffectCheckbox", "BGMCheckbox", "SECheckbox" }) At(Objects[typeof(OptionsPanel)], box, "UICheckbox");
+		At(Objects[typeof(LeaderBoardPanel)].transform.parent.gameObject, "Loading-Panel", "UIPanel");
+		GameObject blocks = Objects[typeof(RoadBlockManager)];
+		for (int i = 1; i <= 2; i++) Item(blocks, "RoadBlockItemClick", typeof(RoadBlockItemClick)).GetComponent<RoadBlockItemClick>()._blockIndex = i;
+	}
+}
