@@ -106,7 +106,7 @@ public static class Scripts
 			cloneParts = new Dictionary<string, List<(string, string)>>();
 			Text("");
 			foreach (string text in new HashSet<string>(texts.Values))
-				foreach (Match m in Regex.Matches(text, @"(\w+)\s*=\s*(?:\(GameObject\)\s*)?(?:UnityEngine\.Object\.)?Instantiate\(\s*(?:[\w\.\(\)]*\.)?(\w+)\s*\)"))
+				foreach (Match m in Regex.Matches(text, @"(\w+)\s*=\s*\(?(?:\(GameObject\)\s*)?(?:UnityEngine\.Object\.)?Instantiate\(\s*(?:[\w\.\(\)]*\.)?(\w+)\s*\)"))
 				{
 					if (!cloneParts.TryGetValue(m.Groups[2].Value, out List<(string, string)> parts))
 						cloneParts[m.Groups[2].Value] = parts = new List<(string, string)>();
