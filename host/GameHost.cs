@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -20,7 +21,12 @@ public class GameHost
 
 	public void Start()
 	{
+		// as a fresh process: the last game's scene is unloaded (OnDisable) and the game's singletons are gone
+		if (Scene.Root != null) Scene.Root.SetActive(false);
 		Engine.Reset();
+		foreach (Type t in typeof(UIWidget).Assembly.GetTypes())
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (f.FieldType == t && !f.IsInitOnly && Scripts.Text(t.Name) != "") f.SetValue(null, null);
 		Application.output = output;
 		Console.SetOut(output);
 		Application.quitRequested = false;

@@ -46,9 +46,18 @@ public static partial class Scene
 		Popup(Prefab("purchaseBoosterWindowPrefab"), "BuyBoosterButton", "BuyBoosterWindowClose");
 		At(Prefab("boostTrainingPrefab"), "cObjs/message", "UILabel");
 		Engine.MakeAsset(Prefab("boostTrainingPrefab"));
+		// a bought booster flies to its button ("GameObject.Instantiate (boosterBulletPrefab)" is not read as a prefab slot)
+		GameObject bullet = At(Prefab("boosterBulletPrefab"), "", "BoosterBulletScript");
+		Lay(bullet, "BoosterBulletScript");
+		Engine.MakeAsset(bullet);
 
-		// the board's five booster buttons, as the board's part of the scene makes them when it is there
-		if (Objects.ContainsKey(typeof(GameBottomBannerView))) return;
+		if (!Objects.ContainsKey(typeof(GameBottomBannerView))) BoardBoosters();
+		Get<GameBottomBannerView>().boosterBulletPrefab = bullet;
+	}
+
+	// the board's five booster buttons, as the board's part of the scene makes them when it is there
+	static void BoardBoosters()
+	{
 		GameObject board = Root.transform.FindChild("BoardView").gameObject;
 		KingBoosterItemScript[] boosters = new KingBoosterItemScript[5];
 		GameObject[] slots = new GameObject[5];
