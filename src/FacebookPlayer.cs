@@ -22,7 +22,16 @@ public class FacebookPlayer : MonoBehaviour {
 	}
 
 	public void GotoStage(int stage) {
-		iTween.MoveTo(gameObject, iTween.Hash("position", StagePos(stage), "time", MOVE_TIME, "islocal", true, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo(gameObject, iTween.Hash("position", StagePos(stage), "time", MOVE_TIME, "islocal", true, "easetype", iTween.EaseType.linear,
+			"oncomplete", "GotoStageComplete", "oncompleteparams", stage));
+	}
+
+	//after the tween to the next stage: the booster it unlocks, or the stage view
+	void GotoStageComplete(int stage) {
+		if (UIManager.GetInstance().TweenToNextStageFlag && !GameBottomBannerView.GetInstance().DisplayBoostUnlockMessage(stage)) {
+			UIManager.GetInstance().TweenToNextStageFlag = false;
+			MainView.GetInstance().ShowStageView();
+		}
 	}
 
 	private Vector3 StagePos(int stage) {
