@@ -68,7 +68,9 @@ public static class Scripts
 	static string Resolve(string receiver, bool parent, int at, Dictionary<string, SortedList<int, string>> alias, string text)
 	{
 		string path = null;
-		if (receiver == "" || Regex.IsMatch(receiver, "^(" + Self + ")$")) path = "";
+		int local = receiver == "gameObject" ? text.LastIndexOf("GameObject gameObject =", at) : -1;
+		if (local >= 0 && local > at - 400) path = null;
+		else if (receiver == "" || Regex.IsMatch(receiver, "^(" + Self + ")$")) path = "";
 		else if (alias.TryGetValue(receiver, out SortedList<int, string> list))
 		{
 			path = list.Values[list.Count - 1];
