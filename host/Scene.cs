@@ -40,7 +40,10 @@ public static partial class Scene
 	static readonly string[] executionOrder = { "LangManager" };
 
 	// Scripts that only live on prefabs, or that the scene holds in another shape (built by an area below).
-	static readonly HashSet<string> notStandalone = new HashSet<string> { "FishScript" };
+	// The buttons of another game's panels left in src (the new-high-score, next-stage, game-over replay and legacy pause
+	// panels), which nothing in this game shows, are left out too.
+	static readonly HashSet<string> notStandalone = new HashSet<string> { "FishScript",
+		"ContinueGoButton", "GameOverReplayButton", "NewHighScoreOKButton", "PauseBackButton1" };
 
 	// Each area of the game adds its places and hand-made objects.
 	static partial void PlaceMap(Dictionary<string, string> places, HashSet<string> notStandalone);

@@ -76,7 +76,7 @@ public static class Scripts
 			path = list.Values[list.Count - 1];
 			foreach (KeyValuePair<int, string> set in list) if (set.Key < at) path = set.Value;
 		}
-		else if (Regex.IsMatch(text, @"\bpublic\s+(?:GameObject|Transform|UI\w+)\s+" + receiver + @"\s*[;=]")) path = receiver;
+		else if (Regex.IsMatch(text, @"\bpublic\s+(?:GameObject|Transform|UI\w+)\s+(?:\w+\s*,\s*)*" + receiver + @"\s*[;=,]")) path = receiver;
 		return path != null && parent ? Join(path, "..") : path;
 	}
 
