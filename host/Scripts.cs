@@ -35,7 +35,16 @@ public static class Scripts
 	// (path, component or null) for each child that the class finds below its own object (or beside it: "../name"), and
 	// ("", component) for each component that it reads off itself, also through the fields and locals that hold its
 	// children (a GameObject field that nothing assigns is a child of that name).
-	public static IEnumerable<(string, string)> OwnParts(string className)
+	static readonly Dictionary<string, List<(string, string)>> ownParts = new Dictionary<string, List<(string, string)>>();
+
+	public static List<(string, string)> OwnParts(string className)
+	{
+		if (!ownParts.TryGetValue(className, out List<(string, string)> parts))
+			ownParts[className] = parts = new List<(string, string)>(ReadOwnParts(className));
+		return parts;
+	}
+
+	static IEnumerable<(string, string)> ReadOwnParts(string className)
 	{
 		string text = Text(className);
 		// each field or local that holds a part of the object: where it was set, and to which part

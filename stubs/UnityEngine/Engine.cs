@@ -87,26 +87,30 @@ namespace UnityEngine
 		{
 			FrameCount++;
 			Time.time += Time.deltaTime;
-			GameObject[] snapshot = all.ToArray();
-			foreach (GameObject go in snapshot)
-				if (!go.destroyed && go.activeInHierarchy)
-					foreach (MonoBehaviour m in Behaviours(go))
-						if (m.enabled && !m.started) { m.started = true; Call(m, "Start", null, false); }
+			List<MonoBehaviour> live = new List<MonoBehaviour>();
+			foreach (GameObject go in all.ToArray())
+				if (!go.destroyed && go.activeInHierarchy) live.AddRange(Behaviours(go));
+			foreach (MonoBehaviour m in live)
+				if (m.enabled && !m.started && Live(m)) { m.started = true; Call(m, "Start", null, false); }
 			foreach (string message in new[] { "Update", "", "LateUpdate", "OnGUI" })
 			{
 				if (message == "") { StepCoroutines(); continue; }
-				foreach (GameObject go in snapshot)
-					if (!go.destroyed && go.activeInHierarchy)
-						foreach (MonoBehaviour m in Behaviours(go))
-							if (m.enabled && m.started) Call(m, message, null, false);
+				foreach (MonoBehaviour m in live)
+					if (m.enabled && m.started && Has(m, message) && Live(m)) Call(m, message, null, false);
 			}
 			Input.EndFrame();
 			ProcessDestroy();
 		}
 
-		public static object Call(Component target, string name, object arg, bool hasArg)
+		static bool Live(MonoBehaviour m) { return !m.destroyed && m.gameObject.activeInHierarchy; }
+
+		static bool Has(Component target, string name)
 		{
-			Type type = target.GetType();
+			return Methods(target.GetType(), name).Length > 0;
+		}
+
+		static MethodInfo[] Methods(Type type, string name)
+		{
 			if (!methods.TryGetValue((type, name), out MethodInfo[] found))
 			{
 				List<MethodInfo> list = new List<MethodInfo>();
@@ -115,6 +119,12 @@ namespace UnityEngine
 						if (mi.Name == name && mi.GetParameters().Length <= 1) list.Add(mi);
 				methods[(type, name)] = found = list.ToArray();
 			}
+			return found;
+		}
+
+		public static object Call(Component target, string name, object arg, bool hasArg)
+		{
+			MethodInfo[] found = Methods(target.GetType(), name);
 			if (found.Length == 0) return null;
 			MethodInfo method = Array.Find(found, mi => mi.GetParameters().Length == (hasArg ? 1 : 0)) ?? found[0];
 			object[] args = method.GetParameters().Length == 0 ? null : new[] { arg };
