@@ -391,7 +391,7 @@ public class GameCube : MonoBehaviour {
 	}
 
 	private void SendGather() {
-		int gt = IsEggCube() ? 31 : _cubeType;
+		int gt = IsEggCube() ? 31 : IsFlowerCubeSingle() ? 48 : _cubeType;
 		GameEngine ge = GameEngine.GetInstance();
 		GameTopBannerView tb = GameTopBannerView.GetInstance();
 		GameObject[] items = { tb._gatherItem1, tb._gatherItem2, tb._gatherItem3, tb._gatherItem4 };

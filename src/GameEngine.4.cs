@@ -316,10 +316,7 @@ public partial class GameEngine : MonoBehaviour
             _gameParticleObjs.transform.localPosition = new Vector3(0, 0, 0);
         }
 
-        if (StageManager.GetInstance().StageMode == 3)
-        {
-            GenerateGatherType();
-        }
+        GenerateGatherType();
 
         if (StageManager.GetInstance().StageMode == 4 || StageManager.GetInstance().IsGatherDiamond())
         {

@@ -32,6 +32,7 @@ public class HintButton:MonoBehaviour
 		MusicManager.GetInstance().PlaySE(14,100,3);
 		
 		UserManager.GetInstance().UseCorns(UserManager.GetInstance().HINT_COST_CORNS);
+		GameEngine.GetInstance().ShowHint2();
 		
 	}
 }

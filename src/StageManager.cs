@@ -1008,6 +1008,7 @@ public class StageManager  {
 		case STAGE_MODE_DIAMOND:
 			_diamondNum = 0;
 			_targetDiamondNum = StageData.GetInstance().GetDiamondTarget();
+			_gatherNum1 = 0; _gatherTarget1 = _targetDiamondNum;
 			break;
 
 		case STAGE_MODE_MUSHROOM:
@@ -1371,6 +1372,11 @@ public class StageManager  {
 				}
 			}
 		}
+
+		if ( type == BlockShape.BLOCK_TYPE_DIAMOND ) _diamondNum += N;
+		if ( type == BlockShape.BLOCK_TYPE_EGG ) _eggNum += N;
+		if ( type == BlockShape.BLOCK_TYPE_FLOWER ) _flowerNum += N;
+		if ( type == StageData.BACKGROUND_PIG ) _pigNum += N;
 
 		if ( type == GameEngine.GetInstance().GetGatherType( 1 ) ) {
 			_gatherNum1 += N;

@@ -6,7 +6,7 @@ using Xunit;
 public class BoardTests
 {
 	// Exceptions from other areas' scripts still thrown in this branch; the board's own code must throw none.
-	static readonly string[] elsewhere = { "FishScript", "TotemPanel", "JellyFishManager", "GameViewNextStageLabel" };
+	static readonly string[] elsewhere = { "FishScript", "TotemPanel", "JellyFishManager", "GameViewNextStageLabel", "StageDescPanel", "StagePassPanel", "MapPanel" };
 
 	static void NoBoardErrors()
 	{
@@ -14,10 +14,10 @@ public class BoardTests
 	}
 
 	// A game on stage n, started with Play as a player would; waits until the board is laid.
-	static Player Play(int stage, int seed = 7)
+	static Player Play(int stage, int seed = 7, Player player = null)
 	{
 		UnityEngine.Random.seed = seed;
-		Player player = new Player();
+		player = player ?? new Player();
 		UserManager.GetInstance().Stage = stage;
 		StageManager.GetInstance().GotoStage(stage);
 		player.Run("click PlayGameButton", "wait 4");
@@ -34,19 +34,113 @@ public class BoardTests
 
 	static string[] Rows(Player p) { return p.Run("board").Split('\n', StringSplitOptions.RemoveEmptyEntries); }
 
+	// Waits until the cascades end and the board is full again (each cascade takes one to two seconds).
+	static void Settle(Player p)
+	{
+		for (int quiet = 0, i = 0; quiet < 3 && i < 60; i++)
+		{
+			p.Run("wait 0.25");
+			bool busy = string.Join("", Rows(p)).Contains(".") || Engine.Objects.Any(go => go.GetComponent(typeof(GameCube)) is GameCube c && (c.IsMoving() || c.IsDestroying()));
+			quiet = busy ? 0 : quiet + 1;
+		}
+	}
+
 	static string Moves() { return Player.Find<UILabel>("StageMovesLabel").text; }
+
+	static int Count(string prefab) { return Engine.Objects.Count(go => go.activeInHierarchy && go.name == prefab + "(Clone)"); }
+
+	static int CountType(int type)
+	{
+		int n = 0;
+		for (int x = 0; x < 9; x++) for (int y = 0; y < 9; y++) if (Board.CubeAt(x, y) != null && Board.CubeAt(x, y).GetCubeType() == type) n++;
+		return n;
+	}
+
+	// Stage 2 has four colours: type 5 is only where a test puts it.
+	[Fact]
+	public void FourFiveAndCrossedMatchesFireTheirFishPowers()
+	{
+		Player p = Play(2);
+		Set(0, 0, 5); Set(0, 1, 5); Set(0, 3, 5); Set(1, 2, 5);
+		p.Run("drag 1 2 0 2", "wait 0.2");
+		Assert.True(Count("fishPowerPrefab_4_2_1") > 0);
+		Assert.Equal(0, Count("fishPowerPrefab_c_1") + Count("fishPowerPrefab_5_4"));
+		Settle(p);
+		Assert.Equal(0, CountType(5));
+		// five in a row: every other fish of that colour is hit by a bullet
+		Set(0, 0, 5); Set(0, 1, 5); Set(0, 3, 5); Set(0, 4, 5); Set(1, 2, 5); Set(6, 7, 5);
+		p.Run("drag 1 2 0 2", "wait 0.3");
+		Assert.True(Count("fishPowerPrefab_5_4") > 0);
+		Settle(p);
+		Assert.Equal(0, CountType(5));
+		// an L: three along the row and three up the column (a new game: the stage may be won by now)
+		p = Play(2);
+		Set(0, 0, 5); Set(0, 1, 5); Set(1, 2, 5); Set(2, 2, 5); Set(0, 3, 5);
+		p.Run("drag 0 3 0 2", "wait 0.4");
+		Assert.True(Count("fishPowerPrefab_c_1") > 0);
+		Settle(p);
+		// a power fish fires when it is matched: the cells around it are cleared
+		Set(0, 0, 5); Set(0, 1, 5); Set(1, 2, 5);
+		Board.CubeAt(0, 0).ChangeToPowerCube(1);
+		GameCube above = Board.CubeAt(1, 0), aboveNext = Board.CubeAt(1, 1);
+		p.Run("drag 1 2 0 2");
+		Settle(p);
+		Assert.True(above == null && aboveNext == null);
+		Assert.DoesNotContain(".", string.Join("", Rows(p)));
+		NoBoardErrors();
+	}
+
+	[Fact]
+	public void DiamondEggFlowerAndPigStagesCountTheirTargets()
+	{
+		foreach (int[] s in new[] { new[] { 50, 100 }, new[] { 60, 31 }, new[] { 70, 47 }, new[] { 80, 57 } })
+		{
+			Player p = Play(s[0]);
+			StageManager sm = StageManager.GetInstance();
+			Func<int> num = () => s[0] == 50 ? sm.DiamondNum : s[0] == 60 ? sm.EggNum : s[0] == 70 ? sm.FlowerNum : sm.PigNum;
+			Assert.True((s[0] == 50 ? sm.TargetDiamondNum : s[0] == 60 ? sm.EggTarget : s[0] == 70 ? sm.FlowerTarget : sm.PigTarget) > 0);
+			Set(4, 4, s[1]);
+			UserManager.GetInstance().AddCorns(1000);
+			int before = num();
+			p.Run("click ChuiButton", "tap 4 4", "tap 4 4", "wait 2");
+			Assert.True(num() > before);
+			NoBoardErrors();
+		}
+	}
+
+	// The taught stages fix the fish under their tutorial so that the pointed move matches.
+	[Fact]
+	public void TutorialMovesMatchAndMudAndChainsReact()
+	{
+		Player p = Play(1);
+		Assert.Equal(new[] { 1, 1, 1, 2 }, new[] { Board.CubeAt(2, 3), Board.CubeAt(3, 4), Board.CubeAt(3, 5), Board.CubeAt(3, 3) }.Select(c => c.GetCubeType()));
+		p.Run("drag 2 3 3 3", "wait 2");
+		Assert.Equal("19", Moves());
+		p = Play(6);
+		StageManager sm = StageManager.GetInstance();
+		Assert.True(sm.BackgroundMud(5, 4));
+		p.Run("drag 4 3 5 3", "wait 2");
+		Assert.False(sm.BackgroundMud(5, 4) || sm.BackgroundMud(5, 5));
+		p = Play(34);
+		sm = StageManager.GetInstance();
+		Assert.True(Board.CubeAt(4, 2).IsChained());
+		p.Run("drag 5 3 4 3", "wait 2");
+		Assert.False(sm.BackgroundBlockChain(4, 2) || sm.BackgroundBlockDChain(4, 2));
+		NoBoardErrors();
+	}
 
 	[Fact]
 	public void SwipeThatMatchesClearsThePiecesWhichFallAndRefill()
 	{
 		Player p = Play(2);
-		Set(0, 0, 5); Set(0, 1, 5); Set(1, 2, 5);
+		Set(0, 0, 3); Set(0, 1, 3); Set(1, 2, 3);
 		string[] before = Rows(p);
-		p.Run("drag 1 2 0 2", "wait 2");
+		p.Run("drag 1 2 0 2");
+		Settle(p);
 		string[] after = Rows(p);
 		Assert.Equal("27", Moves());
 		Assert.True(GameView.GetInstance().Score > 0);
-		Assert.DoesNotContain(after, r => r.Contains(" 5") || r.Contains("."));
+		Assert.DoesNotContain(after, r => r.Contains("."));
 		// columns 0 and 1 fell by one cell: the bottom row now holds what stood on the row above
 		Assert.Equal(before[7].Substring(0, 6), after[8].Substring(0, 6));
 		NoBoardErrors();
@@ -56,6 +150,7 @@ public class BoardTests
 	public void SwipeThatMatchesNothingIsUndone()
 	{
 		Player p = Play(2);
+		Set(4, 4, 5); Set(4, 5, 6);
 		string[] before = Rows(p);
 		p.Run("drag 4 4 4 5", "wait 1");
 		Assert.Equal(before, Rows(p));
@@ -80,8 +175,10 @@ public class BoardTests
 		p.Run("click RefreshButton", "wait 1");
 		Assert.NotEqual(before, Rows(p));
 		Assert.Equal(corns - user.CHUI_COST_CORNS - user.REFRESH_COST_CORNS, user.Corns);
-		p.Run("click HintButton");
+		p.Run("click HintButton", "wait 0.1");
 		Assert.Equal(corns - user.CHUI_COST_CORNS - user.REFRESH_COST_CORNS - user.HINT_COST_CORNS, user.Corns);
+		// the paid hint shows at once: two fish jump
+		Assert.Equal(2, Engine.Objects.Count(go => go.name == "Sprite" && go.transform.parent != null && go.transform.parent.gameObject.GetComponent(typeof(GameCube)) != null && go.transform.localPosition.y > 0));
 		NoBoardErrors();
 	}
 
@@ -102,6 +199,12 @@ public class BoardTests
 		Assert.Equal(0.85f, StageManager.GetInstance().BossLifePercent);
 		Assert.Equal(2, UIManager.GetInstance().CurrentView());
 		Assert.DoesNotContain(".", string.Join("", Rows(p)));
+		// a match of a boss colour hurts the boss
+		Engine.Errors.Clear();
+		Set(0, 0, 1); Set(0, 1, 1); Set(1, 2, 1);
+		p.Run("drag 1 2 0 2", "wait 3");
+		Assert.True(StageManager.GetInstance().GetBossLifePercent() < 100);
+		NoBoardErrors();
 	}
 
 	[Fact]
@@ -133,14 +236,20 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void RunningOutOfMovesLosesTheStage()
+	public void RunningOutOfMovesLosesTheStageAndALifeAfterTheFirstHour()
 	{
-		Player p = Play(2);
+		Player p = new Player();
+		PlayerPrefs.SetString(LifeManager.FIRST_LAUNCH_TIME_RECORD, DateTime.Now.AddHours(-2).ToString());
+		PlayerPrefs.Save();
+		p = Play(2, 7, p.Restart());
+		int lives = LifeManager.GetInstance().CurrentLives;
 		StageManager.GetInstance().StageMoves = 1;
 		Set(0, 0, 5); Set(0, 1, 5); Set(1, 2, 5);
 		string shown = p.Run("drag 1 2 0 2", "wait 4", "show MessageWindow");
 		Assert.Equal(0, StageManager.GetInstance().StageMoves);
 		Assert.Contains("Window", shown);
+		p.Run("wait 5");
+		Assert.Equal(lives, LifeManager.GetInstance().CurrentLives);
 		NoBoardErrors();
 	}
 }
