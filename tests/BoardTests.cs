@@ -207,6 +207,45 @@ public class BoardTests
 		NoBoardErrors();
 	}
 
+	// Each stage mode is won by its own target (as the bullets and matches report it: victory, or the splash time of the moves left) and lost when the moves run out.
+	[Fact]
+	public void EachStageModeIsWonByItsTargetAndLostWithoutMoves()
+	{
+		foreach (int stage in new[] { 2, 3, 6, 50, 14, 60, 70, 80 })
+		{
+			Play(stage);
+			StageManager sm = StageManager.GetInstance();
+			GameEngine ge = GameEngine.GetInstance();
+			Assert.False(sm.CheckVictory());
+			sm.StageMoves = 0;
+			sm.CheckLose();
+			Assert.True(sm.IsPendingCheckLose() && sm.CheckLoseDo(), "lost stage " + stage);
+			sm.StageMoves = 10;
+			int mode = sm.StageMode;
+			if (mode == StageManager.STAGE_MODE_SCORE) GameView.GetInstance().AddScore(sm.TargetScore);
+			else if (mode == StageManager.STAGE_MODE_MUD_CLEAR || mode == StageManager.STAGE_MODE_MUSHROOM)
+			{
+				for (int x = 0; x < 9; x++) for (int y = 0; y < 9; y++) if (!sm.BackgroundWallSingle(x, y)) sm.SetBackgroundBlank(x, y);
+			}
+			else for (int i = 1; i <= 4; i++) if (ge.GetGatherType(i) != 0) sm.AddGatherTypeN(ge.GetGatherType(i), 99);
+			Assert.True(sm.CheckVictory() || ge.GamePendingEnd() || ge.Splashing, "stage " + stage);
+			NoBoardErrors();
+		}
+	}
+
+	// With no move left the board reshuffles itself.
+	[Fact]
+	public void BoardWithNoMoveLeftReshuffles()
+	{
+		Player p = Play(2);
+		for (int x = 0; x < 9; x++) for (int y = 0; y < 9; y++) Set(x, y, (x + 2 * y) % 4 + 1);
+		string[] stuck = Rows(p);
+		p.Run("drag 4 4 4 5", "wait 3");
+		Assert.NotEqual(stuck, Rows(p));
+		Assert.Equal("28", Moves());
+		NoBoardErrors();
+	}
+
 	[Fact]
 	public void PauseResumesAndEscapePausesAndGivingUpFailsTheStage()
 	{
