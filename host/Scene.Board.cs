@@ -11,7 +11,7 @@ public static partial class Scene
 			"ComboLabel", "ScoreFactorLabel", "ChuiButton", "HintButton", "RefreshButton", "ChuiScript" })
 			places[hud] = "BoardView";
 		notStandalone.UnionWith(new[] { "GameBottomBannerView", "KingBoosterItemScript", "PauseResumeButton", "PauseRestartButton", "PauseBackButton",
-			"JMBossSelectorPlayButton", "JMBossSelectorCloseButton", "MessageOKButton" });
+			"JMBossSelectorPlayButton", "JMBossSelectorCloseButton", "MessageOKButton", "OutMovesCloseButton" });
 	}
 
 	static partial void BuildBoard()
@@ -62,6 +62,7 @@ public static partial class Scene
 		GameObject message = window.messageWindowPrefab = Prefab("messageWindowPrefab");
 		At(message, "Message-Label", "UILabel");
 		PopupButtons(message, "MessageOKButton");
+		PopupButtons(window.OutMovesWindowPrefab = Prefab("OutMovesWindowPrefab"), "OutMovesCloseButton");
 	}
 
 	static void PopupButtons(GameObject prefab, params string[] buttons)

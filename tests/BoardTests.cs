@@ -126,6 +126,15 @@ public class BoardTests
 		Assert.True(Board.CubeAt(4, 2).IsChained());
 		p.Run("drag 5 3 4 3", "wait 2");
 		Assert.False(sm.BackgroundBlockChain(4, 2) || sm.BackgroundBlockDChain(4, 2));
+		// a match beside a mushroom weakens it; a match of eggs hatches one of them
+		p = Play(14);
+		sm = StageManager.GetInstance();
+		Assert.True(sm.BackgroundBlockMushroomAll(5, 1));
+		p.Run("drag 5 2 5 3", "wait 2");
+		Assert.False(sm.BackgroundBlockMushroomAll(5, 1) && sm.MushroomNum == 3);
+		p = Play(27);
+		p.Run("drag 2 5 1 5", "wait 2");
+		Assert.Equal(1, CountType(32));
 		NoBoardErrors();
 	}
 
@@ -284,10 +293,14 @@ public class BoardTests
 		int lives = LifeManager.GetInstance().CurrentLives;
 		StageManager.GetInstance().StageMoves = 1;
 		Set(0, 0, 5); Set(0, 1, 5); Set(1, 2, 5);
-		string shown = p.Run("drag 1 2 0 2", "wait 4", "show MessageWindow");
+		p.Run("drag 1 2 0 2", "wait 4");
 		Assert.Equal(0, StageManager.GetInstance().StageMoves);
-		Assert.Contains("Window", shown);
-		p.Run("wait 5");
+		Assert.True(MessageWindow.GetInstance().IsOutMovesWindowShow());
+		p.Run("click OutMovesCloseButton", "wait 3");
+		Assert.False(MessageWindow.GetInstance().IsOutMovesWindowShow());
+		Assert.Equal(1, Count("stageFailedWindowPrefab"));
+		// past the first hour the life that Play spent is not given back
+		Assert.False(LifeManager.GetInstance().IsFirstFailling());
 		Assert.Equal(lives, LifeManager.GetInstance().CurrentLives);
 		NoBoardErrors();
 	}
