@@ -37,7 +37,7 @@ public static partial class Scene
 	static readonly Dictionary<string, string> places = new Dictionary<string, string>();
 
 	// Unity's script execution order: these start before the others (others read them in their Start).
-	static readonly string[] executionOrder = { "LangManager" };
+	static readonly string[] executionOrder = { "LangManager", "ParseConnection" };
 
 	// Scripts that only live on prefabs, or that the scene holds in another shape (built by an area below).
 	// The buttons of another game's panels left in src (the new-high-score, next-stage, game-over replay and legacy pause

@@ -5,14 +5,6 @@ using Xunit;
 
 public class BoardTests
 {
-	// Exceptions from other areas' scripts still thrown in this branch; the board's own code must throw none.
-	static readonly string[] elsewhere = { "FishScript", "TotemPanel", "JellyFishManager", "GameViewNextStageLabel", "StageDescPanel", "StagePassPanel", "MapPanel" };
-
-	static void NoBoardErrors()
-	{
-		Assert.Empty(Engine.Errors.Select(e => e.ToString().Split('\n')[1]).Where(e => !elsewhere.Any(e.Contains)));
-	}
-
 	// A game on stage n, started with Play as a player would; waits until the board is laid.
 	static Player Play(int stage, int seed = 7, Player player = null)
 	{
@@ -87,7 +79,7 @@ public class BoardTests
 		Settle(p);
 		Assert.True(above == null && aboveNext == null);
 		Assert.DoesNotContain(".", string.Join("", Rows(p)));
-		NoBoardErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -104,7 +96,7 @@ public class BoardTests
 			int before = num();
 			p.Run("click ChuiButton", "tap 4 4", "tap 4 4", "wait 2");
 			Assert.True(num() > before);
-			NoBoardErrors();
+			Player.NoErrors();
 		}
 	}
 
@@ -135,7 +127,7 @@ public class BoardTests
 		p = Play(27);
 		p.Run("drag 2 5 1 5", "wait 2");
 		Assert.Equal(1, CountType(32));
-		NoBoardErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -152,7 +144,7 @@ public class BoardTests
 		Assert.DoesNotContain(after, r => r.Contains("."));
 		// columns 0 and 1 fell by one cell: the bottom row now holds what stood on the row above
 		Assert.Equal(before[7].Substring(0, 6), after[8].Substring(0, 6));
-		NoBoardErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -164,7 +156,7 @@ public class BoardTests
 		p.Run("drag 4 4 4 5", "wait 1");
 		Assert.Equal(before, Rows(p));
 		Assert.Equal("28", Moves());
-		NoBoardErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -188,7 +180,7 @@ public class BoardTests
 		Assert.Equal(corns - user.CHUI_COST_CORNS - user.REFRESH_COST_CORNS - user.HINT_COST_CORNS, user.Corns);
 		// the paid hint shows at once: two fish jump
 		Assert.Equal(2, Engine.Objects.Count(go => go.name == "Sprite" && go.transform.parent != null && go.transform.parent.gameObject.GetComponent(typeof(GameCube)) != null && go.transform.localPosition.y > 0));
-		NoBoardErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -213,7 +205,7 @@ public class BoardTests
 		Set(0, 0, 1); Set(0, 1, 1); Set(1, 2, 1);
 		p.Run("drag 1 2 0 2", "wait 3");
 		Assert.True(StageManager.GetInstance().GetBossLifePercent() < 100);
-		NoBoardErrors();
+		Player.NoErrors();
 	}
 
 	// Each stage mode is won by its own target (as the bullets and matches report it: victory, or the splash time of the moves left) and lost when the moves run out.
@@ -238,7 +230,7 @@ public class BoardTests
 			}
 			else for (int i = 1; i <= 4; i++) if (ge.GetGatherType(i) != 0) sm.AddGatherTypeN(ge.GetGatherType(i), 99);
 			Assert.True(sm.CheckVictory() || ge.GamePendingEnd() || ge.Splashing, "stage " + stage);
-			NoBoardErrors();
+			Player.NoErrors();
 		}
 	}
 
@@ -252,7 +244,7 @@ public class BoardTests
 		p.Run("drag 4 4 4 5", "wait 3");
 		Assert.NotEqual(stuck, Rows(p));
 		Assert.Equal("28", Moves());
-		NoBoardErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -270,7 +262,7 @@ public class BoardTests
 		Assert.Contains("You will not lose you life in the first one hour", p.Run("show MessageWindow"));
 		// within the first hour a failed stage gives back the life that Play spent
 		Assert.Equal(lives + 1, LifeManager.GetInstance().CurrentLives);
-		NoBoardErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -280,7 +272,7 @@ public class BoardTests
 		int lives = LifeManager.GetInstance().CurrentLives;
 		p.Run("click PauseButton", "wait 1", "click PauseRestartButton", "wait 1");
 		Assert.Equal(lives - 1, LifeManager.GetInstance().CurrentLives);
-		NoBoardErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -302,6 +294,6 @@ public class BoardTests
 		// past the first hour the life that Play spent is not given back
 		Assert.False(LifeManager.GetInstance().IsFirstFailling());
 		Assert.Equal(lives, LifeManager.GetInstance().CurrentLives);
-		NoBoardErrors();
+		Player.NoErrors();
 	}
 }

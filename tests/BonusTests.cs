@@ -6,19 +6,6 @@ using Xunit;
 // The daily bonus (J11), the prize wheel (J13) and the boosters (J14).
 public class BonusTests
 {
-	// The code that each job runs through; an exception raised in it fails the test (other areas' frames are not judged here).
-	static readonly string[] chain = { "DailyBonusManager", "JMDailyBonus", "JMBonusFlash", "MessageWindow", "UserManager", "LifeManager",
-		"GameBottomBannerView", "Spin", "JMBooster", "JMBuyBooster", "KingBoosterItemScript", "BoostPurchase", "BoosterBulletScript",
-		"GameEngine", "GameCube.OnPress", "UIManager", "MainView", "PlayGameButton" };
-	int mark;
-
-	void Mark() { mark = Engine.Errors.Count; }
-
-	void NoErrors()
-	{
-		Assert.DoesNotContain(Engine.Errors.Skip(mark), e => chain.Any(c => (e.StackTrace ?? "").Contains("at " + c)));
-	}
-
 	static UserManager User { get { return UserManager.GetInstance(); } }
 	static GameBottomBannerView Bottom { get { return GameBottomBannerView.GetInstance(); } }
 	static Transform Part(string name, string path) { return GameHost.FindActive(name).transform.FindChild(path); }
@@ -44,7 +31,6 @@ public class BonusTests
 	{
 		Player player = new Player();
 		int coins = User.Corns;
-		Mark();
 		player.Run("click JMDailyBonusButton", "wait 1");
 		Assert.Equal("Claim", Part("item1", "buttonText").GetComponent<UILabel>().text);
 		Assert.Equal(0, Alpha("item2", "buttonText"));
@@ -59,7 +45,7 @@ public class BonusTests
 		Assert.False(Open("bonusFlashWindowPrefab"));
 		player.Run("click JMDailyBonusCloseButton", "wait 1");
 		Assert.False(Open("dailyBonusWindowPrefab"));
-		NoErrors();
+		Player.NoErrors();
 
 		// the same day after a restart: day 1 stays claimed, day 2 waits for tomorrow
 		player = player.Restart();
@@ -77,7 +63,6 @@ public class BonusTests
 	{
 		Player player = ClaimedBefore(claimed, DateTime.Now.AddDays(-1));
 		int diamonds = User.Diamonds, boost2 = Bottom.Boost2Num, boost3 = Bottom.Boost3Num;
-		Mark();
 		player.Run("click JMDailyBonusButton", "wait 1");
 		Assert.Equal("Claim", Part("item" + (claimed + 1), "buttonText").GetComponent<UILabel>().text);
 		Assert.Equal(0, Alpha("item" + (claimed + 2), "buttonText"));
@@ -87,7 +72,7 @@ public class BonusTests
 		Assert.Equal(diamonds + (claimed == 6 ? 4 : 0), User.Diamonds);
 		Assert.Equal(boost2 + (claimed == 8 ? 1 : 0), Bottom.Boost2Num);
 		Assert.Equal(boost3 + (claimed == 13 ? 1 : 0), Bottom.Boost3Num);
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -150,7 +135,6 @@ public class BonusTests
 		player.Run("click SpinIconButton", "wait 1");
 		Assert.Equal("4", Part("SpinButton", "_buttonLabel").GetComponent<UILabel>().text);
 		int[] before = Wallet();
-		Mark();
 		UnityEngine.Random.seed = 7;
 		player.Run("click SpinButton");
 		Assert.Equal(before[0] - SpinManager.SPIN_COST, User.Diamonds);
@@ -163,7 +147,7 @@ public class BonusTests
 		Assert.Equal("+ " + slot.Split(' ')[1], Player.Find<UILabel>("bonusAmount").text);
 		player.Run("click JMBonusFlashCloseButton", "click SpinWindowCloseButton", "wait 1");
 		Assert.False(Open("miikWindowPrefab"));
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -227,7 +211,6 @@ public class BonusTests
 	{
 		Player player = AtStage(16, 13);
 		int diamonds = User.Diamonds;
-		Mark();
 		Assert.Equal("propsBoost1", Part("propsBoost1", "background").GetComponent<UISprite>().spriteName);
 		Assert.Equal("BoostNum+", Part("propsBoost1", "numIcon").GetComponent<UISprite>().spriteName);
 		player.Run("click propsBoost1", "wait 1");
@@ -242,7 +225,7 @@ public class BonusTests
 		player.Run("click PlayGameButton", "wait 1.5");
 		Assert.Equal(UIManager.VIEW_ID_GAMEBOARD, UIManager.GetInstance().CurrentView());
 		Assert.Equal(StageMoves(16) + 5, StageManager.GetInstance().StageMoves);
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -283,7 +266,6 @@ public class BonusTests
 		player = AtStage(16, UIManager.VIEW_ID_GAMEBOARD, player.Restart());
 		player.Run("wait 3");
 		int diamonds = User.Diamonds;
-		Mark();
 		player.Run("click KingBoosterItemScript#1", "wait 1");
 		Assert.Equal("15", Player.Find<UILabel>("price-Label").text);
 		player.Run("click BoostPurchaseWindowOKButton", "wait 2");
@@ -297,7 +279,7 @@ public class BonusTests
 		Assert.True(fish.IsDestroying());
 		Assert.False(Bottom.Boost1Pressed);
 		Assert.Equal(2, PlayerPrefs.GetInt(GameBottomBannerView.BOOST_RECORD_NAME_PREFIX + "1", -1));
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]

@@ -6,22 +6,11 @@ using Xunit;
 
 public class MapTests
 {
-	// The classes of the map and stage flow: no exception may pass through them during a job.
-	static readonly string[] flow = { "MapPanel", "StageClickScript", "MainView", "StageDescPanel", "StagePassPanel", "StageTargetObj",
-		"PlayGameButton", "UIManager", "StageNextButton", "StageReplayButton", "StagePassHomeButtonScript", "StarScaleInEffect",
-		"JMRewardCoinsBullet", "FacebookPlayer", "MessageWindow", "StageTargetBannerText", "GameView.StageVictory", "GameEngine.OnGUI" };
-
-	static void NoErrorsInTheFlow()
-	{
-		Assert.Empty(Engine.Errors.Where(e => flow.Any(c => (e.StackTrace ?? "").Contains(c + "."))).Select(e => e.ToString()));
-	}
-
-	// A new game on the map, with the errors of the start-up left behind.
+	// A new game on the map.
 	static Player OnTheMap()
 	{
 		Player player = new Player();
 		player.Run("wait 0.2");
-		Engine.Errors.Clear();
 		return player;
 	}
 
@@ -57,7 +46,7 @@ public class MapTests
 		player.Run("click Stage3", "wait 1");
 		Assert.False(MainView.GetInstance().IsStageViewShow());
 		Assert.DoesNotContain("StageDescPanel", player.Run("show MainView"));
-		NoErrorsInTheFlow();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -71,7 +60,7 @@ public class MapTests
 		Assert.Contains("targetGatherObj/targetGatherGrid/gatherItem1/gatherLabel1: \"" + StageManager.GetInstance().GetGatherTarget(1) + "\"", shown);
 		player.Run("click StageDescribeCloseButton", "wait 1");
 		Assert.DoesNotContain("StageDescPanel", player.Run("show MainView"));
-		NoErrorsInTheFlow();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -85,7 +74,7 @@ public class MapTests
 		Assert.Contains("message: \"Swipe fish to match three!\"", player.Run("show MessageWindow"));
 		Assert.True(MessageWindow.GetInstance().IsStageTrained(1));
 		Assert.DoesNotContain("StageDescPanel", player.Run("show MapView"));
-		NoErrorsInTheFlow();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -102,7 +91,7 @@ public class MapTests
 		Assert.Contains("gatherObj/TargetText: \"", shown);
 		player.Run("click stageTargetBannerPrefab(Clone)", "wait 2");
 		Assert.DoesNotContain("stageTargetBannerPrefab", player.Run("show MessageWindow"));
-		NoErrorsInTheFlow();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -123,7 +112,7 @@ public class MapTests
 		Assert.Equal(LifeManager.DEFAULT_MAX_LIVES, LifeManager.GetInstance().CurrentLives);
 		Assert.False(StageManager.StageLocked(2));
 		Assert.Equal("StageOn", Sprite("Stage2/stageBg"));
-		NoErrorsInTheFlow();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -149,7 +138,7 @@ public class MapTests
 		Assert.DoesNotContain("StagePassPanel", shown);
 		Assert.DoesNotContain("StageDescPanel", shown);
 		Assert.Equal(3, StageManager.HighestStage);
-		NoErrorsInTheFlow();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -159,7 +148,7 @@ public class MapTests
 		player.Run("click Stage1", "wait 1", "key escape", "wait 1");
 		Assert.False(MainView.GetInstance().IsStageViewShow());
 		Assert.Contains("Message-Label: \"Are your sure to quit game?\"", player.Run("key escape", "show MessageWindow"));
-		NoErrorsInTheFlow();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -207,6 +196,6 @@ public class MapTests
 			Engine.Call(bannerText, "Update", null, false);
 			if (banner != null) Assert.StartsWith(banner, text.text);
 		}
-		NoErrorsInTheFlow();
+		Player.NoErrors();
 	}
 }

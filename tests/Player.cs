@@ -1,6 +1,7 @@
 // Plays the game through the host as a player would: commands in, the host's output back; a fresh data folder a game.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +34,12 @@ public class Player
 		Run("quit");
 		Host.Stop();
 		return new Player(DataDir);
+	}
+
+	// No script raised an exception during the game.
+	public static void NoErrors()
+	{
+		Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
 	}
 
 	public static T Find<T>(string name = null) where T : Component

@@ -25,12 +25,6 @@ public class ShopTests
 
 	static UserManager User { get { return UserManager.GetInstance(); } }
 
-	// No exception from the job itself: the clicks, the windows, the lives and the billing answers.
-	static void NoErrors()
-	{
-		Assert.DoesNotContain(Engine.Errors, e => Regex.IsMatch(e.StackTrace ?? "", @"OnClick|Purchase|MessageWindow|Life|Lives|IAB"));
-	}
-
 	// The skus that reached the billing stand-in, which answered each unpaid.
 	static List<string> Unpaid(Player player, params string[] commands)
 	{
@@ -51,7 +45,7 @@ public class ShopTests
 		Assert.Equal(4, Lives.CurrentLives);
 		Assert.Equal("4", Text("CurrentLivesLabel"));
 		Assert.Matches(@"^(28:5\d|29:00)$", Text("CurrentLifeAddTimeLabel"));
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -64,7 +58,7 @@ public class ShopTests
 		Assert.Equal("Life refilled. Have fun!", Warning());
 		Assert.False(Open("JMPurchaseLifeRefillButton"));
 		Assert.Equal("FULL", Text("CurrentLifeAddTimeLabel"));
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -77,7 +71,7 @@ public class ShopTests
 		Assert.Equal(10, Lives.CurrentLives);
 		Assert.Equal(0, User.Diamonds);
 		Assert.Equal("10", Text("CurrentLivesLabel"));
-		NoErrors();
+		Player.NoErrors();
 		player.Restart().Run("wait 0.1");
 		Assert.Equal(10, Lives.MaxLives);
 	}
@@ -95,7 +89,7 @@ public class ShopTests
 		Assert.Equal(1, Lives.CurrentLives);
 		Assert.Equal(5, Lives.MaxLives);
 		Assert.Equal(5, User.Diamonds);
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -108,7 +102,7 @@ public class ShopTests
 		player.Run("click PurchaseLifeButto", "wait 0.5", "click JMPurchaseLifeRefillButton");
 		Assert.Equal(30, User.Diamonds);
 		Assert.True(Open("JMPurchaseLifeRefillButton"));
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	// J8
@@ -129,7 +123,7 @@ public class ShopTests
 		Assert.False(User.AdDisabled);
 		Assert.True(AdBannerManager.WillDisplayAD());
 		Assert.Equal(0, GameEngine.GetInstance().PurchaseTotalTimes);
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -152,7 +146,7 @@ public class ShopTests
 		Assert.Equal(2, GameEngine.GetInstance().PurchaseTotalTimes);
 		Assert.Equal("Purchase succeed. Have fun!!", Warning());
 		Assert.False(Open("JMFirstPurchaseSplashCloseButton"));
-		NoErrors();
+		Player.NoErrors();
 		player.Restart().Run("wait 0.1");
 		Assert.False(AdBannerManager.WillDisplayAD());
 		Assert.Equal(130, User.Diamonds);
@@ -182,7 +176,7 @@ public class ShopTests
 		Assert.Equal("Purchase failed! Try it later!", Warning());
 		Assert.True(Open("JMPurchaseLimitOfferButton"));
 		Assert.Equal(30, User.Diamonds);
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -201,7 +195,7 @@ public class ShopTests
 		MessageWindow.GetInstance().ShowLimitOfferWindow();
 		player.Run("wait 0.5");
 		Assert.False(Open("JMPurchaseLimitOfferButton"));
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -227,7 +221,7 @@ public class ShopTests
 		Assert.Equal("800", Text("CornsLabel"));
 		Assert.Equal("Buy coins succeed. Have fun!!", Warning());
 		Assert.False(Open("JMPurchaseCItemScript"));
-		NoErrors();
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -248,6 +242,6 @@ public class ShopTests
 			Assert.Equal(0, User.Diamonds);
 			Assert.Equal(corns + gain[k], User.Corns);
 		}
-		NoErrors();
+		Player.NoErrors();
 	}
 }

@@ -7,8 +7,6 @@ using Xunit;
 
 public class SocialTests : IDisposable
 {
-	int mark;
-
 	// The Facebook stand-in keeps its session for the whole process: each test starts logged out.
 	public SocialTests() { FB.Logout(); }
 	public void Dispose() { FB.Logout(); }
@@ -17,16 +15,9 @@ public class SocialTests : IDisposable
 	{
 		player = player ?? new Player();
 		player.Run("wait 0.1");
-		mark = Engine.Errors.Count;
 		return player;
 	}
 
-	// No exception raised since the start in the job's own code (other areas' idle scripts may still throw every frame).
-	void NoErrors(params string[] classes)
-	{
-		string[] raised = Engine.Errors.Skip(mark).Select(e => e.ToString()).Where(e => classes.Any(c => e.Contains(" " + c))).ToArray();
-		Assert.True(raised.Length == 0, string.Join("\n", raised));
-	}
 
 	static string Sprite(string name) { return Player.Find<UISprite>(name).spriteName; }
 	static string Label(string name) { return Player.Find<UILabel>(name).text; }
@@ -43,7 +34,7 @@ public class SocialTests : IDisposable
 		player.Run("click MuteMusicButton", "click MuteSoundButton");
 		Assert.Equal("MuteBGMOff", Sprite("MuteMusicButton"));
 		Assert.Equal("MuteSEOff", Sprite("MuteSoundButton"));
-		NoErrors("MuteButtonClick", "SettingManager", "MusicManager");
+		Player.NoErrors();
 		player = Start(player.Restart());
 		Assert.Equal("MuteBGMOff", Sprite("MuteMusicButton"));
 		Assert.Equal("MuteSEOff", Sprite("MuteSoundButton"));
@@ -67,7 +58,7 @@ public class SocialTests : IDisposable
 		player.Run("click SettingBlankButton", "wait 1");
 		Assert.Equal(SettingButton.HIDE_OFFSET_X, music.localPosition.x, 1);
 		Assert.False(MainView.GetInstance().blackBg.gameObject.active);
-		NoErrors("SettingButton", "SettingBlankButton", "MainView");
+		Player.NoErrors();
 	}
 
 	// J16, J21
@@ -86,7 +77,7 @@ public class SocialTests : IDisposable
 		Assert.Contains("[open url] mailto:?subject=Suggestion", shown);
 		player.Run("click JMEmailCloseButton");
 		Assert.False(Shown("JMEmailCloseButton"));
-		NoErrors("MessageWindow", "JMEmail");
+		Player.NoErrors();
 	}
 
 	// J12: the login records the one-time reward; src names no amount, so no coins are made up
@@ -102,7 +93,7 @@ public class SocialTests : IDisposable
 		Assert.Equal("Invite", Label("JMSettingFacebookConnectButton", "_buttonLabel"));
 		Assert.Equal("Facebook ID: \n1000", Label("JMSettingWindowFacebookNameLabel"));
 		Assert.Contains("[facebook] app request \"Invite friends\"", player.Run("click JMSettingFacebookConnectButton"));
-		NoErrors("FacebookLeaderboardPannel", "JMSetting", "ParseConnection");
+		Player.NoErrors();
 		player = Start(player.Restart());
 		Assert.True(UserRewardManager.GetInstance().FacebookLoginRewarded);
 	}
@@ -121,7 +112,7 @@ public class SocialTests : IDisposable
 		FB.Logout();
 		player.Run("click FacebookLoginButton");
 		Assert.True(FB.IsLoggedIn);
-		NoErrors("FacebookLeaderboardPannel", "JMFacebookInviteButton", "InviteButton", "InviteRewardButton", "FacebookLoginButton");
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -136,7 +127,7 @@ public class SocialTests : IDisposable
 		Assert.DoesNotContain("[facebook]", player.Run("click FriendScoreItem00", "click FriendScoreItem01"));
 		Assert.True(FB.IsLoggedIn);
 		Assert.Contains("[facebook] app request \"Invite friends\"", player.Run("click FriendScoreItem01"));
-		NoErrors("FacebookLeaderboardPannel", "FriendScoreItemScript", "StageDescPanel");
+		Player.NoErrors();
 	}
 
 	// J22; the stand-in has no friends, so the test hands over the friend's request for a life that the SDK would bring
@@ -157,7 +148,7 @@ public class SocialTests : IDisposable
 		MessageWindow.GetInstance().ShowFriendAppRequest("2000", "Ann", "Ann needs a life", MessageWindow.FRIEND_APP_REQUEST_TYPE_LIFE);
 		Assert.DoesNotContain("[facebook]", player.Run("wait 1", "click FriendAppRequestNOButton"));
 		Assert.False(Shown("FriendAppRequestNOButton"));
-		NoErrors("MessageWindow", "FacebookLeaderboardPannel", "FriendAppRequest");
+		Player.NoErrors();
 	}
 
 	// J19
@@ -176,7 +167,7 @@ public class SocialTests : IDisposable
 		Assert.False(ViewOn("GlobalScoresView"));
 		Assert.Contains("GameOverScoresView/GameOverLeaderPanel/grid/adsItemPrefab(Clone)/Name-Label: \"Pop Stone\"", player.Run("show GameOverScoresView"));
 		Assert.Contains("[open url] " + Env.APP_POP_STONE, player.Run("click adsItemPrefab(Clone)#3"));
-		NoErrors("GameCenterConnection", "LeaderBoardPanel", "GlobalLeaderBoardPanel", "GameOverLeaderPanel", "GameOverBackButton", "AdsAppClick", "UIManager");
+		Player.NoErrors();
 	}
 
 	// J20: the more-apps items carry an App Store id in the inspector, which src does not give: they open nothing
@@ -188,7 +179,7 @@ public class SocialTests : IDisposable
 		Assert.Equal(10, UIManager.GetInstance().CurrentView());
 		Assert.False(ViewOn("MapView"));
 		Assert.DoesNotContain("[open url]", player.Run("click MoreAppItemClick"));
-		NoErrors("MoreAppItemClick", "UIManager");
+		Player.NoErrors();
 	}
 
 	string GiveUpAStage(Player player)
@@ -201,7 +192,7 @@ public class SocialTests : IDisposable
 	{
 		Player player = Start();
 		Assert.Contains("[ad] interstitial", GiveUpAStage(player));
-		NoErrors("AdBannerManager", "MessageOKButton");
+		Player.NoErrors();
 		UserManager.GetInstance().AdDisabled = true; // what a purchase records (the shops' tests make one)
 		Assert.True(UserManager.GetInstance().AdDisabled);
 		Assert.DoesNotContain("[ad] interstitial", GiveUpAStage(player));
@@ -224,7 +215,7 @@ public class SocialTests : IDisposable
 		MessageWindow.GetInstance().ShowReviewWindow();
 		player.Run("wait 1", "click ReviewWindowNeverButton", "wait 1");
 		Assert.False(Shown("ReviewWindowNeverButton"));
-		NoErrors("ReviewWindow", "UserRewardManager", "MessageWindow");
+		Player.NoErrors();
 		player = Start(player.Restart());
 		Assert.True(UserRewardManager.GetInstance().ReviewRewarded);
 	}
@@ -244,7 +235,7 @@ public class SocialTests : IDisposable
 			Assert.Equal(1, UIManager.GetInstance().CurrentView());
 			Assert.True(ViewOn("MapView"));
 		}
-		NoErrors("UIManager", "AboutButton", "AboutBackButton", "ShopViewButton", "StoreBackButton", "TheChartButton", "GameEngine.OnGUI");
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -276,7 +267,7 @@ public class SocialTests : IDisposable
 		Assert.Equal(diamonds - RoadBlockManager.UNLOCK_COST_DIAMONDS, UserManager.GetInstance().Diamonds);
 		Assert.Equal("Road unlocked. Have fun!", Label("MessageWindow", "warningWindowPrefab(Clone)/Message-Label"));
 		Assert.Equal(2, GameHost.FindActive("RoadBlockItemClick").GetComponent<RoadBlockItemClick>()._blockIndex);
-		NoErrors("RoadBlockManager", "RoadBlockItemClick");
+		Player.NoErrors();
 		player = Start(player.Restart());
 		Assert.True(RoadBlockManager.GetInstance().IsBlockUnlocked(1));
 		Assert.Equal(2, GameHost.FindActive("RoadBlockItemClick").GetComponent<RoadBlockItemClick>()._blockIndex);
@@ -284,6 +275,6 @@ public class SocialTests : IDisposable
 		player.Run("click RoadBlockItemClick");
 		Assert.False(RoadBlockManager.GetInstance().IsBlockUnlocked(2));
 		Assert.Equal(0, UserManager.GetInstance().Diamonds);
-		NoErrors("RoadBlockManager", "RoadBlockItemClick");
+		Player.NoErrors();
 	}
 }
