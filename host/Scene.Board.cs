@@ -7,7 +7,9 @@ public static partial class Scene
 {
 	static partial void PlaceBoard(Dictionary<string, string> places, HashSet<string> notStandalone)
 	{
-		foreach (string hud in new[] { "GameTopBannerView", "PauseButton", "StageMovesLabel", "GameScore",
+		// the banners hang from the top of the screen (their show and hide heights are below it)
+		places["GameTopBannerView"] = "BoardView/TopAnchor";
+		foreach (string hud in new[] { "PauseButton", "StageMovesLabel", "GameScore",
 			"ComboLabel", "ScoreFactorLabel", "ChuiButton", "HintButton", "RefreshButton", "ChuiScript" })
 			places[hud] = "BoardView";
 		notStandalone.UnionWith(new[] { "GameBottomBannerView", "KingBoosterItemScript", "PauseResumeButton", "PauseRestartButton", "PauseBackButton",
@@ -33,8 +35,14 @@ public static partial class Scene
 			boosters[i - 1].boosterIndex = i;
 			At(boosters[i - 1].gameObject, "", "UISprite");
 		}
-		GameObject bottom = Item(board, "GameBottomBannerView", typeof(GameBottomBannerView));
-		foreach (GameObject slot in slots) slot.transform.parent = bottom.transform;
+		GameObject top = board.transform.FindChild("TopAnchor").gameObject;
+		top.transform.localPosition = new Vector3(0, 480, 0);
+		GameObject bottom = Item(top, "GameBottomBannerView", typeof(GameBottomBannerView));
+		foreach (GameObject slot in slots)
+		{
+			slot.transform.parent = bottom.transform;
+			slot.transform.localPosition = Vector3.zero;
+		}
 		Objects[typeof(GameBottomBannerView)] = bottom;
 		Get<GameBottomBannerView>().boosterScripts = boosters;
 
@@ -49,9 +57,9 @@ public static partial class Scene
 
 		// the popups' buttons
 		MessageWindow window = Get<MessageWindow>();
-		PopupButtons(window.pauseWindowPrefab = Prefab("pauseWindowPrefab"), "PauseResumeButton", "PauseRestartButton", "PauseBackButton");
+		Popup(window.pauseWindowPrefab = Prefab("pauseWindowPrefab"), "PauseResumeButton", "PauseRestartButton", "PauseBackButton");
 		GameObject boss = window.bossStageSelectorWindowPrefab = Prefab("bossStageSelectorWindowPrefab");
-		PopupButtons(boss, "JMBossSelectorCloseButton");
+		Popup(boss, "JMBossSelectorCloseButton");
 		for (int i = 1; i <= 3; i++)
 		{
 			JMBossSelectorPlayButton play = Item(boss, "JMBossSelectorPlayButton", typeof(JMBossSelectorPlayButton)).GetComponent(typeof(JMBossSelectorPlayButton)) as JMBossSelectorPlayButton;
@@ -61,13 +69,7 @@ public static partial class Scene
 		Engine.MakeAsset(boss);
 		GameObject message = window.messageWindowPrefab = Prefab("messageWindowPrefab");
 		At(message, "Message-Label", "UILabel");
-		PopupButtons(message, "MessageOKButton");
-		PopupButtons(window.OutMovesWindowPrefab = Prefab("OutMovesWindowPrefab"), "OutMovesCloseButton");
-	}
-
-	static void PopupButtons(GameObject prefab, params string[] buttons)
-	{
-		foreach (string button in buttons) Item(prefab, button, TypeOf(button));
-		Engine.MakeAsset(prefab);
+		Popup(message, "MessageOKButton");
+		Popup(window.OutMovesWindowPrefab = Prefab("OutMovesWindowPrefab"), "OutMovesCloseButton");
 	}
 }

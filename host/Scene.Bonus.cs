@@ -51,36 +51,6 @@ public static partial class Scene
 		Lay(bullet, "BoosterBulletScript");
 		Engine.MakeAsset(bullet);
 
-		if (!Objects.ContainsKey(typeof(GameBottomBannerView))) BoardBoosters();
 		Get<GameBottomBannerView>().boosterBulletPrefab = bullet;
-	}
-
-	// the board's five booster buttons, as the board's part of the scene makes them when it is there
-	static void BoardBoosters()
-	{
-		GameObject board = Root.transform.FindChild("BoardView").gameObject;
-		KingBoosterItemScript[] boosters = new KingBoosterItemScript[5];
-		GameObject[] slots = new GameObject[5];
-		for (int i = 1; i <= 5; i++)
-		{
-			slots[i - 1] = At(board, "Boost" + i, null);
-			At(slots[i - 1], "countLabel", "UILabel");
-			At(slots[i - 1], "Sprite (BoostNumBg)", "UISprite");
-			boosters[i - 1] = Item(slots[i - 1], "KingBoosterItemScript", typeof(KingBoosterItemScript)).GetComponent(typeof(KingBoosterItemScript)) as KingBoosterItemScript;
-			boosters[i - 1].boosterIndex = i;
-			At(boosters[i - 1].gameObject, "", "UISprite");
-		}
-		GameObject bottom = Item(board, "GameBottomBannerView", typeof(GameBottomBannerView));
-		foreach (GameObject slot in slots) slot.transform.parent = bottom.transform;
-		Objects[typeof(GameBottomBannerView)] = bottom;
-		Get<GameBottomBannerView>().boosterScripts = boosters;
-	}
-
-	// A popup's buttons (and parts), then its inspector fields, kept out of the scene as the prefab it is.
-	static void Popup(GameObject prefab, params string[] scripts)
-	{
-		foreach (string script in scripts) Item(prefab, script, TypeOf(script));
-		FillAll(prefab);
-		Engine.MakeAsset(prefab);
 	}
 }

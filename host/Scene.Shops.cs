@@ -23,33 +23,22 @@ public static partial class Scene
 		JMPurchaseWindow packs = At(diamonds, "", "JMPurchaseWindow").GetComponent(typeof(JMPurchaseWindow)) as JMPurchaseWindow;
 		At(diamonds, "", "JMPurchaseDiamondWindow");
 		packs.itemScripts = ShopItems<JMPurchaseCoinsItemScript>(diamonds, 2);
-		ShopPopup(diamonds, "JMPurchaseBuyButton", "JMPurchaseDiamondCloseButton");
+		Popup(diamonds, "JMPurchaseBuyButton", "JMPurchaseDiamondCloseButton");
 		(diamonds.transform.FindChild("JMPurchaseBuyButton").GetComponent(typeof(JMPurchaseBuyButton)) as JMPurchaseBuyButton).purchaseWindow = packs;
 
 		GameObject coins = window.purchaseCoinsWindowPrefab = Prefab("purchaseCoinsWindowPrefab");
 		JMPurchaseCoinsWindow exchange = At(coins, "", "JMPurchaseCoinsWindow").GetComponent(typeof(JMPurchaseCoinsWindow)) as JMPurchaseCoinsWindow;
 		exchange.itemScripts = ShopItems<JMPurchaseCItemScript>(coins, 1);
-		ShopPopup(coins, "JMPurchaseCBuyButton", "JMPurchaseCoinsCloseButton");
+		Popup(coins, "JMPurchaseCBuyButton", "JMPurchaseCoinsCloseButton");
 		(coins.transform.FindChild("JMPurchaseCBuyButton").GetComponent(typeof(JMPurchaseCBuyButton)) as JMPurchaseCBuyButton).purchaseWindow = exchange;
 
-		ShopPopup(window.lifePurchaseWindowPrefab = Prefab("lifePurchaseWindowPrefab"), "JMPurchaseLifeRefillButton", "JMIncreaseMaxLive", "PurchaseLifeClose");
-		ShopPopup(window.firstPurchaseWindowPrefab = Prefab("firstPurchaseWindowPrefab"), "JMFirstPurchaseBuyButton", "JMFirstPurchaseCloseButton");
-		ShopPopup(window.christmasPurchaseWindowPrefab = Prefab("christmasPurchaseWindowPrefab"), "JMFirstPurchaseBuyButton", "JMChristmasPurchaseCloseButton");
-		ShopPopup(window.firstPurchaseFlashWindowPrefab = Prefab("firstPurchaseFlashWindowPrefab"), "JMFirstPurchaseSplashCloseButton");
-		ShopPopup(window.christmasPurchaseFlashWindowPrefab = Prefab("christmasPurchaseFlashWindowPrefab"), "JMFirstPurchaseSplashCloseButton");
-		ShopPopup(window.limitOfferWindowPrefab = Prefab("limitOfferWindowPrefab"), "JMPurchaseLimitOfferButton");
-		ShopPopup(window.warningWindowPrefab = Prefab("warningWindowPrefab"), "MessageOKButton");
-
-		// the board's booster bar, which the first purchase and the limited offer fill, unless the board's area built it
-		GameBottomBannerView bar = Get<GameBottomBannerView>();
-		if (bar.boosterScripts != null) return;
-		bar.boosterScripts = new KingBoosterItemScript[5];
-		for (int i = 1; i <= 5; i++)
-		{
-			GameObject slot = At(bar.gameObject, "Boost" + i + "/countLabel", "UILabel").transform.parent.gameObject;
-			At(slot, "Sprite (BoostNumBg)", "UISprite");
-			bar.boosterScripts[i - 1] = At(Item(slot, "KingBoosterItemScript", typeof(KingBoosterItemScript)), "", "UISprite").GetComponent(typeof(KingBoosterItemScript)) as KingBoosterItemScript;
-		}
+		Popup(window.lifePurchaseWindowPrefab = Prefab("lifePurchaseWindowPrefab"), "JMPurchaseLifeRefillButton", "JMIncreaseMaxLive", "PurchaseLifeClose");
+		Popup(window.firstPurchaseWindowPrefab = Prefab("firstPurchaseWindowPrefab"), "JMFirstPurchaseBuyButton", "JMFirstPurchaseCloseButton");
+		Popup(window.christmasPurchaseWindowPrefab = Prefab("christmasPurchaseWindowPrefab"), "JMFirstPurchaseBuyButton", "JMChristmasPurchaseCloseButton");
+		Popup(window.firstPurchaseFlashWindowPrefab = Prefab("firstPurchaseFlashWindowPrefab"), "JMFirstPurchaseSplashCloseButton");
+		Popup(window.christmasPurchaseFlashWindowPrefab = Prefab("christmasPurchaseFlashWindowPrefab"), "JMFirstPurchaseSplashCloseButton");
+		Popup(window.limitOfferWindowPrefab = Prefab("limitOfferWindowPrefab"), "JMPurchaseLimitOfferButton");
+		Popup(window.warningWindowPrefab = Prefab("warningWindowPrefab"), "MessageOKButton");
 	}
 
 	// Six items PurchaseItem<first>.., each holding the item's button; the window reads them in this order.
@@ -59,12 +48,5 @@ public static partial class Scene
 		for (int i = 0; i < 6; i++)
 			items[i] = Item(At(window, "PurchaseItem" + (first + i), null), typeof(T).Name, typeof(T)).GetComponent(typeof(T)) as T;
 		return items;
-	}
-
-	static void ShopPopup(GameObject prefab, params string[] buttons)
-	{
-		foreach (string button in buttons) Item(prefab, button, TypeOf(button));
-		FillAll(prefab);
-		Engine.MakeAsset(prefab);
 	}
 }

@@ -32,10 +32,7 @@ public static partial class Scene
 	{
 		foreach ((string slot, Type[] buttons) in popups)
 		{
-			GameObject prefab = Prefab(slot);
-			foreach (Type t in buttons) Item(prefab, t.Name, t);
-			FillAll(prefab);
-			Engine.MakeAsset(prefab);
+			Popup(Prefab(slot), Array.ConvertAll(buttons, t => t.Name));
 		}
 		// the side menu: music and sound toggles, the settings window and the messages, slid out by SettingButton
 		Item(Root, "MuteMusicButton", typeof(MuteButtonClick)).GetComponent<MuteButtonClick>()._forMusic = true;

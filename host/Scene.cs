@@ -140,6 +140,15 @@ public static partial class Scene
 		foreach ((string path, string component) in Scripts.OwnParts(className)) At(go, path, component);
 	}
 
+	// A prefab's hand-made parts, each carrying its script: out of the scene as the prefab is, with their fields filled.
+	static GameObject Popup(GameObject prefab, params string[] scripts)
+	{
+		foreach (string script in scripts) Item(prefab, script, TypeOf(script));
+		FillAll(prefab);
+		Engine.MakeAsset(prefab);
+		return prefab;
+	}
+
 	public static GameObject Prefab(string slot)
 	{
 		if (prefabs.TryGetValue(slot, out GameObject prefab)) return prefab;
