@@ -115,7 +115,7 @@ public class GameHost
 		return t.parent == null ? t.gameObject.name : PathOf(t.parent) + "/" + t.gameObject.name;
 	}
 
-	// Stands in for the screen: the active labels and sprites (under NAME), with their text or sprite name.
+	// Stands in for the screen: the active, visible labels and sprites (under NAME), with their text or sprite name.
 	public void Show(string name)
 	{
 		GameObject under = name == null ? null : FindActive(name);
@@ -126,6 +126,7 @@ public class GameHost
 			if (!go.activeInHierarchy || !OnScreen(go.transform) || (under != null && !Below(go.transform, under.transform))) continue;
 			UILabel label = go.GetComponent(typeof(UILabel)) as UILabel;
 			UISprite sprite = go.GetComponent(typeof(UISprite)) as UISprite;
+			if ((label != null ? label.alpha : sprite != null ? sprite.alpha : 0) <= 0) continue;
 			if (label != null) text.AppendLine(PathOf(go.transform) + ": \"" + label.text + "\"");
 			else if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) text.AppendLine(PathOf(go.transform) + ": [" + sprite.spriteName + "]");
 		}
