@@ -26,7 +26,6 @@ namespace UnityEngine
 		}
 
 		internal static void Register(GameObject go) { all.Add(go); }
-		internal static void Parented(GameObject go) { }
 
 		// A prefab: an asset outside the scene, that gets no frames and is found by nobody; its clones are in the scene.
 		public static void MakeAsset(GameObject go)

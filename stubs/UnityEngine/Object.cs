@@ -146,7 +146,6 @@ namespace UnityEngine
 				if (!ReferenceEquals(_parent, null)) _parent.children.Remove(this);
 				_parent = value;
 				if (!ReferenceEquals(value, null)) value.children.Add(this);
-				Engine.Parented(gameObject);
 				localRotation = Quaternion.Inverse(ParentRotation) * r;
 				Vector3 ps = ParentScale;
 				localScale = new Vector3(Div(s.x, ps.x), Div(s.y, ps.y), Div(s.z, ps.z));
