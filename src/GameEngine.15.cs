@@ -239,6 +239,8 @@ public partial class GameEngine : MonoBehaviour {
 		GamePostInit();
 		ToState(GAME_STATE_PLAYING);
 		CheckStartupViewWindowMove();
+		//the board is laid: the HUD comes in with the stage's goal (and its tutorial, which covers the laid board)
+		GameTopBannerView.GetInstance().ShowWindow();
 	}
 
 	private void GameInitCubeAt(int xCo, int yCo) {

@@ -92,7 +92,6 @@ public class UIManager : MonoBehaviour
 		case VIEW_ID_GAMEBOARD:
 			GameView.GetInstance().Stage = UserManager.GetInstance().Stage;
 			GameEngine.GetInstance().GameStart();
-			GameTopBannerView.GetInstance().ShowWindow();
 			MusicManager.GetInstance().PlayBGM(MusicManager.BGM_CLIP_BG, 100);
 			break;
 		case 13:

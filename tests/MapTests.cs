@@ -67,12 +67,16 @@ public class MapTests
 	public void PlaySpendsALifeAndOpensTheBoardWithTheTutorialOfStageOne()
 	{
 		Player player = OnTheMap();
-		player.Run("click Stage1", "wait 1", "click PlayGameButton", "wait 2");
+		player.Run("click Stage1", "wait 1", "click PlayGameButton", "wait 3");
 		Assert.Equal(LifeManager.DEFAULT_MAX_LIVES - 1, LifeManager.GetInstance().CurrentLives);
 		Assert.Equal(2, UIManager.GetInstance().CurrentView());
 		Assert.Equal(1, GameView.GetInstance().Stage);
 		Assert.Contains("message: \"Swipe fish to match three!\"", player.Run("show MessageWindow"));
 		Assert.True(MessageWindow.GetInstance().IsStageTrained(1));
+		// the tutorial covers the board but the four fish it points at
+		GameCube[] cubes = Engine.Objects.Select(go => go.GetComponent(typeof(GameCube)) as GameCube).Where(c => c != null).ToArray();
+		Assert.Equal(new[] { "2,3", "3,3", "3,4", "3,5" }, cubes.Where(c => !c.Covered).Select(c => c.GetCOX() + "," + c.GetCOY()).OrderBy(p => p));
+		Assert.True(cubes.Length > 40);
 		Assert.DoesNotContain("StageDescPanel", player.Run("show MapView"));
 		Player.NoErrors();
 	}
@@ -83,7 +87,7 @@ public class MapTests
 		Player player = OnTheMap();
 		StageManager.SetStageLocked(2, false);
 		MapPanel.GetInstance().UpdateStageStatus(2);
-		player.Run("click Stage2", "wait 1", "click PlayGameButton", "wait 1.5");
+		player.Run("click Stage2", "wait 1", "click PlayGameButton", "wait 3");
 		string shown = player.Run("show MessageWindow");
 		StageManager stages = StageManager.GetInstance();
 		Assert.Contains("stageTargetBannerPrefab(Clone)/Label: \"", shown);
