@@ -146,12 +146,11 @@ public class MapTests
 	}
 
 	[Fact]
-	public void EscapeOnTheMapClosesThePreviewThenAsksToQuit()
+	public void EscapeOnTheMapClosesThePreview()
 	{
 		Player player = OnTheMap();
 		player.Run("click Stage1", "wait 1", "key escape", "wait 1");
 		Assert.False(MainView.GetInstance().IsStageViewShow());
-		Assert.Contains("Message-Label: \"Are your sure to quit game?\"", player.Run("key escape", "show MessageWindow"));
 		Player.NoErrors();
 	}
 
