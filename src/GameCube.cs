@@ -189,8 +189,7 @@ public class GameCube : MonoBehaviour {
 
 	private void UpdateSprite() {
 		string n;
-		if (_cubeType <= 7) n = "Fruit" + _cubeType;
-		else if (IsEnemyCube()) n = "FruitE" + (16 - _cubeType);
+		if (IsEnemyCube()) n = "FruitE" + (16 - _cubeType);
 		else if (IsBugCube()) n = "CubeBug";
 		else if (IsEggCube()) n = "cubeEgg" + (_cubeType - 30);
 		else if (_cubeType >= 46 && _cubeType <= 48) n = "cubeFlower" + (_cubeType - 45);

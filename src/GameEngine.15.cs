@@ -258,7 +258,10 @@ public partial class GameEngine : MonoBehaviour {
 			t = 26;
 		}
 		if (!((t >= 13 && t <= 15) || t == 26 || (t >= 31 && t <= 33) || (t >= 46 && t <= 48) || (t >= 53 && t <= 57))) {
-			t = StageData.GetInstance().GetFixedCubeType(xCo, yCo) > 0 ? StageData.GetInstance().GetFixedCubeType(xCo, yCo) : GenerateRandomType(xCo, yCo);
+			t = StageData.GetInstance().GetFixedCubeType(xCo, yCo);
+			if (t <= 0) {
+				t = GenerateRandomType(xCo, yCo);
+			}
 		}
 
 		GameObject cube = Instantiate(cubePrefab) as GameObject;

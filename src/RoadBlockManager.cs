@@ -49,6 +49,5 @@ public class RoadBlockManager : MonoBehaviour
 		PlayerPrefs.SetInt(ROAD_BLOCK_RECORD_PREFIX + blockIndex.ToString(), 1);
 		PlayerPrefs.Save();
 		UpdateBlockItems();
-		MessageWindow.GetInstance().ShowWarning("Road unlocked. Have fun!");
 	}
 }

@@ -15,6 +15,8 @@ public class Player
 
 	public Player(string dataDir = null)
 	{
+		// a new player on a new device: not logged in to Facebook
+		if (dataDir == null) FB.Logout();
 		DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		Host = new GameHost(output, DataDir);
 		Host.Start();

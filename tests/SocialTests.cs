@@ -5,12 +5,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class SocialTests : IDisposable
+public class SocialTests
 {
-	// The Facebook stand-in keeps its session for the whole process: each test starts logged out.
-	public SocialTests() { FB.Logout(); }
-	public void Dispose() { FB.Logout(); }
-
 	Player Start(Player player = null)
 	{
 		player = player ?? new Player();
@@ -265,7 +261,6 @@ public class SocialTests : IDisposable
 		int diamonds = UserManager.GetInstance().Diamonds;
 		player.Run("click RoadBlockItemClick");
 		Assert.Equal(diamonds - RoadBlockManager.UNLOCK_COST_DIAMONDS, UserManager.GetInstance().Diamonds);
-		Assert.Equal("Road unlocked. Have fun!", Label("MessageWindow", "warningWindowPrefab(Clone)/Message-Label"));
 		Assert.Equal(2, GameHost.FindActive("RoadBlockItemClick").GetComponent<RoadBlockItemClick>()._blockIndex);
 		Player.NoErrors();
 		player = Start(player.Restart());
