@@ -8,9 +8,11 @@ public class GameCube : MonoBehaviour {
 	private const float SWITCH_SPEED = 0.6f;
 
 	public GameObject gatherBulletPrefab;
+	public GameObject trappedBulletPrefab;
 
 	public bool Selected;
 	public bool Covered;
+	public bool Trapped;
 	public bool MatchRowFlag;
 	public bool MatchColumFlag;
 	public bool PowerFruitsLiveOneStepFlag = true;
@@ -58,6 +60,9 @@ public class GameCube : MonoBehaviour {
 	}
 
 	void Update() {
+		if (TrappedCredit > 0) {
+			UpdateTrappedCredit();
+		}
 		if (_sniffFrame > 0) {
 			_sniffFrame--;
 			int f = _sniffFrame % 10;
@@ -221,12 +226,9 @@ public class GameCube : MonoBehaviour {
 		return sm.BackgroundBlockChain(_xCo, _yCo) || sm.BackgroundBlockDChain(_xCo, _yCo) || sm.BackgroundBlockTChain(_xCo, _yCo);
 	}
 
-	public bool Trapped {
-		get { return !_moving && !IsPigCube() && StageManager.GetInstance().BackgroundBlockBlankTrappedFruit(_xCo, _yCo); }
-	}
-
+	// trapped in mud (2): held in its cell; else it wanders after each move
 	public int TrappedType {
-		get { return Trapped ? 2 : 0; }
+		get { return StageManager.GetInstance().BackgroundBlockTrappedInMudFruit(_xCo, _yCo) ? 2 : 1; }
 	}
 
 	// ---------------- states ----------------
@@ -263,9 +265,14 @@ public class GameCube : MonoBehaviour {
 		_rescueCredit += TrappedCredit;
 		TrappedCredit = 0;
 		if (_rescueCredit >= StageManager.GetInstance().GetRescueCredit(1)) {
+			Trapped = false;
 			StageManager.GetInstance().RescueNum = 1;
 			StageManager.GetInstance().SetBackgroundBlank(_xCo, _yCo);
+			GameEngine.GetInstance().GenerateTrappedCubes();
 			GameEngine.GetInstance().NotifyTrappedCubeDestroyed(_xCo, _yCo, gameObject, _prevX, _prevY);
+			if (StageManager.GetInstance().CheckVictory()) {
+				GameEngine.GetInstance().GameVictoryPending();
+			}
 		}
 	}
 
@@ -357,7 +364,14 @@ public class GameCube : MonoBehaviour {
 		}
 		GameEngine ge = GameEngine.GetInstance();
 		SendGather();
+		SendTrappedBullet();
+		StageManager sm = StageManager.GetInstance();
+		if (sm.StageMode == StageManager.STAGE_MODE_COLOR_SQE && _cubeType == sm.GetColorSeqCubeType(sm.ColorSeqCount)) {
+			sm.ColorSeqCount = sm.ColorSeqCount + 1;
+			GameTopBannerView.GetInstance().UpdateTargetObj();
+		}
 		if (FruitScore > 0) {
+			GameView.GetInstance().AddScore(FruitScore);
 			FloatingTextManager.GetInstance().DisplayTextAt(transform.parent, transform.localPosition.x, transform.localPosition.y, FruitScore.ToString());
 		}
 		if (IsDiamondCube()) {
@@ -405,10 +419,22 @@ public class GameCube : MonoBehaviour {
 			GatherBullet b = go.GetComponent(typeof(GatherBullet)) as GatherBullet;
 			b.targetTransform = items[i - 1].transform;
 			b.cubeType = gt;
-			b.Output = OutputNum;
+			b.Output = IsDiamondCube() ? 1 : OutputNum;
 			ge.FlyingGatherBulletNum++;
 			return;
 		}
+	}
+
+	// the trapped fish of this colour that the move matched gets a bullet, which gives it a credit
+	private void SendTrappedBullet() {
+		GameObject target = GameEngine.GetInstance().GetRandomTrappedTarget(_cubeType);
+		if (target == null) {
+			return;
+		}
+		GameObject go = Instantiate(trappedBulletPrefab) as GameObject;
+		go.transform.parent = transform.parent;
+		go.transform.localPosition = transform.localPosition;
+		(go.GetComponent(typeof(FruitTrappedBulletScript)) as FruitTrappedBulletScript).FlyToFruit(target);
 	}
 
 	// ---------------- input ----------------

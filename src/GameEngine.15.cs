@@ -236,6 +236,7 @@ public partial class GameEngine : MonoBehaviour {
 		if (HaveMovingCubes()) {
 			return;
 		}
+		GenerateTrappedCubes();
 		GamePostInit();
 		ToState(GAME_STATE_PLAYING);
 		CheckStartupViewWindowMove();
@@ -261,6 +262,9 @@ public partial class GameEngine : MonoBehaviour {
 			t = StageData.GetInstance().GetFixedCubeType(xCo, yCo);
 			if (t <= 0) {
 				t = GenerateRandomType(xCo, yCo);
+				for (int i = 0; i < 20 && LinesWithFixedCubes(xCo, yCo, t); i++) {
+					t = GenerateRandomType(xCo, yCo);
+				}
 			}
 		}
 
@@ -273,10 +277,18 @@ public partial class GameEngine : MonoBehaviour {
 		cubeScript.SetGameCoordinate(xCo, yCo);
 		cubeScript.StartMove(1f);
 		cubeScript.SetCubeType(t, false);
+		cubeScript.Trapped = sm.BackgroundBlockBlankTrappedFruit(xCo, yCo) || sm.BackgroundBlockTrappedInMudFruit(xCo, yCo);
 
 		AddFalling(cube);
 		allCubes.Add(cube);
 		NotifyCubeBirth(cube, t, xCo, yCo);
+	}
+
+	// a random fish that would complete a line with the fixed fish still to be laid to its right or above it
+	private bool LinesWithFixedCubes(int xCo, int yCo, int t) {
+		StageData sd = StageData.GetInstance();
+		return (sd.GetFixedCubeType(xCo, yCo + 1) == t && (sd.GetFixedCubeType(xCo, yCo + 2) == t || GetCubeTypeEx1(xCo, yCo - 1) == t))
+			|| (sd.GetFixedCubeType(xCo + 1, yCo) == t && (sd.GetFixedCubeType(xCo + 2, yCo) == t || GetCubeTypeEx1(xCo - 1, yCo) == t));
 	}
 
 	// shrink the fruits, give them new types, grow them back; true on the last frame

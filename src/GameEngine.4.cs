@@ -242,6 +242,26 @@ public partial class GameEngine : MonoBehaviour
 
     public void GenerateTrappedCubes()
     {
+        _trappedFruit1 = null;
+        _trappedFruit2 = null;
+        foreach (GameObject cube in allCubes)
+        {
+            GameCube script = cube.GetComponent(typeof(GameCube)) as GameCube;
+            if (!script.Trapped)
+            {
+                continue;
+            }
+            if (_trappedFruit1 == null)
+            {
+                _trappedFruit1 = cube;
+                _trappedFruit1Type = script.GetCubeType();
+            }
+            else if (_trappedFruit2 == null)
+            {
+                _trappedFruit2 = cube;
+                _trappedFruit2Type = script.GetCubeType();
+            }
+        }
     }
 
     public bool UserPlayedThisRound { get { return _userPlayedThisRound; } }
