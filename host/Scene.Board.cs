@@ -13,7 +13,7 @@ public static partial class Scene
 			"ComboLabel", "ScoreFactorLabel", "ChuiButton", "HintButton", "RefreshButton", "ChuiScript" })
 			places[hud] = "BoardView";
 		notStandalone.UnionWith(new[] { "GameBottomBannerView", "KingBoosterItemScript", "PauseResumeButton", "PauseRestartButton", "PauseBackButton",
-			"JMBossSelectorPlayButton", "JMBossSelectorCloseButton", "MessageOKButton", "OutMovesCloseButton" });
+			"JMBossSelectorPlayButton", "JMBossSelectorCloseButton", "MessageOKButton", "OutMovesCloseButton", "StageFailedCloseButton" });
 	}
 
 	static partial void BuildBoard()
@@ -71,5 +71,6 @@ public static partial class Scene
 		At(message, "Message-Label", "UILabel");
 		Popup(message, "MessageOKButton");
 		Popup(window.OutMovesWindowPrefab = Prefab("OutMovesWindowPrefab"), "OutMovesCloseButton");
+		Popup(window.stageFailedWindowPrefab = Prefab("stageFailedWindowPrefab"), "StageFailedCloseButton");
 	}
 }

@@ -283,9 +283,13 @@ public class BoardTests
 		PlayerPrefs.Save();
 		p = Play(2, 7, p.Restart());
 		int lives = LifeManager.GetInstance().CurrentLives;
-		StageManager.GetInstance().StageMoves = 1;
-		Set(0, 0, 5); Set(0, 1, 5); Set(1, 2, 5);
-		p.Run("drag 1 2 0 2", "wait 4");
+		void LastMove()
+		{
+			StageManager.GetInstance().StageMoves = 1;
+			Set(0, 0, 5); Set(0, 1, 5); Set(1, 2, 5);
+			p.Run("drag 1 2 0 2", "wait 4");
+		}
+		LastMove();
 		Assert.Equal(0, StageManager.GetInstance().StageMoves);
 		Assert.True(MessageWindow.GetInstance().IsOutMovesWindowShow());
 		p.Run("click OutMovesCloseButton", "wait 3");
@@ -294,6 +298,15 @@ public class BoardTests
 		// past the first hour the life that Play spent is not given back
 		Assert.False(LifeManager.GetInstance().IsFirstFailling());
 		Assert.Equal(lives, LifeManager.GetInstance().CurrentLives);
+		// the failed window closes to the map without the board, and the next loss runs out of moves again
+		p.Run("click StageFailedCloseButton", "wait 1");
+		Assert.Equal(1, UIManager.GetInstance().CurrentView());
+		Assert.Matches("^[. ]*$", string.Join("", Rows(p)));
+		StageManager.SetStageLocked(2, false);
+		MapPanel.GetInstance().UpdateStageStatus(2);
+		p.Run("click Stage2", "wait 1", "click PlayGameButton", "wait 4");
+		LastMove();
+		Assert.True(MessageWindow.GetInstance().IsOutMovesWindowShow());
 		Player.NoErrors();
 	}
 }
