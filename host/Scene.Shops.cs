@@ -9,7 +9,7 @@ public static partial class Scene
 		"JMPurchaseBuyButton", "JMPurchaseDiamondCloseButton", "JMPurchaseCoinsWindow", "JMPurchaseCItemScript", "JMPurchaseCBuyButton",
 		"JMPurchaseCoinsCloseButton", "JMPurchaseLifeRefillButton", "JMIncreaseMaxLive", "PurchaseLifeClose", "JMFirstPurchaseBuyButton",
 		"JMFirstPurchaseCloseButton", "JMChristmasPurchaseCloseButton", "JMFirstPurchaseSplashCloseButton", "JMPurchaseLimitOfferButton",
-		"MessageOKButton" };
+		"JMLimitOfferCloseButton", "MessageOKButton" };
 
 	static partial void PlaceShops(Dictionary<string, string> places, HashSet<string> notStandalone)
 	{
@@ -37,7 +37,7 @@ public static partial class Scene
 		Popup(window.christmasPurchaseWindowPrefab = Prefab("christmasPurchaseWindowPrefab"), "JMFirstPurchaseBuyButton", "JMChristmasPurchaseCloseButton");
 		Popup(window.firstPurchaseFlashWindowPrefab = Prefab("firstPurchaseFlashWindowPrefab"), "JMFirstPurchaseSplashCloseButton");
 		Popup(window.christmasPurchaseFlashWindowPrefab = Prefab("christmasPurchaseFlashWindowPrefab"), "JMFirstPurchaseSplashCloseButton");
-		Popup(window.limitOfferWindowPrefab = Prefab("limitOfferWindowPrefab"), "JMPurchaseLimitOfferButton");
+		Popup(window.limitOfferWindowPrefab = Prefab("limitOfferWindowPrefab"), "JMPurchaseLimitOfferButton", "JMLimitOfferCloseButton");
 		Popup(window.warningWindowPrefab = Prefab("warningWindowPrefab"), "MessageOKButton");
 	}
 

@@ -8,7 +8,7 @@ public static partial class Scene
 {
 	// The buttons that live inside each popup prefab of MessageWindow.
 	static readonly (string slot, Type[] buttons)[] popups = {
-		("settingWindowPrefab", new[] { typeof(JMSettingFacebookConnectButton), typeof(JMSettingWindowFacebookNameLabel), typeof(JMEmailButton) }),
+		("settingWindowPrefab", new[] { typeof(JMSettingFacebookConnectButton), typeof(JMSettingWindowFacebookNameLabel), typeof(JMEmailButton), typeof(JMSettingCloseButton) }),
 		("emailWindowPrefab", new[] { typeof(JMEmailPurchaseIssueButton), typeof(JMEmailReportBugButton), typeof(JMEmailSuggestionButton), typeof(JMEmailCloseButton) }),
 		("reviewWindowPrefab", new[] { typeof(ReviewWindowLaterButton), typeof(ReviewWindowNeverButton) }),
 		("fMessageWindowPrefab", new[] { typeof(JMMessageCloseButton) }),

@@ -176,6 +176,8 @@ public class ShopTests
 		Assert.Equal("Purchase failed! Try it later!", Warning());
 		Assert.True(Open("JMPurchaseLimitOfferButton"));
 		Assert.Equal(30, User.Diamonds);
+		player.Run("click JMLimitOfferCloseButton");
+		Assert.False(Open("JMPurchaseLimitOfferButton"));
 		Player.NoErrors();
 	}
 

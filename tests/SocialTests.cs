@@ -59,7 +59,7 @@ public class SocialTests
 
 	// J16, J21
 	[Fact]
-	public void SettingsWindowLeadsToTheFeedbackMail()
+	public void SettingsWindowClosesOrLeadsToTheFeedbackMail()
 	{
 		Player player = Start();
 		player.Run("click JMFacebookButton", "wait 1");
@@ -73,6 +73,8 @@ public class SocialTests
 		Assert.Contains("[open url] mailto:?subject=Suggestion", shown);
 		player.Run("click JMEmailCloseButton");
 		Assert.False(Shown("JMEmailCloseButton"));
+		player.Run("click JMFacebookButton", "wait 1", "click JMSettingCloseButton");
+		Assert.False(Shown("JMSettingCloseButton"));
 		Player.NoErrors();
 	}
 
