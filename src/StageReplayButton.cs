@@ -21,5 +21,6 @@ public class StageReplayButton : MonoBehaviour {
 		StageDescPanel.GetInstance().PanelPreload();
 		StageTargetObj.GetInstance().UpdateTarget();
 		UIManager.GetInstance().ShowView(1);
+		MainView.GetInstance().ShowStageView();
 	}
 }

@@ -120,7 +120,7 @@ public class MapTests
 	}
 
 	[Fact]
-	public void AfterAWinNextOpensTheNextStageReplayAndHomeGoBackToTheMap()
+	public void AfterAWinNextOpensTheNextStageReplayItsPreviewAndHomeGoesBackToTheMap()
 	{
 		Player player = OnTheMap();
 		Win(player, 1);
@@ -136,6 +136,8 @@ public class MapTests
 		Assert.Equal(2, UserManager.GetInstance().Stage);
 		Assert.Equal(1, UIManager.GetInstance().CurrentView());
 		Assert.DoesNotContain("StagePassPanel", shown);
+		Assert.Contains("StageDescPanel/StageLabel: \"Stage 2\"", shown);
+		Assert.Contains("gatherItem1/gatherLabel1: \"" + StageManager.GetInstance().GetGatherTarget(1) + "\"", shown);
 
 		Win(player, 3);
 		shown = player.Run("click StagePassHomeButtonScript", "wait 1", "show MainView");
