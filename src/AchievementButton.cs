@@ -5,5 +5,6 @@ public class AchievementButton : MonoBehaviour {
 
 	void OnClick()
 	{
+		GameCenterConnection.GetInstance().ShowAchievements();
 	}
 }

@@ -155,7 +155,8 @@ public class SocialTests
 	{
 		Player player = Start();
 		Assert.Contains("[game center] leaderboard", player.Run("click GameCenterButton"));
-		player.Run("click AchievementButton", "click LocalScoresButton", "click GlobalScoresButtone");
+		Assert.Contains("[game center] achievements", player.Run("click AchievementButton"));
+		player.Run("click LocalScoresButton", "click GlobalScoresButtone");
 		Assert.Equal(9, UIManager.GetInstance().CurrentView());
 		Assert.Contains("GlobalScoresView/GlobalLeaderBoardPanel/grid/adsItemPrefab(Clone)/Name-Label: \"LOADING... LEADBOARD...\"", player.Run("show GlobalScoresView"));
 		Assert.Equal(7, GameObject.Find("GlobalLeaderBoardPanel").transform.FindChild("grid").childCount);
