@@ -59,7 +59,7 @@ public class SocialTests
 
 	// J16, J21
 	[Fact]
-	public void SettingsWindowLeadsToTheFeedbackMail()
+	public void SettingsWindowClosesOrLeadsToTheFeedbackMail()
 	{
 		Player player = Start();
 		player.Run("click JMFacebookButton", "wait 1");
@@ -73,6 +73,8 @@ public class SocialTests
 		Assert.Contains("[open url] mailto:?subject=Suggestion", shown);
 		player.Run("click JMEmailCloseButton");
 		Assert.False(Shown("JMEmailCloseButton"));
+		player.Run("click JMFacebookButton", "wait 1", "click JMSettingCloseButton");
+		Assert.False(Shown("JMSettingCloseButton"));
 		Player.NoErrors();
 	}
 
@@ -153,7 +155,8 @@ public class SocialTests
 	{
 		Player player = Start();
 		Assert.Contains("[game center] leaderboard", player.Run("click GameCenterButton"));
-		player.Run("click AchievementButton", "click LocalScoresButton", "click GlobalScoresButtone");
+		Assert.Contains("[game center] achievements", player.Run("click AchievementButton"));
+		player.Run("click LocalScoresButton", "click GlobalScoresButtone");
 		Assert.Equal(9, UIManager.GetInstance().CurrentView());
 		Assert.Contains("GlobalScoresView/GlobalLeaderBoardPanel/grid/adsItemPrefab(Clone)/Name-Label: \"LOADING... LEADBOARD...\"", player.Run("show GlobalScoresView"));
 		Assert.Equal(7, GameObject.Find("GlobalLeaderBoardPanel").transform.FindChild("grid").childCount);
