@@ -39,7 +39,7 @@ public static partial class Scene
 			At(temp, "map-Musk/muskCloud" + i, "UISprite").transform.localPosition = new Vector3(0, CloudGap * i, 0);
 		GameObject map = Objects[typeof(MapPanel)] = Child(At(Root, "MapView", null), "MapPanel");
 		temp.transform.parent = map.transform;
-		(map.AddComponent(typeof(MapPanel)) as MapPanel).stageNum = MapPanel.STAGE_NUM;
+		map.AddComponent(typeof(MapPanel));
 		Lay(map, "MapPanel");
 		Objects[typeof(CrabManager)] = Item(temp, "CrabManager", typeof(CrabManager));
 		Objects[typeof(FishBirthPoint)] = Item(At(map, "fishManager", null), "FishBirthPoint", typeof(FishBirthPoint));

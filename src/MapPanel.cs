@@ -11,7 +11,7 @@ public class MapPanel : MonoBehaviour {
 	
 	public GameObject fishManager;
 	private FishBirthPoint[] fishBirths; 
-	public int stageNum = 200;
+	public int stageNum = 300;
 	private static MapPanel _instance;
 	private GameObject playerObj;
 	private UIPanel mapPanel ;
