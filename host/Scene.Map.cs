@@ -10,7 +10,7 @@ public static partial class Scene
 	static partial void PlaceMap(Dictionary<string, string> places, HashSet<string> notStandalone)
 	{
 		places["MainView"] = "MapView";
-		foreach (string s in new[] { "StageDescPanel", "StageTargetObj", "PlayGameButton", "StageDescribeCloseButton", "JMBoosterPanel" })
+		foreach (string s in new[] { "StageDescPanel", "StageTargetObj", "PlayGameButton", "StageDescribeCloseButton", "JMBoosterPanel", "FacebookLeaderboardPannel" })
 			places[s] = "MapView/MainView/stageViewObj";
 		foreach (string s in new[] { "StagePassPanel", "StageNextButton", "StageReplayButton", "StagePassHomeButtonScript" })
 			places[s] = "MapView/MainView/stagePassObj";

@@ -45,7 +45,6 @@ public static partial class Scene
 		for (int i = 1; i <= 3; i++) At(Objects[typeof(StageDescPanel)], "Star" + i, "UISprite");
 		GameObject stage1 = At(Objects[typeof(MapPanel)], "AAATempO/Stage1", null);
 		if (stage1.GetComponent(typeof(StageClickScript)) == null) { stage1.AddComponent(typeof(StageClickScript)); Lay(stage1, "StageClickScript"); }
-		Objects[typeof(FacebookLeaderboardPannel)].transform.parent = At(Objects[typeof(MainView)], "stageViewObj", null).transform;
 		// the legacy options panel's checkboxes and the legacy leaderboard's loading panel beside it
 		foreach (string box in new[] { "MagicEffectCheckbox", "BGMCheckbox", "SECheckbox" }) At(Objects[typeof(OptionsPanel)], box, "UICheckbox");
 		At(Objects[typeof(LeaderBoardPanel)].transform.parent.gameObject, "Loading-Panel", "UIPanel");

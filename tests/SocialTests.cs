@@ -119,6 +119,7 @@ public class SocialTests
 		Assert.Equal("Stage 1", Label("StageLabel"));
 		Assert.Equal("Me", Label("FriendScoreItem00", "nameLabel"));
 		Assert.Equal("Invite friends", Label("FriendScoreItem01", "nameLabel"));
+		Assert.Contains("Grid/FriendScoreItem00/nameLabel: \"Me\"", player.Run("show FacebookLeaderboardPannel"));
 		Assert.Null(GameHost.FindActive("FriendScoreItem02"));
 		Assert.DoesNotContain("[facebook]", player.Run("click FriendScoreItem00", "click FriendScoreItem01"));
 		Assert.True(FB.IsLoggedIn);
