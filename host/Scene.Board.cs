@@ -10,7 +10,7 @@ public static partial class Scene
 		// the banners hang from the top of the screen (their show and hide heights are below it)
 		places["GameTopBannerView"] = "BoardView/TopAnchor";
 		foreach (string hud in new[] { "PauseButton", "StageMovesLabel", "GameScore",
-			"ComboLabel", "ScoreFactorLabel", "ChuiButton", "HintButton", "RefreshButton", "ChuiScript" })
+			"ComboLabel", "ScoreFactorLabel", "ChuiButton", "HintButton", "RefreshButton", "ChuiScript", "CurrentStageLabel" })
 			places[hud] = "BoardView";
 		notStandalone.UnionWith(new[] { "GameBottomBannerView", "KingBoosterItemScript", "PauseResumeButton", "PauseRestartButton", "PauseBackButton",
 			"JMBossSelectorPlayButton", "JMBossSelectorCloseButton", "MessageOKButton", "OutMovesCloseButton" });
@@ -21,6 +21,8 @@ public static partial class Scene
 		// GameCubeBackground reads its cell off its position in tiles of 80
 		GameEngine engine = Get<GameEngine>();
 		engine.tileWidth = engine.tileHeight = 80;
+		// the count of the fish dragged for a colour-sequence goal shows only during the drag (GameEngine hides it after)
+		(At(engine.gameObject, "BackgroundPanel/NOTLabel", "UILabel").GetComponent(typeof(UILabel)) as UILabel).alpha = 0;
 
 		// the five in-stage boosters, each with its count label and badge; made before the banner, which reads them in its Start
 		GameObject board = Root.transform.FindChild("BoardView").gameObject;

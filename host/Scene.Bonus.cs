@@ -8,6 +8,8 @@ public static partial class Scene
 	static partial void PlaceBonus(Dictionary<string, string> places, HashSet<string> notStandalone)
 	{
 		places["JMDailyBonusButton"] = places["SpinIconButton"] = "MapView";
+		// the boost choice screen (view 4): the boosters' switches, their total price and the start button
+		places["BoostPanel"] = places["SwitchClick"] = places["NewGameButton"] = "BoostView";
 		places["JMBoosterPanel"] = "MapView/MainView/stageViewObj";
 		notStandalone.UnionWith(new[] { "JMDailyBonusItemScript", "JMDailyBonusClaimButton", "JMDailyBonusCloseButton", "JMBonusFlashCloseButton",
 			"SpinButton", "SpinWindowCloseButton", "SpinWindowTimeLabel", "JMBoosterItemScript", "JMBuyBoosterBuyButton", "JMBuyBoosterCloseButton",

@@ -16,6 +16,8 @@ public static partial class Scene
 			places[s] = "MapView/MainView/stagePassObj";
 		foreach (string s in new[] { "CurrentLivesLabel", "CurrentLifeAddTimeLabel", "CornsLabel" })
 			places[s] = "MapView/MainView/topObjs";
+		foreach (string s in new[] { "CowScript", "SheepScript", "WaterFlowScript", "FishJumpScript" })
+			places[s] = "MapView";
 		// the map is built below; the paged stage grid is not in this scene
 		foreach (string s in new[] { "MapPanel", "StageClickScript", "FacebookPlayer", "FishBirthPoint", "CrabManager", "JellyFishManager", "StageVectorClickScript",
 			"StageTargetBannerText", "StageTargetGatherObj", "StageTargetBannerClickScript", "JMTrainingWindowBlankClick" })

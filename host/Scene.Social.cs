@@ -21,7 +21,7 @@ public static partial class Scene
 			foreach (Type t in buttons) notStandalone.Add(t.Name);
 		notStandalone.Add("MuteButtonClick");
 		notStandalone.Add("RoadBlockItemClick");
-		places["AboutBackButton"] = "AboutView";
+		places["AboutBackButton"] = places["GameTitle"] = "AboutView";
 		places["StoreBackButton"] = "ShopView";
 		places["GlobalLeaderBoardPanel"] = "GlobalScoresView";
 		places["MoreAppItemClick"] = "MoreAppsView";

@@ -43,7 +43,12 @@ public static partial class Scene
 	// The buttons of another game's panels left in src (the new-high-score, next-stage, game-over replay and legacy pause
 	// panels), which nothing in this game shows, are left out too.
 	static readonly HashSet<string> notStandalone = new HashSet<string> { "FishScript",
-		"ContinueGoButton", "GameOverReplayButton", "NewHighScoreOKButton", "PauseBackButton1" };
+		"ContinueGoButton", "GameOverReplayButton", "NewHighScoreOKButton", "PauseBackButton1",
+		// so are its widgets (the chapter panel, clock, tips, high score, and GameView's labels and score counter), and a
+		// piece's power and line effects and the coin bullet's score (beside CubeBuletScript): pieces that nothing here makes
+		"ChapterIcon", "ChapterLabel", "GameClock", "GameMessage", "HighScoreLabel", "HighScoreValueLabel", "NumberLabel",
+		"GameViewComboLabel", "GameViewNextStageLabel", "GameViewNextTargetLabel", "GameViewScoreLabel", "GameViewStageLabel",
+		"GameViewTargetLabel", "GameViewTargetScoreLabel", "KingCubePowerDisplaySpriteScript", "CubeLineAnimScript", "ScoreBulet" };
 
 	// Each area of the game adds its places and hand-made objects.
 	static partial void PlaceMap(Dictionary<string, string> places, HashSet<string> notStandalone);

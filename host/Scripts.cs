@@ -10,7 +10,7 @@ public static class Scripts
 {
 	static Dictionary<string, string> texts;
 
-	// The text of every file that declares the class.
+	// The class's text in every file that declares it.
 	public static string Text(string className)
 	{
 		if (texts == null)
@@ -21,8 +21,14 @@ public static class Scripts
 			{
 				if (!resource.StartsWith("src/")) continue;
 				string text = new StreamReader(host.GetManifestResourceStream(resource)).ReadToEnd();
-				foreach (Match m in Regex.Matches(text, @"\bclass\s+(\w+)"))
-					texts[m.Groups[1].Value] = texts.TryGetValue(m.Groups[1].Value, out string t) ? t + text : text;
+				// each class its own part of the file, up to the next class
+				MatchCollection classes = Regex.Matches(text, @"\bclass\s+(\w+)");
+				for (int i = 0; i < classes.Count; i++)
+				{
+					Match m = classes[i];
+					string own = text.Substring(m.Index, (i + 1 < classes.Count ? classes[i + 1].Index : text.Length) - m.Index);
+					texts[m.Groups[1].Value] = texts.TryGetValue(m.Groups[1].Value, out string t) ? t + own : own;
+				}
 			}
 		}
 		return texts.TryGetValue(className, out string s) ? s : "";
