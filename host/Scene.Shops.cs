@@ -39,6 +39,9 @@ public static partial class Scene
 		Popup(window.christmasPurchaseFlashWindowPrefab = Prefab("christmasPurchaseFlashWindowPrefab"), "JMFirstPurchaseSplashCloseButton");
 		Popup(window.limitOfferWindowPrefab = Prefab("limitOfferWindowPrefab"), "JMPurchaseLimitOfferButton");
 		Popup(window.warningWindowPrefab = Prefab("warningWindowPrefab"), "MessageOKButton");
+		// the offer buttons that JMColumButton switches: the first-purchase offer until the player has paid, then the Christmas offer
+		Get<JMColumButton>().button3Obj = Objects[typeof(JMFirstPurchaseButton)];
+		Get<JMColumButton>().button4Obj = Objects[typeof(JMChristmasPurchaseButton)];
 	}
 
 	// Six items PurchaseItem<first>.., each holding the item's button; the window reads them in this order.

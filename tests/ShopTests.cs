@@ -138,7 +138,13 @@ public class ShopTests
 		Assert.False(AdBannerManager.WillDisplayAD());
 		Assert.Equal(10, Lives.MaxLives);
 		Assert.False(Open("JMPurchaseDiamondCloseButton"));
-		player.Run("click JMFirstPurchaseSplashCloseButton", "click JMPurchaseDiamondButton", "wait 0.5");
+		// paid: the Christmas offer takes the first-purchase offer's place, and its buy button leads to the packs
+		Assert.False(Open("JMFirstPurchaseButton"));
+		player.Run("click JMFirstPurchaseSplashCloseButton", "click JMChristmasPurchaseButton", "wait 0.5");
+		Assert.True(Open("JMChristmasPurchaseCloseButton"));
+		player.Run("click JMChristmasPurchaseCloseButton");
+		Assert.False(Open("JMChristmasPurchaseCloseButton"));
+		player.Run("click JMChristmasPurchaseButton", "wait 0.5", "click JMFirstPurchaseBuyButton", "wait 0.5");
 		GoogleIAB.TestCompletePurchase("fb_dpack2");
 		player.Run("wait 0.1");
 		Assert.Equal(88 + 42, User.Diamonds);
@@ -157,19 +163,15 @@ public class ShopTests
 	public void OfferWindowsOpenCloseAndTheirBuyButtonsLeadToBilling()
 	{
 		Player player = new Player();
+		Assert.False(Open("JMChristmasPurchaseButton"));
 		player.Run("click JMFirstPurchaseButton", "wait 0.5");
 		Assert.True(Open("JMFirstPurchaseCloseButton"));
-		player.Run("click JMFirstPurchaseCloseButton", "click JMChristmasPurchaseButton", "wait 0.5");
+		player.Run("click JMFirstPurchaseCloseButton", "wait 0.5");
 		Assert.False(Open("JMFirstPurchaseCloseButton"));
-		player.Run("click JMChristmasPurchaseCloseButton");
-		Assert.False(Open("JMChristmasPurchaseCloseButton"));
-		foreach (string offer in new[] { "JMFirstPurchaseButton", "JMChristmasPurchaseButton" })
-		{
-			player.Run("click " + offer, "wait 0.5", "click JMFirstPurchaseBuyButton", "wait 0.5");
-			Assert.False(Open("JMFirstPurchaseBuyButton"));
-			Assert.Equal(new[] { "fb_dpack1" }, Unpaid(player, "click JMPurchaseCoinsItemScript#6"));
-			player.Run("click MessageOKButton", "click JMPurchaseDiamondCloseButton");
-		}
+		player.Run("click JMFirstPurchaseButton", "wait 0.5", "click JMFirstPurchaseBuyButton", "wait 0.5");
+		Assert.False(Open("JMFirstPurchaseBuyButton"));
+		Assert.Equal(new[] { "fb_dpack1" }, Unpaid(player, "click JMPurchaseCoinsItemScript#6"));
+		player.Run("click MessageOKButton", "click JMPurchaseDiamondCloseButton");
 		MessageWindow.GetInstance().ShowLimitOfferWindow();
 		player.Run("wait 0.5");
 		Assert.Equal(new[] { "fb_dpackl" }, Unpaid(player, "click JMPurchaseLimitOfferButton"));
