@@ -59,7 +59,7 @@ public static class Board
 		StringBuilder text = new StringBuilder();
 		for (int x = pieces.GetLength(0) - 1; x >= 0; x--)
 		{
-			for (int y = 0; y < pieces.GetLength(1); y++) text.Append(pieces[x, y] != null ? types[x, y].ToString().PadLeft(3) : "  .");
+			for (int y = 0; y < pieces.GetLength(1); y++) text.Append(pieces[x, y] != null ? types[x, y].ToString().PadLeft(4) : "   .");
 			text.AppendLine();
 		}
 		output.Write(text.ToString());

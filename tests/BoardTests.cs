@@ -92,6 +92,7 @@ public class BoardTests
 			Func<int> num = () => s[0] == 50 ? sm.DiamondNum : s[0] == 60 ? sm.EggNum : s[0] == 70 ? sm.FlowerNum : sm.PigNum;
 			Assert.True((s[0] == 50 ? sm.TargetDiamondNum : s[0] == 60 ? sm.EggTarget : s[0] == 70 ? sm.FlowerTarget : sm.PigTarget) > 0);
 			Set(4, 4, s[1]);
+			Assert.DoesNotMatch(@"\d{4}", p.Run("board"));
 			UserManager.GetInstance().AddCorns(1000);
 			int before = num();
 			p.Run("click ChuiButton", "tap 4 4", "tap 4 4", "wait 2");
