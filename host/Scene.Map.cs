@@ -10,12 +10,14 @@ public static partial class Scene
 	static partial void PlaceMap(Dictionary<string, string> places, HashSet<string> notStandalone)
 	{
 		places["MainView"] = "MapView";
-		foreach (string s in new[] { "StageDescPanel", "StageTargetObj", "PlayGameButton", "StageDescribeCloseButton", "JMBoosterPanel" })
+		foreach (string s in new[] { "StageDescPanel", "StageTargetObj", "PlayGameButton", "StageDescribeCloseButton", "JMBoosterPanel", "FacebookLeaderboardPannel" })
 			places[s] = "MapView/MainView/stageViewObj";
 		foreach (string s in new[] { "StagePassPanel", "StageNextButton", "StageReplayButton", "StagePassHomeButtonScript" })
 			places[s] = "MapView/MainView/stagePassObj";
 		foreach (string s in new[] { "CurrentLivesLabel", "CurrentLifeAddTimeLabel", "CornsLabel" })
 			places[s] = "MapView/MainView/topObjs";
+		foreach (string s in new[] { "CowScript", "SheepScript", "WaterFlowScript", "FishJumpScript" })
+			places[s] = "MapView";
 		// the map is built below; the paged stage grid is not in this scene
 		foreach (string s in new[] { "MapPanel", "StageClickScript", "FacebookPlayer", "FishBirthPoint", "CrabManager", "JellyFishManager", "StageVectorClickScript",
 			"StageTargetBannerText", "StageTargetGatherObj", "StageTargetBannerClickScript", "JMTrainingWindowBlankClick" })
@@ -39,7 +41,7 @@ public static partial class Scene
 			At(temp, "map-Musk/muskCloud" + i, "UISprite").transform.localPosition = new Vector3(0, CloudGap * i, 0);
 		GameObject map = Objects[typeof(MapPanel)] = Child(At(Root, "MapView", null), "MapPanel");
 		temp.transform.parent = map.transform;
-		(map.AddComponent(typeof(MapPanel)) as MapPanel).stageNum = MapPanel.STAGE_NUM;
+		map.AddComponent(typeof(MapPanel));
 		Lay(map, "MapPanel");
 		Objects[typeof(CrabManager)] = Item(temp, "CrabManager", typeof(CrabManager));
 		Objects[typeof(FishBirthPoint)] = Item(At(map, "fishManager", null), "FishBirthPoint", typeof(FishBirthPoint));
