@@ -26,15 +26,76 @@ public class BoardTests
 
 	static string[] Rows(Player p) { return p.Run("board").Split('\n', StringSplitOptions.RemoveEmptyEntries); }
 
-	// Waits until the cascades end and the board is full again (each cascade takes one to two seconds).
-	static void Settle(Player p)
+	// Waits until the cascades end and the board is full again (each cascade takes one to two seconds); watch looks on meanwhile.
+	static void Settle(Player p, Action watch = null)
 	{
 		for (int quiet = 0, i = 0; quiet < 3 && i < 60; i++)
 		{
 			p.Run("wait 0.25");
+			watch?.Invoke();
 			bool busy = string.Join("", Rows(p)).Contains(".") || Engine.Objects.Any(go => go.GetComponent(typeof(GameCube)) is GameCube c && (c.IsMoving() || c.IsDestroying()));
 			quiet = busy ? 0 : quiet + 1;
 		}
+	}
+
+	// The cells of the lines through x,y, were the fish there of the given type (at: the type at a cell).
+	static (int, int)[] LineAt(int x, int y, int type, Func<int, int, int> at)
+	{
+		var cells = new System.Collections.Generic.List<(int, int)>();
+		int left = y, right = y, down = x, up = x;
+		while (at(x, left - 1) == type) left--;
+		while (at(x, right + 1) == type) right++;
+		while (at(down - 1, y) == type) down--;
+		while (at(up + 1, y) == type) up++;
+		if (right - left >= 2) cells.AddRange(Enumerable.Range(left, right - left + 1).Select(j => (x, j)));
+		if (up - down >= 2) cells.AddRange(Enumerable.Range(down, up - down + 1).Select(i => (i, y)));
+		return type < 1 || type > 6 ? new (int, int)[0] : cells.ToArray();
+	}
+
+	// A swipe that makes a line: the one whose lines lie most on or beside what the stage wants (an obstacle, a goal piece,
+	// a trapped fish) or under a key.
+	static string BestSwipe()
+	{
+		GameCube[,] cubes = new GameCube[9, 9];
+		foreach (GameObject go in Engine.Objects)
+			if (go.GetComponent(typeof(GameCube)) is GameCube c && go.activeInHierarchy && !c.IsDestroying() && c.GetCOX() >= 0 && c.GetCOX() < 9 && c.GetCOY() >= 0 && c.GetCOY() < 9)
+				cubes[c.GetCOX(), c.GetCOY()] = c;
+		int TypeAt(int x, int y) { return x < 0 || y < 0 || x > 8 || y > 8 || cubes[x, y] == null ? -1 : cubes[x, y].GetCubeType(); }
+		bool Wanted((int x, int y) l)
+		{
+			return StageManager.GetInstance().GetBackgroundBlockType(l.x, l.y) > 2 || TypeAt(l.x, l.y) > 6 || (TypeAt(l.x, l.y) > 0 && cubes[l.x, l.y].Trapped)
+				|| Enumerable.Range(l.x + 1, 8).Any(k => TypeAt(k, l.y) == 100);
+		}
+		string best = null;
+		int most = -1;
+		for (int x = 0; x < 9; x++) for (int y = 0; y < 9; y++)
+			foreach ((int x2, int y2) in new[] { (x + 1, y), (x, y + 1) })
+			{
+				GameCube a = cubes[x, y], b = x2 > 8 || y2 > 8 ? null : cubes[x2, y2];
+				if (a == null || b == null || new[] { a, b }.Any(c => c.Trapped || c.IsChained() || c.IsEnemyCube() || c.IsBugCube() || c.IsFlowerCube() || c.IsPigCube())) continue;
+				int At(int i, int j) { return i == x && j == y ? b.GetCubeType() : i == x2 && j == y2 ? a.GetCubeType() : TypeAt(i, j); }
+				var line = LineAt(x, y, b.GetCubeType(), At).Concat(LineAt(x2, y2, a.GetCubeType(), At)).ToArray();
+				int wanted = line.SelectMany(l => new[] { l, (l.Item1 + 1, l.Item2), (l.Item1 - 1, l.Item2), (l.Item1, l.Item2 + 1), (l.Item1, l.Item2 - 1) }).Distinct().Count(Wanted);
+				if (line.Length > 0 && wanted > most) { most = wanted; best = $"drag {x} {y} {x2} {y2}"; }
+			}
+		return best;
+	}
+
+	// Plays the best swipe until the stage is won or lost, and waits for its end; the moves played.
+	static int PlayToEnd(Player p, Action watch = null)
+	{
+		StageManager sm = StageManager.GetInstance();
+		GameEngine ge = GameEngine.GetInstance();
+		int moves = 0;
+		for (int i = 0; i < 60 && sm.StageMoves > 0 && !sm.CheckVictory() && !ge.GamePendingEnd() && !ge.Splashing; i++)
+		{
+			string swipe = BestSwipe();
+			if (swipe != null) moves++;
+			p.Run(swipe ?? "wait 1");
+			Settle(p, watch);
+		}
+		p.Run("wait 15");
+		return moves;
 	}
 
 	static string Moves() { return Player.Find<UILabel>("StageMovesLabel").text; }
@@ -80,25 +141,6 @@ public class BoardTests
 		Assert.True(above == null && aboveNext == null);
 		Assert.DoesNotContain(".", string.Join("", Rows(p)));
 		Player.NoErrors();
-	}
-
-	[Fact]
-	public void DiamondEggFlowerAndPigStagesCountTheirTargets()
-	{
-		foreach (int[] s in new[] { new[] { 50, 100 }, new[] { 60, 31 }, new[] { 70, 47 }, new[] { 80, 57 } })
-		{
-			Player p = Play(s[0]);
-			StageManager sm = StageManager.GetInstance();
-			Func<int> num = () => s[0] == 50 ? sm.DiamondNum : s[0] == 60 ? sm.EggNum : s[0] == 70 ? sm.FlowerNum : sm.PigNum;
-			Assert.True((s[0] == 50 ? sm.TargetDiamondNum : s[0] == 60 ? sm.EggTarget : s[0] == 70 ? sm.FlowerTarget : sm.PigTarget) > 0);
-			Set(4, 4, s[1]);
-			Assert.DoesNotMatch(@"\d{4}", p.Run("board"));
-			UserManager.GetInstance().AddCorns(1000);
-			int before = num();
-			p.Run("click ChuiButton", "tap 4 4", "tap 4 4", "wait 2");
-			Assert.True(num() > before);
-			Player.NoErrors();
-		}
 	}
 
 	// The taught stages fix the fish under their tutorial so that the pointed move matches.
@@ -209,30 +251,93 @@ public class BoardTests
 		Player.NoErrors();
 	}
 
-	// Each stage mode is won by its own target (as the bullets and matches report it: victory, or the splash time of the moves left) and lost when the moves run out.
 	[Fact]
-	public void EachStageModeIsWonByItsTargetAndLostWithoutMoves()
+	public void ScoreStageIsWonByTheScoreOfItsMatches()
 	{
-		foreach (int stage in new[] { 2, 3, 6, 50, 14, 60, 70, 80 })
+		Player p = Play(3);
+		p.Run(BestSwipe());
+		Settle(p);
+		Assert.NotEqual("0", Player.Find<UILabel>("GameScore").text);
+		PlayToEnd(p);
+		Assert.Equal(3, StageManager.HighestStage);
+		Player.NoErrors();
+	}
+
+	// A gather stage takes more than a few of its moves; the boss attacks (every third move) before it dies.
+	[Fact]
+	public void GatherAndBossStagesTakeAFairPartOfTheirMoves()
+	{
+		Player p = Play(1);
+		p.Run("drag 2 3 3 3");
+		Settle(p);
+		Assert.InRange(PlayToEnd(p), 5, 19);
+		Assert.Equal(1, StageManager.HighestStage);
+		p = Play(13);
+		p.Run("click JMBossSelectorPlayButton#1", "wait 4");
+		bool attacked = false;
+		PlayToEnd(p, () => attacked |= BossManager.GetInstance().Attacking && StageManager.GetInstance().GetBossLifePercent() > 0);
+		Assert.True(attacked);
+		Assert.Equal(13, StageManager.HighestStage);
+		Player.NoErrors();
+	}
+
+	// Trapped fish are freed by matches through them (2 of them in the mud); the colour sequence moves on with each fish of its colour.
+	[Fact]
+	public void RescueAndColourSequenceStagesAreWonByPlaying()
+	{
+		foreach (int stage in new[] { 202, 221, 41 })
 		{
-			Play(stage);
-			StageManager sm = StageManager.GetInstance();
-			GameEngine ge = GameEngine.GetInstance();
-			Assert.False(sm.CheckVictory());
-			sm.StageMoves = 0;
-			sm.CheckLose();
-			Assert.True(sm.IsPendingCheckLose() && sm.CheckLoseDo(), "lost stage " + stage);
-			sm.StageMoves = 10;
-			int mode = sm.StageMode;
-			if (mode == StageManager.STAGE_MODE_SCORE) GameView.GetInstance().AddScore(sm.TargetScore);
-			else if (mode == StageManager.STAGE_MODE_MUD_CLEAR || mode == StageManager.STAGE_MODE_MUSHROOM)
-			{
-				for (int x = 0; x < 9; x++) for (int y = 0; y < 9; y++) if (!sm.BackgroundWallSingle(x, y)) sm.SetBackgroundBlank(x, y);
-			}
-			else for (int i = 1; i <= 4; i++) if (ge.GetGatherType(i) != 0) sm.AddGatherTypeN(ge.GetGatherType(i), 99);
-			Assert.True(sm.CheckVictory() || ge.GamePendingEnd() || ge.Splashing, "stage " + stage);
+			Player p = Play(stage);
+			string goal = stage == 41 ? "_colorSeqLabel" : stage == 202 ? "_rescueLabel" : "_rescueFromMudLabel";
+			Assert.Contains("\"0/", p.Run("show " + goal));
+			PlayToEnd(p);
+			Assert.Equal(stage, StageManager.HighestStage);
 			Player.NoErrors();
 		}
+	}
+
+	[Fact]
+	public void ObstacleAndPieceStagesAreWonByPlaying()
+	{
+		foreach (int stage in new[] { 11, 39, 16, 60, 70, 80 })
+		{
+			PlayToEnd(Play(stage));
+			Assert.Equal(stage, StageManager.HighestStage);
+			Player.NoErrors();
+		}
+	}
+
+	// Keys that a match lets fall to the bottom row count one each (stage 50 wants 3).
+	[Fact]
+	public void KeysBroughtToTheBottomCountOneEach()
+	{
+		Player p = Play(50);
+		void Drop(params int[] keys)
+		{
+			Set(0, 0, 6); Set(0, 1, 6); Set(0, 2, 1); Set(0, 3, 6);
+			foreach (int y in keys) Set(1, y, 100);
+			p.Run("drag 0 3 0 2");
+			Settle(p);
+		}
+		Drop(0, 1);
+		Assert.Contains("_diamondLabel: \"2/3\"", p.Run("show _diamondLabel"));
+		Drop(2);
+		p.Run("wait 15");
+		Assert.Equal(50, StageManager.HighestStage);
+		Player.NoErrors();
+	}
+
+	// A taught stage's fixed fish complete no line with the random fish laid beside them: nothing is cleared before the first move.
+	[Fact]
+	public void TaughtStagesAreLaidWithNoLine()
+	{
+		foreach (int stage in new[] { 1, 6, 14 })
+			for (int seed = 1; seed <= 6; seed++)
+			{
+				Play(stage, seed);
+				Assert.Equal(0, GameView.GetInstance().Score);
+			}
+		Player.NoErrors();
 	}
 
 	// With no move left the board reshuffles itself.
@@ -288,7 +393,9 @@ public class BoardTests
 		{
 			StageManager.GetInstance().StageMoves = 1;
 			Set(0, 0, 5); Set(0, 1, 5); Set(1, 2, 5);
-			p.Run("drag 1 2 0 2", "wait 4");
+			p.Run("drag 1 2 0 2");
+			Settle(p);
+			p.Run("wait 2");
 		}
 		LastMove();
 		Assert.Equal(0, StageManager.GetInstance().StageMoves);
