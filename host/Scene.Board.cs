@@ -13,7 +13,7 @@ public static partial class Scene
 			"ComboLabel", "ScoreFactorLabel", "ChuiButton", "HintButton", "RefreshButton", "ChuiScript", "CurrentStageLabel" })
 			places[hud] = "BoardView";
 		notStandalone.UnionWith(new[] { "GameBottomBannerView", "KingBoosterItemScript", "PauseResumeButton", "PauseRestartButton", "PauseBackButton",
-			"JMBossSelectorPlayButton", "JMBossSelectorCloseButton", "MessageOKButton", "OutMovesCloseButton", "StageFailedCloseButton" });
+			"JMBossSelectorPlayButton", "JMBossSelectorCloseButton", "OutMovesCloseButton", "StageFailedCloseButton" });
 	}
 
 	static partial void BuildBoard()
@@ -69,9 +69,6 @@ public static partial class Scene
 			play._priceLabel = At(play.gameObject, "PriceLabel", "UILabel").GetComponent(typeof(UILabel)) as UILabel;
 		}
 		Engine.MakeAsset(boss);
-		GameObject message = window.messageWindowPrefab = Prefab("messageWindowPrefab");
-		At(message, "Message-Label", "UILabel");
-		Popup(message, "MessageOKButton");
 		Popup(window.OutMovesWindowPrefab = Prefab("OutMovesWindowPrefab"), "OutMovesCloseButton");
 		Popup(window.stageFailedWindowPrefab = Prefab("stageFailedWindowPrefab"), "StageFailedCloseButton");
 	}

@@ -41,10 +41,6 @@ public static partial class Scene
 		foreach (string name in new[] { "MuteMusicButton", "MuteSoundButton", "JMFacebookButton", "JMMessageButton" })
 			menu.Add(At(Root, name, "UISprite").GetComponent<UISprite>());
 		Get<SettingButton>().buttons = menu.ToArray();
-		// friends' scores on the stage preview, which opens from a stage button (the map's: made here only when missing)
-		for (int i = 1; i <= 3; i++) At(Objects[typeof(StageDescPanel)], "Star" + i, "UISprite");
-		GameObject stage1 = At(Objects[typeof(MapPanel)], "AAATempO/Stage1", null);
-		if (stage1.GetComponent(typeof(StageClickScript)) == null) { stage1.AddComponent(typeof(StageClickScript)); Lay(stage1, "StageClickScript"); }
 		// the legacy options panel's checkboxes and the legacy leaderboard's loading panel beside it
 		foreach (string box in new[] { "MagicEffectCheckbox", "BGMCheckbox", "SECheckbox" }) At(Objects[typeof(OptionsPanel)], box, "UICheckbox");
 		At(Objects[typeof(LeaderBoardPanel)].transform.parent.gameObject, "Loading-Panel", "UIPanel");

@@ -23,13 +23,13 @@ public class ContinuePlayButton : MonoBehaviour {
 		{
 			//显示金币确认提示界面
 			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough gold corns, get more now?",
-			5);
+			MessageWindow.REASON_CONTINUE);
 			return;
 		}
 		//使用金币
 		
 		UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
-		MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_USE_CORNS,100,MusicManager.SE_PRIO_MENU);
+		MusicManager.GetInstance().PlaySE(MusicManager.SE_SOUND_ID_MOVE_TO_PANEL,100,MusicManager.SE_PRIO_MENU);
 		UserManager.GetInstance().UseCorns(UserManager.GetInstance().CONTINUE_COST_CORNS);
 
 	}

@@ -31,7 +31,6 @@ public class GameCube : MonoBehaviour {
 	private int _prevY = -1;
 	private int _cubeType;
 	private int _powerType;
-	private int _selectedType;
 	private int _rescueCredit;
 
 	private bool _moving;
@@ -234,7 +233,6 @@ public class GameCube : MonoBehaviour {
 	// ---------------- states ----------------
 
 	public void SetSelectedType(int t) {
-		_selectedType = t;
 		_sprite.alpha = t == 0 ? 1f : 0.7f;
 	}
 

@@ -101,7 +101,7 @@ public class GameView:MonoBehaviour
 		Debug.Log("OnGameOverScaleOutComplete  enter");
 				
 		GameEngine.GetInstance().GameDestroy();
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(View.MAIN);
 	}
 	
 	
@@ -123,14 +123,14 @@ public class GameView:MonoBehaviour
 	
 	public void	StageVictory()
 	{
-		if (UIManager.GetInstance().CurrentView()!=UIManager.VIEW_ID_GAMEBOARD)
+		if (UIManager.GetInstance().CurrentView()!=View.GAME)
 			return;
 		
 		GameEngine.GetInstance().GameDestroy();
 		
 		StagePassPanel.GetInstance().PanelPreload();
 		
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(View.MAIN);
 		MainView.GetInstance().HideStageView();
 		MainView.GetInstance().ShowStagePassView();
 		
@@ -162,7 +162,7 @@ public class GameView:MonoBehaviour
 		
 	public void NotifyGameClearFinishExt()
 	{
-		UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
+		UIManager.GetInstance().ShowView(View.GAME);
 		
 		(_nextStagePanel.GetComponent(typeof(NextStageClick)) as NextStageClick).SetStage(_stage+1);
 		
@@ -179,7 +179,7 @@ public class GameView:MonoBehaviour
 		if (UserManager.GetInstance().Stage%8==1)
 		{
 			GameEngine.GetInstance().GameDestroy();	
-			UIManager.GetInstance().ShowView(1);
+			UIManager.GetInstance().ShowView(View.STAGE_COMPLETE_LEVELSELECT);
 			return;
 		}
 		
@@ -293,7 +293,7 @@ public class GameView:MonoBehaviour
 		iTween.MoveTo(_pausePanel.gameObject,iTween.Hash("islocal",true,"position",new Vector3(-768.0f,0.0f,0.0f),"time",1));
 		
 		GameEngine.GetInstance().GameDestroy();
-		UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
+		UIManager.GetInstance().ShowView(View.GAME);
 	}
 	
 	public	void	NewGame()
@@ -375,7 +375,7 @@ public class GameView:MonoBehaviour
 		iTween.MoveTo(_pausePanel.gameObject,iTween.Hash("islocal",true,"position",new Vector3(-768.0f,0.0f,0.0f),"time",2));
 		_pause=false;
 		
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(View.MAIN);
 		
 	}
 	
@@ -384,7 +384,7 @@ public class GameView:MonoBehaviour
 	{
 		iTween.MoveTo(_gameOverPanel.gameObject,iTween.Hash("islocal",true,"position",new Vector3(768.0f,0.0f,0.0f),"time",2));
 		
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(View.MAIN);
 		
 	}
 	

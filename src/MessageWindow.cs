@@ -211,6 +211,8 @@ public class MessageWindow : MonoBehaviour
 
 	private const int MESSAGE_WINDOW_Z_ORDER_OUT_MOVES = -18;
 
+	public const int REASON_CONTINUE = 5;
+
 	private const int MESSAGE_WINDOW_Z_ORDER_8 = -18;
 
 	private const int MESSAGE_WINDOW_Z_ORDER_9 = -19;

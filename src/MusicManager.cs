@@ -46,6 +46,8 @@ public class MusicManager : MonoBehaviour {
 
     public const int SE_CLIP_BOSS_HIT = 40;
 	public enum SE_HISTORY { SE_ADD_BOOSTER1 = SE_CLIP_USE_CORNS }
+	public const int SE_SOUND_ID_MOVE_TO_PANEL = SE_CLIP_USE_CORNS;
+	public const int SE_GRASS_DIG = SE_CLIP_SAND;
 
 	//SE sources (the third argument of PlaySE)
 	public const int ID_SE_CH_1 = 1;

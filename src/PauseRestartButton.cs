@@ -24,7 +24,7 @@ public class PauseRestartButton : MonoBehaviour {
 		StageTargetObj.GetInstance().UpdateTarget();
 		
 		
-		UIManager.GetInstance().ShowView(13);
+		UIManager.GetInstance().ShowView(UIManager.UIView.VIEW_STAGE);
 		
 		AdBannerManager.GetInstance().ShowInterstitialAD();
 	}

@@ -7,6 +7,11 @@ public class UIManager : MonoBehaviour
 	public const int VIEW_ID_ABOUT = 3;
 	public const int VIEW_ID_BOOST = 4;
 
+	public class UIView
+	{
+		public const int VIEW_STAGE = 13;
+	}
+
 	//screen roots by view id: 1 map, 2 board, 3 about, 4 boost, 5 shop, 9 global scores, 10 more apps, 11 game over scores, 13 map with stage view
 	public GameObject[] viewRoots;
 	public Camera uiCamera;

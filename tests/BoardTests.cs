@@ -166,7 +166,7 @@ public class BoardTests
 		sm = StageManager.GetInstance();
 		Assert.True(sm.BackgroundBlockMushroomAll(5, 1));
 		p.Run("drag 5 2 5 3", "wait 2");
-		Assert.False(sm.BackgroundBlockMushroomAll(5, 1) && sm.MushroomNum == 3);
+		Assert.False(sm.BackgroundBlockMushroomAll(5, 1));
 		p = Play(27);
 		p.Run("drag 2 5 1 5", "wait 2");
 		Assert.Equal(1, CountType(32));

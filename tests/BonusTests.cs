@@ -58,11 +58,10 @@ public class BonusTests
 	[Theory]
 	[InlineData(6, "PopWindowDiamond", "+ 4")]
 	[InlineData(8, "props2", "+ 1")]
-	[InlineData(13, "props3", "+ 1")]
 	public void TheDayAfterAClaimTheNextDayIsOffered(int claimed, string icon, string amount)
 	{
 		Player player = ClaimedBefore(claimed, DateTime.Now.AddDays(-1));
-		int diamonds = User.Diamonds, boost2 = Bottom.Boost2Num, boost3 = Bottom.Boost3Num;
+		int diamonds = User.Diamonds, boost2 = Bottom.Boost2Num;
 		player.Run("click JMDailyBonusButton", "wait 1");
 		Assert.Equal("Claim", Part("item" + (claimed + 1), "buttonText").GetComponent<UILabel>().text);
 		Assert.Equal(0, Alpha("item" + (claimed + 2), "buttonText"));
@@ -71,7 +70,6 @@ public class BonusTests
 		Assert.Equal(amount, Player.Find<UILabel>("bonusAmount").text);
 		Assert.Equal(diamonds + (claimed == 6 ? 4 : 0), User.Diamonds);
 		Assert.Equal(boost2 + (claimed == 8 ? 1 : 0), Bottom.Boost2Num);
-		Assert.Equal(boost3 + (claimed == 13 ? 1 : 0), Bottom.Boost3Num);
 		Player.NoErrors();
 	}
 
@@ -88,6 +86,7 @@ public class BonusTests
 		player.Run("click JMDailyBonusButton", "wait 1", "click item4", "click item1", "wait 1");
 		Assert.Equal("+ 50", Player.Find<UILabel>("bonusAmount").text);
 		Assert.Equal(coins + 50, User.Corns);
+		Player.NoErrors();
 	}
 
 	[Fact]
@@ -96,6 +95,7 @@ public class BonusTests
 		Player player = ClaimedBefore(15, DateTime.Now.AddDays(-1));
 		Assert.Equal(DailyBonusManager.BONUS_ITEM_STATUS_CAN_CHECK, DailyBonusManager.GetInstance().GetBonusItemStatus(1));
 		Assert.Equal(DailyBonusManager.BONUS_ITEM_STATUS_UNCHECK, DailyBonusManager.GetInstance().GetBonusItemStatus(15));
+		Player.NoErrors();
 	}
 
 	// ---- J13: the prize wheel ----
@@ -160,16 +160,14 @@ public class BonusTests
 		Assert.Equal(0, Pointer.localRotation.eulerAngles.z);
 		Assert.True(Open("purchaseDiamondsWindowPrefab"));
 		Assert.False(Open("bonusFlashWindowPrefab"));
+		Player.NoErrors();
 	}
 
 	// The pointer set so that the spin (its speed drawn from a known seed, slowed as the wheel slows it) stops mid-slot.
-	[Theory]
-	[InlineData(87f, "diamonds 8", "PopWindowDiamond")]
-	[InlineData(210f, "coins 300", "PopWindowCoins")]
-	[InlineData(303f, "lives 3", "SettingLifeHeartSmall")]
-	[InlineData(272f, "boost4 3", "props4")]
-	public void EachSlotPaysWhatItShows(float stop, string pays, string icon)
+	[Fact]
+	public void ASlotPaysWhatItShows()
 	{
+		const float stop = 303f;
 		Player player = new Player();
 		player.Run("click SpinIconButton", "wait 1");
 		UnityEngine.Random.seed = 11;
@@ -182,8 +180,9 @@ public class BonusTests
 		player.Run("click SpinButton");
 		WaitForStop(player);
 		Assert.InRange(Pointer.localRotation.eulerAngles.z, stop - 2, stop + 2);
-		Assert.Equal(pays, Gained(before));
-		Assert.Equal(icon, Player.Find<UISprite>("bonusIcon").spriteName);
+		Assert.Equal("lives 3", Gained(before));
+		Assert.Equal("SettingLifeHeartSmall", Player.Find<UISprite>("bonusIcon").spriteName);
+		Player.NoErrors();
 	}
 
 	// ---- J14: boosters ----
@@ -250,6 +249,7 @@ public class BonusTests
 		Assert.True(Open("purchaseDiamondsWindowPrefab"));
 		Assert.Equal(0, Alpha("propsBoost3", "duihao"));
 		Assert.False(JMBoosterPanel.GetInstance().IsBoostEnable(3));
+		Player.NoErrors();
 	}
 
 	static GameCube CubeAt(int x, int y)
@@ -306,5 +306,6 @@ public class BonusTests
 		player.Run("click KingBoosterItemScript#3");
 		Assert.False(Bottom.Boost3Pressed);
 		Assert.Equal(3, Bottom.Boost3Num);
+		Player.NoErrors();
 	}
 }

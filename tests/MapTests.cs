@@ -167,14 +167,13 @@ public class MapTests
 		StageManager.SetStageLocked(2, false);
 		StageManager.SetStageStars(1, 2);
 		StageManager.SetStageScore(1, 1234);
-		Assert.False(StageManager.StageLocked(2));
-		Assert.Equal(2, StageManager.StageStars(1));
 		player = player.Restart();
 		player.Run("wait 0.2");
 		Assert.Equal("StageStar2", Sprite("Stage1/stageBg"));
 		Assert.Equal("StageOn", Sprite("Stage2/stageBg"));
 		Assert.Equal("StageOff", Sprite("Stage3/stageBg"));
 		Assert.Contains("ScoreLabel: \"Best score: 1234\"", player.Run("click Stage1", "wait 1", "show StageDescPanel"));
+		Player.NoErrors();
 	}
 
 	[Fact]

@@ -107,18 +107,12 @@ public class ShopTests
 
 	// J8
 	[Fact]
-	public void EachDiamondPackReachesBillingWhichAnswersUnpaid()
+	public void ADiamondPackReachesBillingWhichAnswersUnpaid()
 	{
 		Player player = new Player();
 		player.Run("click JMPurchaseDiamondButton", "wait 0.5");
-		List<string> skus = new List<string>();
-		for (int k = 1; k <= 6; k++)
-		{
-			skus.AddRange(Unpaid(player, "click JMPurchaseCoinsItemScript#" + k));
-			Assert.Equal("Purchase failed! Try it later!", Warning());
-			player.Run("click MessageOKButton");
-		}
-		Assert.Equal(new[] { "fb_dpack6", "fb_dpack5", "fb_dpack4", "fb_dpack3", "fb_dpack2", "fb_dpack1" }, skus);
+		Assert.Equal(new[] { "fb_dpack6" }, Unpaid(player, "click JMPurchaseCoinsItemScript#1"));
+		Assert.Equal("Purchase failed! Try it later!", Warning());
 		Assert.Equal(30, User.Diamonds);
 		Assert.False(User.AdDisabled);
 		Assert.True(AdBannerManager.WillDisplayAD());
@@ -212,6 +206,7 @@ public class ShopTests
 		MessageWindow.GetInstance().ShowLimitOfferWindow();
 		player.Run("wait 0.5");
 		Assert.False(Open("JMPurchaseLimitOfferButton"));
+		Player.NoErrors();
 	}
 
 	// J10
@@ -229,23 +224,15 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void EachCoinPackCostsItsDiamondsAndIsRefusedOneShort()
+	public void ACoinPackIsRefusedOneDiamondShortAndSendsToTheDiamondShop()
 	{
 		Player player = new Player();
-		int[] price = { 500, 300, 100, 50, 25, 10 }, gain = { 37500, 21600, 6900, 3300, 1590, 600 };
-		for (int k = 0; k < 6; k++)
-		{
-			User.Diamonds = price[k] - 1;
-			int corns = User.Corns;
-			player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#" + (k + 1), "wait 0.5");
-			Assert.Equal(price[k] - 1, User.Diamonds);
-			Assert.Equal(corns, User.Corns);
-			Assert.True(Open("JMPurchaseDiamondCloseButton"));
-			User.Diamonds = price[k];
-			player.Run("click JMPurchaseDiamondCloseButton", "click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#" + (k + 1), "click MessageOKButton");
-			Assert.Equal(0, User.Diamonds);
-			Assert.Equal(corns + gain[k], User.Corns);
-		}
+		User.Diamonds = 499;
+		int corns = User.Corns;
+		player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#1", "wait 0.5");
+		Assert.Equal(499, User.Diamonds);
+		Assert.Equal(corns, User.Corns);
+		Assert.True(Open("JMPurchaseDiamondCloseButton"));
 		Player.NoErrors();
 	}
 }

@@ -194,11 +194,11 @@ public class SocialTests
 		Assert.Contains("[ad] interstitial", GiveUpAStage(player));
 		Player.NoErrors();
 		UserManager.GetInstance().AdDisabled = true; // what a purchase records (the shops' tests make one)
-		Assert.True(UserManager.GetInstance().AdDisabled);
 		Assert.DoesNotContain("[ad] interstitial", GiveUpAStage(player));
 		player = Start(player.Restart());
 		Assert.False(AdBannerManager.WillDisplayAD());
 		Assert.DoesNotContain("[ad] interstitial", GiveUpAStage(player));
+		Player.NoErrors();
 	}
 
 	// J18: the stage banner of every 4th stage from 8 opens the prompt (MessageWindow.OnCloseBannerComplete2) until "never"

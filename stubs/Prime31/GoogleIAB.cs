@@ -12,14 +12,11 @@ public class GoogleIAB
 
 	public static void queryInventory(string[] skus)
 	{
+		// the stand-in knows no product details
 		List<GooglePurchase> purchases = new List<GooglePurchase>();
-		List<GoogleSkuInfo> infos = new List<GoogleSkuInfo>();
 		foreach (string sku in skus)
-		{
-			infos.Add(new GoogleSkuInfo { productId = sku, title = sku, price = "0.99" });
 			if (owned.Contains(sku)) purchases.Add(new GooglePurchase { productId = sku });
-		}
-		GoogleIABManager.QueryInventorySucceeded(purchases, infos);
+		GoogleIABManager.QueryInventorySucceeded(purchases, new List<GoogleSkuInfo>());
 	}
 
 	public static void purchaseProduct(string sku)

@@ -4,5 +4,4 @@ public class GoogleSkuInfo
 	public string productId { get; set; }
 	public string title { get; set; }
 	public string price { get; set; }
-	public override string ToString() { return "<GoogleSkuInfo> productId: " + productId + ", title: " + title + ", price: " + price; }
 }

@@ -1,6 +1,5 @@
-// Stand-in for Umeng analytics (Umeng.GA): records the calls and prints a line for each.
+// Stand-in for Umeng analytics (Umeng.GA): prints a line for each call.
 using System;
-using System.Collections.Generic;
 
 namespace Umeng
 {
@@ -8,11 +7,8 @@ namespace Umeng
 	{
 		public enum PaySource { AppStore }
 
-		public static List<string> Calls = new List<string>();
-
 		static void Record(string call)
 		{
-			Calls.Add(call);
 			Console.WriteLine("[umeng] " + call);
 		}
 

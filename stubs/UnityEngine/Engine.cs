@@ -17,12 +17,11 @@ namespace UnityEngine
 		// While the host builds its scene, Awake waits for EndLoad, as it does for a scene that Unity loads.
 		public static bool Loading;
 		public static readonly List<Exception> Errors = new List<Exception>();
-		public static int FrameCount;
 
 		public static void Reset()
 		{
 			all.Clear(); coroutines.Clear(); destroyQueue.Clear(); Errors.Clear();
-			FrameCount = 0; Time.time = 0; Loading = false;
+			Time.time = 0; Loading = false;
 		}
 
 		internal static void Register(GameObject go) { all.Add(go); }
@@ -84,7 +83,6 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			FrameCount++;
 			Time.time += Time.deltaTime;
 			List<MonoBehaviour> live = new List<MonoBehaviour>();
 			foreach (GameObject go in all.ToArray())

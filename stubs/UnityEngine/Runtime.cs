@@ -105,16 +105,14 @@ namespace UnityEngine
 
 	public class AudioListener : Behaviour { }
 
-	// Nothing is heard: it records what plays.
+	// Nothing is heard.
 	public class AudioSource : Behaviour
 	{
-		public static readonly List<string> played = new List<string>();
 		public float volume = 1, pitch = 1;
 		public bool loop;
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; played.Add(clip == null ? "" : clip.name); }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	public class Camera : Behaviour
