@@ -44,6 +44,8 @@ public class GameCube : MonoBehaviour {
 	private int _destroyDelay;
 
 	private int _sniffFrame;
+	// the move in which the colour sequence last moved on: once a move
+	private static int _colorSeqMove = -1;
 
 	private bool _pressed;
 	private bool _dragStarted;
@@ -364,7 +366,9 @@ public class GameCube : MonoBehaviour {
 		SendGather();
 		SendTrappedBullet();
 		StageManager sm = StageManager.GetInstance();
-		if (sm.StageMode == StageManager.STAGE_MODE_COLOR_SQE && _cubeType == sm.GetColorSeqCubeType(sm.ColorSeqCount)) {
+		if (sm.StageMode == StageManager.STAGE_MODE_COLOR_SQE && _cubeType == sm.GetColorSeqCubeType(sm.ColorSeqCount)
+			&& (sm.StageMoves != _colorSeqMove || sm.ColorSeqCount == 0)) {
+			_colorSeqMove = sm.StageMoves;
 			sm.ColorSeqCount = sm.ColorSeqCount + 1;
 			GameTopBannerView.GetInstance().UpdateTargetObj();
 		}

@@ -281,7 +281,8 @@ public class BoardTests
 		Player.NoErrors();
 	}
 
-	// Trapped fish are freed by matches through them (2 of them in the mud); the colour sequence moves on with each fish of its colour.
+	// Trapped fish are freed by matches through them (2 of them in the mud); the colour sequence moves on with a fish of its
+	// colour, once a move: a swipe that clears the first two colours moves it on by one.
 	[Fact]
 	public void RescueAndColourSequenceStagesAreWonByPlaying()
 	{
@@ -290,6 +291,14 @@ public class BoardTests
 			Player p = Play(stage);
 			string goal = stage == 41 ? "_colorSeqLabel" : stage == 202 ? "_rescueLabel" : "_rescueFromMudLabel";
 			Assert.Contains("\"0/", p.Run("show " + goal));
+			if (stage == 41)
+			{
+				int first = StageManager.GetInstance().GetColorSeqCubeType(0), second = StageManager.GetInstance().GetColorSeqCubeType(1);
+				Set(0, 0, first); Set(0, 1, first); Set(1, 2, first); Set(0, 2, second); Set(1, 3, second); Set(1, 4, second);
+				p.Run("drag 1 2 0 2");
+				Settle(p);
+				Assert.Contains("\"1/7\"", p.Run("show " + goal));
+			}
 			PlayToEnd(p);
 			Assert.Equal(stage, StageManager.HighestStage);
 			Player.NoErrors();
