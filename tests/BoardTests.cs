@@ -42,6 +42,7 @@ public class BoardTests
 	static (int, int)[] LineAt(int x, int y, int type, Func<int, int, int> at)
 	{
 		var cells = new System.Collections.Generic.List<(int, int)>();
+		if (type < 1 || type > 6) return cells.ToArray();
 		int left = y, right = y, down = x, up = x;
 		while (at(x, left - 1) == type) left--;
 		while (at(x, right + 1) == type) right++;
@@ -49,7 +50,7 @@ public class BoardTests
 		while (at(up + 1, y) == type) up++;
 		if (right - left >= 2) cells.AddRange(Enumerable.Range(left, right - left + 1).Select(j => (x, j)));
 		if (up - down >= 2) cells.AddRange(Enumerable.Range(down, up - down + 1).Select(i => (i, y)));
-		return type < 1 || type > 6 ? new (int, int)[0] : cells.ToArray();
+		return cells.ToArray();
 	}
 
 	// A swipe that makes a line: the one whose lines lie most on or beside what the stage wants (an obstacle, a goal piece,
