@@ -24,10 +24,18 @@ public class BoardTests
 		GameEngine.GetInstance().NotifyCubeTypeChangedNoCheck(x, y, type);
 	}
 
+	// A new player who bought coins in the coin shop with the diamonds that a new game starts with.
+	static Player CoinsBought()
+	{
+		Player player = new Player();
+		player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#6", "wait 0.5");
+		return player;
+	}
+
 	static string[] Rows(Player p) { return p.Run("board").Split('\n', StringSplitOptions.RemoveEmptyEntries); }
 
 	// Waits until the cascades end and the board is full again (each cascade takes one to two seconds); watch looks on meanwhile.
-	static void Settle(Player p, Action watch = null)
+	internal static void Settle(Player p, Action watch = null)
 	{
 		for (int quiet = 0, i = 0; quiet < 3 && i < 60; i++)
 		{
@@ -54,8 +62,8 @@ public class BoardTests
 	}
 
 	// A swipe that makes a line: the one whose lines lie most on or beside what the stage wants (an obstacle, a goal piece,
-	// a trapped fish) or under a key.
-	static string BestSwipe()
+	// a trapped fish) or under a key; fewest: the one whose lines lie least there, the highest on the board.
+	internal static string BestSwipe(bool fewest = false)
 	{
 		GameCube[,] cubes = new GameCube[9, 9];
 		foreach (GameObject go in Engine.Objects)
@@ -68,7 +76,7 @@ public class BoardTests
 				|| Enumerable.Range(l.x + 1, 8).Any(k => TypeAt(k, l.y) == 100);
 		}
 		string best = null;
-		int most = -1;
+		int most = int.MinValue;
 		for (int x = 0; x < 9; x++) for (int y = 0; y < 9; y++)
 			foreach ((int x2, int y2) in new[] { (x + 1, y), (x, y + 1) })
 			{
@@ -77,20 +85,21 @@ public class BoardTests
 				int At(int i, int j) { return i == x && j == y ? b.GetCubeType() : i == x2 && j == y2 ? a.GetCubeType() : TypeAt(i, j); }
 				var line = LineAt(x, y, b.GetCubeType(), At).Concat(LineAt(x2, y2, a.GetCubeType(), At)).ToArray();
 				int wanted = line.SelectMany(l => new[] { l, (l.Item1 + 1, l.Item2), (l.Item1 - 1, l.Item2), (l.Item1, l.Item2 + 1), (l.Item1, l.Item2 - 1) }).Distinct().Count(Wanted);
-				if (line.Length > 0 && wanted > most) { most = wanted; best = $"drag {x} {y} {x2} {y2}"; }
+				int rank = fewest ? x - 10 * line.Length - 100 * wanted : wanted;
+				if (line.Length > 0 && rank > most) { most = rank; best = $"drag {x} {y} {x2} {y2}"; }
 			}
 		return best;
 	}
 
-	// Plays the best swipe until the stage is won or lost, and waits for its end; the moves played.
-	static int PlayToEnd(Player p, Action watch = null)
+	// Plays the best (or the fewest) swipe until the stage is won or lost, and waits for its end; the moves played.
+	internal static int PlayToEnd(Player p, Action watch = null, bool fewest = false)
 	{
 		StageManager sm = StageManager.GetInstance();
 		GameEngine ge = GameEngine.GetInstance();
 		int moves = 0;
 		for (int i = 0; i < 60 && sm.StageMoves > 0 && !sm.CheckVictory() && !ge.GamePendingEnd() && !ge.Splashing; i++)
 		{
-			string swipe = BestSwipe();
+			string swipe = BestSwipe(fewest);
 			if (swipe != null) moves++;
 			p.Run(swipe ?? "wait 1");
 			Settle(p, watch);
@@ -206,9 +215,9 @@ public class BoardTests
 	[Fact]
 	public void HammerBreaksTheCellTappedTwiceAndShuffleAndHintCostCoins()
 	{
-		Player p = Play(2);
+		// 600 coins bought for 10 diamonds
+		Player p = Play(2, 7, CoinsBought());
 		UserManager user = UserManager.GetInstance();
-		user.AddCorns(1000);
 		int corns = user.Corns;
 		p.Run("click ChuiButton", "tap 3 3");
 		Assert.Equal(corns, user.Corns);
@@ -231,13 +240,12 @@ public class BoardTests
 	public void BossStageOffersAWeakerBossForCoins()
 	{
 		UnityEngine.Random.seed = 7;
-		Player p = new Player();
+		Player p = CoinsBought();
 		UserManager.GetInstance().Stage = 13;
 		StageManager.GetInstance().GotoStage(13);
 		string shown = p.Run("click PlayGameButton", "wait 1", "show MessageWindow");
 		Assert.Contains("PriceLabel: \"350\"", shown);
 		Assert.Contains("PriceLabel: \"600\"", shown);
-		UserManager.GetInstance().AddCorns(1000);
 		int corns = UserManager.GetInstance().Corns;
 		p.Run("click JMBossSelectorPlayButton#2", "wait 3");
 		Assert.Equal(corns - 350, UserManager.GetInstance().Corns);
@@ -396,18 +404,18 @@ public class BoardTests
 	{
 		Player p = new Player();
 		PlayerPrefs.SetString(LifeManager.FIRST_LAUNCH_TIME_RECORD, DateTime.Now.AddHours(-2).ToString());
-		PlayerPrefs.Save();
-		p = Play(2, 7, p.Restart());
-		int lives = LifeManager.GetInstance().CurrentLives;
-		void LastMove()
+		StageManager.HighestStage = 49;
+		StageManager.SetStageLocked(50, false);
+		p = p.Restart();
+		int lives = LifeManager.GetInstance().CurrentLives - 1;
+		// swipes high on the board, a line at a time and none under a key, bring no key down to the bottom of stage 50
+		void Lose()
 		{
-			StageManager.GetInstance().StageMoves = 1;
-			Set(0, 0, 5); Set(0, 1, 5); Set(1, 2, 5);
-			p.Run("drag 1 2 0 2");
-			Settle(p);
-			p.Run("wait 2");
+			UnityEngine.Random.seed = 7;
+			p.Run("click Stage50", "wait 1", "click PlayGameButton", "wait 4");
+			PlayToEnd(p, null, true);
 		}
-		LastMove();
+		Lose();
 		Assert.Equal(0, StageManager.GetInstance().StageMoves);
 		Assert.True(MessageWindow.GetInstance().IsOutMovesWindowShow());
 		p.Run("click OutMovesCloseButton", "wait 3");
@@ -420,10 +428,7 @@ public class BoardTests
 		p.Run("click StageFailedCloseButton", "wait 1");
 		Assert.Equal(1, UIManager.GetInstance().CurrentView());
 		Assert.Matches("^[. ]*$", string.Join("", Rows(p)));
-		StageManager.SetStageLocked(2, false);
-		MapPanel.GetInstance().UpdateStageStatus(2);
-		p.Run("click Stage2", "wait 1", "click PlayGameButton", "wait 4");
-		LastMove();
+		Lose();
 		Assert.True(MessageWindow.GetInstance().IsOutMovesWindowShow());
 		Player.NoErrors();
 	}

@@ -230,22 +230,23 @@ public class BonusTests
 	[Fact]
 	public void PreStageBoostersAreLockedBelowTheirLevelAndRefusedWhenShort()
 	{
-		Player player = new Player();
-		PlayerPrefs.SetInt(GameBottomBannerView.BOOST_RECORD_NAME_PREFIX + "1", 0);
-		player = AtStage(3, 13, player.Restart());
+		Player player = AtStage(3, 13);
 		Assert.Equal("propsBoost1", Part("propsBoost1", "background").GetComponent<UISprite>().spriteName);
 		Assert.Equal("propsLock", Part("propsBoost2", "background").GetComponent<UISprite>().spriteName);
 		player.Run("click propsBoost2", "wait 1");
 		Assert.False(Open("buyBoosterWindowPrefab"));
 
+		// the hammers that booster 2 brings are sold once those of a new game are used; the coins it has are short of 500,
+		// and 5 diamonds, once 25 are spent on coins, of 15
+		AtStage(16, UIManager.VIEW_ID_GAMEBOARD, player).Run("wait 3");
+		UseUpBoost1(player);
 		AtStage(16, 13, player);
-		User.UseCorns(User.Corns - 499);
+		int corns = User.Corns;
 		player.Run("click propsBoost2", "wait 1", "click JMBuyBoosterBuyButton", "wait 1");
-		Assert.Equal(499, User.Corns);
+		Assert.Equal(corns, User.Corns);
 		Assert.True(Open("purchaseCoinsWindowPrefab"));
-		User.UseDiamonds(User.Diamonds - 14);
-		player.Run("click JMBuyBoosterCloseButton", "click propsBoost3", "wait 1", "click JMBuyBoosterBuyButton", "wait 1");
-		Assert.Equal(14, User.Diamonds);
+		player.Run("click JMPurchaseCItemScript#5", "wait 0.5", "click JMBuyBoosterCloseButton", "click propsBoost3", "wait 1", "click JMBuyBoosterBuyButton", "wait 1");
+		Assert.Equal(5, User.Diamonds);
 		Assert.True(Open("purchaseDiamondsWindowPrefab"));
 		Assert.Equal(0, Alpha("propsBoost3", "duihao"));
 		Assert.False(JMBoosterPanel.GetInstance().IsBoostEnable(3));
@@ -258,13 +259,23 @@ public class BonusTests
 			.First(c => c != null && c.gameObject.activeInHierarchy && !c.IsDestroying() && c.GetCOX() == x && c.GetCOY() == y);
 	}
 
+	// The hammers that a new game gives, each used on a fish.
+	static void UseUpBoost1(Player player)
+	{
+		while (Bottom.Boost1Num > 0)
+		{
+			player.Run("click KingBoosterItemScript#1");
+			GameHost.Click(CubeAt(0, 0).gameObject);
+			player.Run("wait 2");
+		}
+	}
+
 	[Fact]
 	public void AnInStageBoosterIsBoughtThenUsedOnAFish()
 	{
-		Player player = new Player();
-		PlayerPrefs.SetInt(GameBottomBannerView.BOOST_RECORD_NAME_PREFIX + "1", 0);
-		player = AtStage(16, UIManager.VIEW_ID_GAMEBOARD, player.Restart());
+		Player player = AtStage(16, UIManager.VIEW_ID_GAMEBOARD);
 		player.Run("wait 3");
+		UseUpBoost1(player);
 		int diamonds = User.Diamonds;
 		player.Run("click KingBoosterItemScript#1", "wait 1");
 		Assert.Equal("15", Player.Find<UILabel>("price-Label").text);
@@ -285,23 +296,22 @@ public class BonusTests
 	[Fact]
 	public void InStageBoostersAreLockedBelowTheirLevelToggledAndRefusedWhenShort()
 	{
+		// 25 of the 30 diamonds spent on coins
 		Player player = new Player();
-		PlayerPrefs.SetInt(GameBottomBannerView.BOOST_RECORD_NAME_PREFIX + "1", 0);
-		player = AtStage(5, UIManager.VIEW_ID_GAMEBOARD, player.Restart());
+		player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#5", "wait 0.5");
+		AtStage(5, UIManager.VIEW_ID_GAMEBOARD, player);
 		player.Run("wait 3", "click KingBoosterItemScript#2", "wait 1");
 		Assert.Equal("propsLock", Player.Find<UISprite>("KingBoosterItemScript#2").spriteName);
 		Assert.Equal("New boost will unlock at level 7", Player.Find<UILabel>("Message-Label").text);
 		Assert.False(Bottom.Boost2Pressed);
 
-		User.UseDiamonds(User.Diamonds - 14);
+		UseUpBoost1(player);
 		player.Run("click KingBoosterItemScript#1", "wait 1", "click BoostPurchaseWindowOKButton", "wait 2");
-		Assert.Equal(14, User.Diamonds);
+		Assert.Equal(5, User.Diamonds);
 		Assert.Equal(0, Bottom.Boost1Num);
 		Assert.True(Open("purchaseDiamondsWindowPrefab"));
 
-		User.Stage = 16;
-		Bottom.AddBoostByNumberEx(3, 0);
-		player.Run("click KingBoosterItemScript#3");
+		AtStage(16, UIManager.VIEW_ID_GAMEBOARD, player).Run("wait 3", "click KingBoosterItemScript#3");
 		Assert.True(Bottom.Boost3Pressed);
 		player.Run("click KingBoosterItemScript#3");
 		Assert.False(Bottom.Boost3Pressed);

@@ -26,13 +26,15 @@ public class MapTests
 			.SelectMany(o => Enumerable.Range(0, o.childCount).Select(i => o.GetChild(i).GetComponent<UILabel>())).Where(l => l != null).Select(l => ": \"" + l.text));
 	}
 
-	// Plays stage n from the map and wins it through the game's own victory path.
-	static void Win(Player player, int n)
+	// Plays stage n from the map (stage 1 from the move that its tutorial points at) and wins it by swipes.
+	internal static void Win(Player player, int n)
 	{
-		player.Run("click Stage" + n, "wait 1", "click PlayGameButton", "wait 2");
-		GameEngine.GetInstance().GameVictoryPending();
-		for (int i = 0; i < 40 && !MainView.GetInstance().IsStagePassViewShow(); i++) player.Run("wait 0.25");
-		player.Run("wait 2");
+		UnityEngine.Random.seed = 7;
+		player.Run("click Stage" + n, "wait 1", "click PlayGameButton", "wait 4");
+		if (n == 1) player.Run("drag 2 3 3 3");
+		BoardTests.Settle(player);
+		BoardTests.PlayToEnd(player);
+		Assert.Equal(n, StageManager.HighestStage);
 	}
 
 	[Fact]
@@ -105,6 +107,7 @@ public class MapTests
 	{
 		Player player = OnTheMap();
 		int corns = UserManager.GetInstance().Corns;
+		Assert.True(StageManager.StageLocked(2));
 		Win(player, 1);
 		Assert.Equal(1, UIManager.GetInstance().CurrentView());
 		Assert.True(MainView.GetInstance().IsStagePassViewShow());
@@ -119,6 +122,14 @@ public class MapTests
 		Assert.False(StageManager.StageLocked(2));
 		Assert.Equal("StageOn", Sprite("Stage2/stageBg"));
 		Player.NoErrors();
+		// kept after a restart: the stars on the map, the next stage open and the one after locked, the score on the preview
+		int score = StageManager.StageScore(1);
+		player = player.Restart();
+		player.Run("wait 0.2");
+		Assert.Equal("StageStar" + stars, Sprite("Stage1/stageBg"));
+		Assert.Equal("StageOn", Sprite("Stage2/stageBg"));
+		Assert.Equal("StageOff", Sprite("Stage3/stageBg"));
+		Assert.Contains("ScoreLabel: \"Best score: " + score + "\"", player.Run("click Stage1", "wait 1", "show StageDescPanel"));
 	}
 
 	[Fact]
@@ -155,24 +166,6 @@ public class MapTests
 		Player player = OnTheMap();
 		player.Run("click Stage1", "wait 1", "key escape", "wait 1");
 		Assert.False(MainView.GetInstance().IsStageViewShow());
-		Player.NoErrors();
-	}
-
-	[Fact]
-	public void StagesUnlockOneByOneAndKeepTheirBestStarsAndScore()
-	{
-		Player player = OnTheMap();
-		Assert.False(StageManager.StageLocked(1));
-		Assert.True(StageManager.StageLocked(2));
-		StageManager.SetStageLocked(2, false);
-		StageManager.SetStageStars(1, 2);
-		StageManager.SetStageScore(1, 1234);
-		player = player.Restart();
-		player.Run("wait 0.2");
-		Assert.Equal("StageStar2", Sprite("Stage1/stageBg"));
-		Assert.Equal("StageOn", Sprite("Stage2/stageBg"));
-		Assert.Equal("StageOff", Sprite("Stage3/stageBg"));
-		Assert.Contains("ScoreLabel: \"Best score: 1234\"", player.Run("click Stage1", "wait 1", "show StageDescPanel"));
 		Player.NoErrors();
 	}
 

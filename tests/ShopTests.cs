@@ -6,11 +6,14 @@ using Xunit;
 
 public class ShopTests
 {
-	// A game whose lives were left at `lives`, the last one counted `minutesAgo` (real time).
+	// A game whose lives were spent down to `lives` (Play takes one, and the pause's restart, back to the preview, one), the
+	// last one counted `minutesAgo` (real time).
 	static Player WithLives(int lives, double minutesAgo)
 	{
 		Player player = new Player();
-		PlayerPrefs.SetInt(LifeManager.CURRENT_LIVES_RECORD, lives);
+		player.Run("click Stage1", "wait 1");
+		for (bool board = false; Lives.CurrentLives > lives; board = !board)
+			player.Run(board ? new[] { "click PauseButton", "wait 1", "click PauseRestartButton", "wait 1" } : new[] { "click PlayGameButton", "wait 4" });
 		PlayerPrefs.SetString(LifeManager.LAST_LIFE_TIME_RECORD, DateTime.Now.AddMinutes(-minutesAgo).ToString());
 		return player.Restart();
 	}
@@ -64,23 +67,26 @@ public class ShopTests
 	[Fact]
 	public void MaxLivesAreRaisedByFiveForFiftyDiamondsAndKept()
 	{
+		// a first pack paid: 88 diamonds, and 10 lives at most
 		Player player = new Player();
-		User.AddDiamonds(20);
-		player.Run("click PurchaseLifeButto", "wait 0.5", "click JMIncreaseMaxLive", "wait 0.1");
-		Assert.Equal(10, Lives.MaxLives);
-		Assert.Equal(10, Lives.CurrentLives);
-		Assert.Equal(0, User.Diamonds);
-		Assert.Equal("10", Text("CurrentLivesLabel"));
+		player.Run("click JMPurchaseDiamondButton", "wait 0.5");
+		GoogleIAB.TestCompletePurchase("fb_dpack1");
+		player.Run("wait 0.5", "click PurchaseLifeButto", "wait 0.5", "click JMIncreaseMaxLive", "wait 0.1");
+		Assert.Equal(15, Lives.MaxLives);
+		Assert.Equal(15, Lives.CurrentLives);
+		Assert.Equal(38, User.Diamonds);
+		Assert.Equal("15", Text("CurrentLivesLabel"));
 		Player.NoErrors();
 		player.Restart().Run("wait 0.1");
-		Assert.Equal(10, Lives.MaxLives);
+		Assert.Equal(15, Lives.MaxLives);
 	}
 
 	[Fact]
 	public void LifeShopSendsToTheDiamondShopWhenDiamondsAreShort()
 	{
 		Player player = WithLives(1, 0);
-		User.UseDiamonds(25);
+		// 25 of the 30 diamonds spent on coins
+		player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#5", "wait 0.5");
 		player.Run("click PurchaseLifeButto", "wait 0.5", "click JMPurchaseLifeRefillButton", "wait 0.5");
 		Assert.True(Open("JMPurchaseDiamondCloseButton"));
 		Assert.False(Open("JMPurchaseLifeRefillButton"));
@@ -152,6 +158,15 @@ public class ShopTests
 		Assert.Equal(130, User.Diamonds);
 	}
 
+	// Next on the clear screen of stage 1, won by playing, with the day's bonus claimed: where the limited offer is shown.
+	static void NextAfterAWin(Player player)
+	{
+		if (DailyBonusManager.GetInstance().HaveBonusItemCanCheck())
+			player.Run("click JMDailyBonusButton", "wait 1", "click item1", "wait 1", "click JMBonusFlashCloseButton", "click JMDailyBonusCloseButton", "wait 1");
+		MapTests.Win(player, 1);
+		player.Run("click StageNextButton", "wait 1");
+	}
+
 	// J9
 	[Fact]
 	public void OfferWindowsOpenCloseAndTheirBuyButtonsLeadToBilling()
@@ -166,8 +181,7 @@ public class ShopTests
 		Assert.False(Open("JMFirstPurchaseBuyButton"));
 		Assert.Equal(new[] { "fb_dpack1" }, Unpaid(player, "click JMPurchaseCoinsItemScript#6"));
 		player.Run("click MessageOKButton", "click JMPurchaseDiamondCloseButton");
-		MessageWindow.GetInstance().ShowLimitOfferWindow();
-		player.Run("wait 0.5");
+		NextAfterAWin(player);
 		Assert.Equal(new[] { "fb_dpackl" }, Unpaid(player, "click JMPurchaseLimitOfferButton"));
 		Assert.Equal("Purchase failed! Try it later!", Warning());
 		Assert.True(Open("JMPurchaseLimitOfferButton"));
@@ -181,17 +195,17 @@ public class ShopTests
 	public void APaidLimitedOfferGivesItsBundleClosesAndIsNotOfferedAgain()
 	{
 		Player player = new Player();
-		MessageWindow.GetInstance().ShowLimitOfferWindow();
-		player.Run("wait 0.5");
+		NextAfterAWin(player);
+		Assert.True(Open("JMPurchaseLimitOfferButton"));
+		int corns = User.Corns;
 		GoogleIAB.TestCompletePurchase("fb_dpackl");
 		player.Run("wait 0.5");
 		Assert.Equal(30 + 10 + 50, User.Diamonds);
-		Assert.Equal(200 + 500, User.Corns);
+		Assert.Equal(corns + 500, User.Corns);
 		Assert.Equal(5 + 5 + 5, Lives.CurrentLives);
 		Assert.False(Open("JMPurchaseLimitOfferButton"));
-		Assert.False(LimitTimeProductManager.GetInstance().IsOfferEnable());
-		MessageWindow.GetInstance().ShowLimitOfferWindow();
-		player.Run("wait 0.5");
+		player = player.Restart();
+		NextAfterAWin(player);
 		Assert.False(Open("JMPurchaseLimitOfferButton"));
 		Player.NoErrors();
 	}
@@ -203,8 +217,7 @@ public class ShopTests
 		PlayerPrefs.SetString(LimitTimeProductManager.OFFER_START_TIME_RECORD, DateTime.Now.AddHours(-47).ToString());
 		Assert.True(LimitTimeProductManager.GetInstance().IsOfferEnable());
 		PlayerPrefs.SetString(LimitTimeProductManager.OFFER_START_TIME_RECORD, DateTime.Now.AddHours(-49).ToString());
-		MessageWindow.GetInstance().ShowLimitOfferWindow();
-		player.Run("wait 0.5");
+		NextAfterAWin(player);
 		Assert.False(Open("JMPurchaseLimitOfferButton"));
 		Player.NoErrors();
 	}
@@ -224,13 +237,14 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void ACoinPackIsRefusedOneDiamondShortAndSendsToTheDiamondShop()
+	public void ACoinPackIsBoughtWithTheLastDiamondsThenRefusedAndSendsToTheDiamondShop()
 	{
 		Player player = new Player();
-		User.Diamonds = 499;
+		for (int i = 0; i < 3; i++) player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#6", "wait 0.5");
+		Assert.Equal(0, User.Diamonds);
 		int corns = User.Corns;
-		player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#1", "wait 0.5");
-		Assert.Equal(499, User.Diamonds);
+		player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#6", "wait 0.5");
+		Assert.Equal(0, User.Diamonds);
 		Assert.Equal(corns, User.Corns);
 		Assert.True(Open("JMPurchaseDiamondCloseButton"));
 		Player.NoErrors();

@@ -193,7 +193,8 @@ public class SocialTests
 		Player player = Start();
 		Assert.Contains("[ad] interstitial", GiveUpAStage(player));
 		Player.NoErrors();
-		UserManager.GetInstance().AdDisabled = true; // what a purchase records (the shops' tests make one)
+		GoogleIAB.TestCompletePurchase("fb_dpack1");
+		player.Run("wait 0.5");
 		Assert.DoesNotContain("[ad] interstitial", GiveUpAStage(player));
 		player = Start(player.Restart());
 		Assert.False(AdBannerManager.WillDisplayAD());
@@ -205,18 +206,20 @@ public class SocialTests
 	[Fact]
 	public void RatePromptLaterKeepsAskingNeverStops()
 	{
-		Player player = Start();
-		MessageWindow.GetInstance().ShowReviewWindow();
-		player.Run("wait 1");
+		Player player = new Player();
+		StageManager.SetStageLocked(8, false);
+		player = Start(player.Restart());
+		player.Run("click Stage8", "wait 1", "click PlayGameButton", "wait 8");
 		Assert.True(Shown("ReviewWindowNeverButton"));
 		player.Run("click ReviewWindowLaterButton", "wait 1");
 		Assert.False(Shown("ReviewWindowLaterButton"));
 		Assert.False(UserRewardManager.GetInstance().ReviewRewarded);
-		MessageWindow.GetInstance().ShowReviewWindow();
-		player.Run("wait 1", "click ReviewWindowNeverButton", "wait 1");
+		player.Run("click PauseButton", "wait 1", "click PauseRestartButton", "wait 1", "click PlayGameButton", "wait 8", "click ReviewWindowNeverButton", "wait 1");
 		Assert.False(Shown("ReviewWindowNeverButton"));
 		Player.NoErrors();
 		player = Start(player.Restart());
+		player.Run("click Stage8", "wait 1", "click PlayGameButton", "wait 8");
+		Assert.False(Shown("ReviewWindowNeverButton"));
 		Assert.True(UserRewardManager.GetInstance().ReviewRewarded);
 	}
 
@@ -270,7 +273,8 @@ public class SocialTests
 		player = Start(player.Restart());
 		Assert.True(RoadBlockManager.GetInstance().IsBlockUnlocked(1));
 		Assert.Equal(2, GameHost.FindActive("RoadBlockItemClick").GetComponent<RoadBlockItemClick>()._blockIndex);
-		UserManager.GetInstance().UseDiamonds(UserManager.GetInstance().Diamonds);
+		// the 20 diamonds left spent on coins
+		for (int i = 0; i < 2; i++) player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#6", "wait 0.5");
 		player.Run("click RoadBlockItemClick");
 		Assert.False(RoadBlockManager.GetInstance().IsBlockUnlocked(2));
 		Assert.Equal(0, UserManager.GetInstance().Diamonds);
