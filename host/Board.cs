@@ -28,11 +28,23 @@ public static class Board
 		return null;
 	}
 
+	// The window of MessageWindow's that covers the board, if any: NGUI lets no touch through a window (the goal's and the
+	// tutorials' banners and the booster's "touch to use" leave the board open).
+	static string Cover()
+	{
+		Transform windows = MessageWindow.GetInstance().transform;
+		for (int i = 0; i < windows.childCount; i++)
+			if (windows.GetChild(i) is Transform window && window.gameObject.activeInHierarchy && window.name.EndsWith("(Clone)") && !window.name.StartsWith("stageTargetBanner")
+				&& !window.name.StartsWith("splashTimeBanner") && !window.name.StartsWith("touchToUse") && !window.name.ToLower().Contains("training")) return window.name;
+		return null;
+	}
+
 	// tap: press and release on the piece at a cell, or on its background; drag: press on the first cell's piece, move one
 	// tile toward each next cell with a frame between steps, release.
 	public static bool Touch(bool tap, int[] cells, TextWriter output)
 	{
 		if (Engine() == null || cells.Length < 2 || (!tap && (cells.Length < 4 || cells.Length % 2 != 0))) { output.WriteLine("no board"); return false; }
+		if (Cover() != null) { output.WriteLine("the board is under " + Cover()); return false; }
 		GameCube cube = CubeAt(cells[0], cells[1]);
 		GameObject target = cube != null ? cube.gameObject : tap ? BackgroundAt(cells[0], cells[1]) : null;
 		if (target == null) { output.WriteLine("nothing at " + cells[0] + " " + cells[1]); return false; }

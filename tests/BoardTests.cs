@@ -384,6 +384,8 @@ public class BoardTests
 		Assert.Contains("Give up this round?", p.Run("show MessageWindow"));
 		p.Run("click MessageOKButton", "wait 3");
 		Assert.Contains("You will not lose you life in the first one hour", p.Run("show MessageWindow"));
+		// the failed window covers the board: a given-up stage takes no more swipes
+		Assert.Contains("the board is under stageFailedWindowPrefab(Clone)", p.Run("drag 0 0 0 1"));
 		// within the first hour a failed stage gives back the life that Play spent
 		Assert.Equal(lives + 1, LifeManager.GetInstance().CurrentLives);
 		Player.NoErrors();

@@ -143,7 +143,8 @@ public class MapTests
 		Assert.DoesNotContain("StagePassPanel", shown);
 		Assert.Equal("StageStar" + StageManager.StageStars(1), Sprite("Stage1/stageBg"));
 
-		player.Run("click StageDescribeCloseButton", "wait 1");
+		// Next also opened the day's bonus, which a new player has not claimed
+		player.Run("click JMDailyBonusCloseButton", "wait 1", "click StageDescribeCloseButton", "wait 1");
 		Win(player, 2);
 		shown = player.Run("click StageReplayButton", "wait 1", "show MainView");
 		Assert.Equal(2, UserManager.GetInstance().Stage);
