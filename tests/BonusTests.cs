@@ -153,10 +153,11 @@ public class BonusTests
 	[Fact]
 	public void SpinIsRefusedWhenDiamondsAreShort()
 	{
+		// the 30 diamonds of a new game spent on coins
 		Player player = new Player();
-		User.UseDiamonds(User.Diamonds - 3);
+		for (int i = 0; i < 3; i++) player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#6", "wait 0.5");
 		player.Run("click SpinIconButton", "wait 1", "click SpinButton", "wait 2");
-		Assert.Equal(3, User.Diamonds);
+		Assert.Equal(0, User.Diamonds);
 		Assert.Equal(0, Pointer.localRotation.eulerAngles.z);
 		Assert.True(Open("purchaseDiamondsWindowPrefab"));
 		Assert.False(Open("bonusFlashWindowPrefab"));
