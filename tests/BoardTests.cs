@@ -272,16 +272,11 @@ public class BoardTests
 		Player.NoErrors();
 	}
 
-	// A gather stage takes more than a few of its moves; the boss attacks (every third move) before it dies.
+	// The boss attacks (every third move) before it dies.
 	[Fact]
-	public void GatherAndBossStagesTakeAFairPartOfTheirMoves()
+	public void TheBossAttacksBeforeItDies()
 	{
-		Player p = Play(1);
-		p.Run("drag 2 3 3 3");
-		Settle(p);
-		Assert.InRange(PlayToEnd(p), 5, 19);
-		Assert.Equal(1, StageManager.HighestStage);
-		p = Play(13);
+		Player p = Play(13);
 		p.Run("click JMBossSelectorPlayButton#1", "wait 4");
 		bool attacked = false;
 		PlayToEnd(p, () => attacked |= BossManager.GetInstance().Attacking && StageManager.GetInstance().GetBossLifePercent() > 0);
@@ -319,7 +314,10 @@ public class BoardTests
 	{
 		foreach (int stage in new[] { 11, 39, 16, 60, 70, 80 })
 		{
-			PlayToEnd(Play(stage));
+			Player p = Play(stage);
+			// stages 60 and 80 ask for a rating once their goal banner is gone
+			if (stage % 4 == 0) p.Run("wait 4", "click ReviewWindowLaterButton", "wait 1");
+			PlayToEnd(p);
 			Assert.Equal(stage, StageManager.HighestStage);
 			Player.NoErrors();
 		}

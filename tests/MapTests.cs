@@ -26,15 +26,17 @@ public class MapTests
 			.SelectMany(o => Enumerable.Range(0, o.childCount).Select(i => o.GetChild(i).GetComponent<UILabel>())).Where(l => l != null).Select(l => ": \"" + l.text));
 	}
 
-	// Plays stage n from the map (stage 1 from the move that its tutorial points at) and wins it by swipes.
-	internal static void Win(Player player, int n)
+	// Plays stage n from the map (stage 1 from the move that its tutorial points at) and wins it by swipes; the moves after
+	// the tutorial's.
+	internal static int Win(Player player, int n)
 	{
-		UnityEngine.Random.seed = 7;
+		UnityEngine.Random.seed = 3;
 		player.Run("click Stage" + n, "wait 1", "click PlayGameButton", "wait 4");
 		if (n == 1) player.Run("drag 2 3 3 3");
 		BoardTests.Settle(player);
-		BoardTests.PlayToEnd(player);
+		int moves = BoardTests.PlayToEnd(player);
 		Assert.Equal(n, StageManager.HighestStage);
+		return moves;
 	}
 
 	[Fact]
@@ -108,7 +110,8 @@ public class MapTests
 		Player player = OnTheMap();
 		int corns = UserManager.GetInstance().Corns;
 		Assert.True(StageManager.StageLocked(2));
-		Win(player, 1);
+		// a gather stage takes a fair part of its 20 moves
+		Assert.InRange(Win(player, 1), 5, 19);
 		Assert.Equal(1, UIManager.GetInstance().CurrentView());
 		Assert.True(MainView.GetInstance().IsStagePassViewShow());
 		string shown = player.Run("show stagePassObj");

@@ -18,6 +18,8 @@ public class Player
 		// a new player on a new device: not logged in to Facebook
 		if (dataDir == null) FB.Logout();
 		DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		// known random numbers from the start, as GAME_SEED gives the host (the map's animations draw them every frame)
+		UnityEngine.Random.seed = 3;
 		Host = new GameHost(output, DataDir);
 		Host.Start();
 	}
