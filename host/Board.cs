@@ -34,8 +34,11 @@ public static class Board
 	{
 		Transform windows = MessageWindow.GetInstance().transform;
 		for (int i = 0; i < windows.childCount; i++)
-			if (windows.GetChild(i) is Transform window && window.gameObject.activeInHierarchy && window.name.EndsWith("(Clone)") && !window.name.StartsWith("stageTargetBanner")
+		{
+			Transform window = windows.GetChild(i);
+			if (window.gameObject.activeInHierarchy && window.name.EndsWith("(Clone)") && !window.name.StartsWith("stageTargetBanner")
 				&& !window.name.StartsWith("splashTimeBanner") && !window.name.StartsWith("touchToUse") && !window.name.ToLower().Contains("training")) return window.name;
+		}
 		return null;
 	}
 
@@ -44,7 +47,8 @@ public static class Board
 	public static bool Touch(bool tap, int[] cells, TextWriter output)
 	{
 		if (Engine() == null || cells.Length < 2 || (!tap && (cells.Length < 4 || cells.Length % 2 != 0))) { output.WriteLine("no board"); return false; }
-		if (Cover() != null) { output.WriteLine("the board is under " + Cover()); return false; }
+		string cover = Cover();
+		if (cover != null) { output.WriteLine("the board is under " + cover); return false; }
 		GameCube cube = CubeAt(cells[0], cells[1]);
 		GameObject target = cube != null ? cube.gameObject : tap ? BackgroundAt(cells[0], cells[1]) : null;
 		if (target == null) { output.WriteLine("nothing at " + cells[0] + " " + cells[1]); return false; }

@@ -28,7 +28,7 @@ public class BoardTests
 	static Player CoinsBought()
 	{
 		Player player = new Player();
-		player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#6", "wait 0.5");
+		player.BuyCoins(6);
 		return player;
 	}
 

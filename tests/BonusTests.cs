@@ -155,7 +155,7 @@ public class BonusTests
 	{
 		// the 30 diamonds of a new game spent on coins
 		Player player = new Player();
-		for (int i = 0; i < 3; i++) player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#6", "wait 0.5");
+		player.BuyCoins(6, 3);
 		player.Run("click SpinIconButton", "wait 1", "click SpinButton", "wait 2");
 		Assert.Equal(0, User.Diamonds);
 		Assert.Equal(0, Pointer.localRotation.eulerAngles.z);
@@ -299,7 +299,7 @@ public class BonusTests
 	{
 		// 25 of the 30 diamonds spent on coins
 		Player player = new Player();
-		player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#5", "wait 0.5");
+		player.BuyCoins(5);
 		AtStage(5, UIManager.VIEW_ID_GAMEBOARD, player);
 		player.Run("wait 3", "click KingBoosterItemScript#2", "wait 1");
 		Assert.Equal("propsLock", Player.Find<UISprite>("KingBoosterItemScript#2").spriteName);

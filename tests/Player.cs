@@ -32,6 +32,12 @@ public class Player
 		return output.ToString().Substring(start);
 	}
 
+	// Buys coin pack `item` of the coin shop with diamonds, `times` over, as a player does from the map.
+	public void BuyCoins(int item, int times = 1)
+	{
+		for (int i = 0; i < times; i++) Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#" + item, "wait 0.5");
+	}
+
 	// Quits and starts the game again on the same data.
 	public Player Restart()
 	{

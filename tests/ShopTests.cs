@@ -86,7 +86,7 @@ public class ShopTests
 	{
 		Player player = WithLives(1, 0);
 		// 25 of the 30 diamonds spent on coins
-		player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#5", "wait 0.5");
+		player.BuyCoins(5);
 		player.Run("click PurchaseLifeButto", "wait 0.5", "click JMPurchaseLifeRefillButton", "wait 0.5");
 		Assert.True(Open("JMPurchaseDiamondCloseButton"));
 		Assert.False(Open("JMPurchaseLifeRefillButton"));
@@ -240,10 +240,10 @@ public class ShopTests
 	public void ACoinPackIsBoughtWithTheLastDiamondsThenRefusedAndSendsToTheDiamondShop()
 	{
 		Player player = new Player();
-		for (int i = 0; i < 3; i++) player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#6", "wait 0.5");
+		player.BuyCoins(6, 3);
 		Assert.Equal(0, User.Diamonds);
 		int corns = User.Corns;
-		player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#6", "wait 0.5");
+		player.BuyCoins(6);
 		Assert.Equal(0, User.Diamonds);
 		Assert.Equal(corns, User.Corns);
 		Assert.True(Open("JMPurchaseDiamondCloseButton"));

@@ -274,7 +274,7 @@ public class SocialTests
 		Assert.True(RoadBlockManager.GetInstance().IsBlockUnlocked(1));
 		Assert.Equal(2, GameHost.FindActive("RoadBlockItemClick").GetComponent<RoadBlockItemClick>()._blockIndex);
 		// the 20 diamonds left spent on coins
-		for (int i = 0; i < 2; i++) player.Run("click JMPurchaseCoinsButton", "wait 0.5", "click JMPurchaseCItemScript#6", "wait 0.5");
+		player.BuyCoins(6, 2);
 		player.Run("click RoadBlockItemClick");
 		Assert.False(RoadBlockManager.GetInstance().IsBlockUnlocked(2));
 		Assert.Equal(0, UserManager.GetInstance().Diamonds);
