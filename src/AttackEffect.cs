@@ -47,6 +47,7 @@ public class AttackEffect : MonoBehaviour {
 			buletObj = Instantiate(attackEffectMetalPrefab) as GameObject;
 			break;
 		case 4://wood
+			buletObj = Instantiate(attackEffectWoodPrefab) as GameObject;
 			break;
 		case 5://stone
 			buletObj = Instantiate(attackEffectStonePrefab) as GameObject;

@@ -128,6 +128,7 @@ public class CubePowerScript : MonoBehaviour
 		targetCubeObj = GameEngine.GetInstance().GetARandomFruit(out cubeX, out cubeY);
 		if(targetCubeObj == null)
 		{
+			GameEngine.GetInstance().NotifyCubePowerFlyStopped();
 			Destroy(gameObject);
 			return;
 		}
@@ -140,6 +141,7 @@ public class CubePowerScript : MonoBehaviour
 	{
 		if(targetCubeObj == null)
 		{
+			GameEngine.GetInstance().NotifyCubePowerFlyStopped();
 			Destroy(gameObject);
 			return;
 		}

@@ -21,7 +21,7 @@ public class FishPower_4_1 : MonoBehaviour {
 		_sprite.transform.localScale = new Vector3(STARTUP_SIZE, STARTUP_SIZE, 1.0f);
 		_sprite.alpha = 0.0f;
 		
-		scaleStep = 1.0f * (STARTUP_SIZE - END_SIZE) / PHASE_1_FRAME;
+		scaleStep = 1.0f * (END_SIZE - STARTUP_SIZE) / PHASE_1_FRAME;
 		
 		alphaStep = 1.0f / PHASE_2_FRAME;
 	}

@@ -53,11 +53,11 @@ public class FishPower_5_3 : MonoBehaviour {
 		_sprite.transform.localScale = new Vector3(startSizeX, startSizeY, 1.0f);
 		this.transform.Rotate(new Vector3(0, 0, 1), startRotation);
 		
-		growStep1X = (endSizePhase1 - startSizeX) / PHASE_1_FRAME;
+		growStep1X = 1.0f*(endSizePhase1 - startSizeX) / PHASE_1_FRAME;
 		float targetSize2 = 1.0f*endSizePhase1 * startSizeY / startSizeX;
 		growStep1Y = (targetSize2 - startSizeY) / PHASE_1_FRAME;
 		
-		growStep2X = (endSizePhase2 - endSizePhase1) / PHASE_2_FRAME;
+		growStep2X = 1.0f*(endSizePhase2 - endSizePhase1) / PHASE_2_FRAME;
 		float targetSizeEnd = 1.0f*endSizePhase2 * startSizeY / startSizeX;
 		growStep2Y = (targetSizeEnd - targetSize2) / PHASE_2_FRAME;
 	}

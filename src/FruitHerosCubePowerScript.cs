@@ -170,6 +170,7 @@ public class FruitHerosCubePowerScript : MonoBehaviour
 		targetCubeObj=GameEngine.GetInstance().GetARandomFruit(out x,out y);
 		if ( targetCubeObj==null )
 		{
+			GameEngine.GetInstance().NotifyCubePowerFlyStopped();
 			Destroy(gameObject);
 			return;
 		}
@@ -193,6 +194,7 @@ public class FruitHerosCubePowerScript : MonoBehaviour
 	{
 		if (targetCubeObj==null)
 		{
+			GameEngine.GetInstance().NotifyCubePowerFlyStopped();
 			Destroy(gameObject);
 			return;
 		}		

@@ -28,8 +28,8 @@ public class GameClock : MonoBehaviour
 	public void UpdateTime (double mSecs, int totalTime)
 	{
 		_slider.sliderValue = 1.0f - (float)(mSecs / (totalTime * 1000));
-		int diff = (int)(totalTime - Mathf.Floor ((float)(mSecs / 1000)));
-		_timeLabel.text = (diff / 60).ToString () + ":" + (diff % 60).ToString ();
+		int diff = System.Math.Max (0, (int)(totalTime - Mathf.Floor ((float)(mSecs / 1000))));
+		_timeLabel.text = (diff / 60).ToString () + ":" + (diff % 60).ToString ("00");
 	}
 	
 	public void UpdateTimeEx (double mSecs, int totalTime)

@@ -852,6 +852,9 @@ public partial class GameEngine : MonoBehaviour
 				if(gameCubeScript.IsFlowerCube()){//  enemy pig snake scorpion spider flower bug 				
 					continue;
 				}
+				if(gameCubeScript.IsDestroying()){
+					continue;
+				}
 				if(gameCubeScript.GetCOX()==xCo && gameCubeScript.GetCOY()==yCo ){
 					return	true;
 				}

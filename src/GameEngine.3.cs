@@ -579,7 +579,7 @@ public partial class GameEngine : MonoBehaviour
 		{
 			cubeScript = myCube.GetComponent (typeof(GameCube)) as GameCube;
 			if (cubeScript.GetCOX () == xCo && cubeScript.GetCOY () == yCo) {
-				cubeScript.Covered = false;
+				cubeScript.Covered = true;
 			}
 		}
 	}
@@ -592,7 +592,7 @@ public partial class GameEngine : MonoBehaviour
 		{
 			cubeScript = myCube.GetComponent (typeof(GameCube)) as GameCube;
 			if (cubeScript.GetCOX () == xCo && cubeScript.GetCOY () == yCo) {
-				cubeScript.Covered = true;
+				cubeScript.Covered = false;
 			}
 		}
 	}
@@ -752,12 +752,16 @@ public partial class GameEngine : MonoBehaviour
 
 		GameObject cubeR = null;
 		int idxR = UnityEngine.Random.Range(0, allCubes.Count);
-		cubeScript = ((allCubes[idxR] as GameObject).GetComponent(typeof(GameCube))) as GameCube;
-		if (cubeScript.IsEnemyCube() || cubeScript.IsEggCube() ||
-			cubeScript.IsPigCube() || cubeScript.IsBugCube() ||
-			cubeScript.IsChained() || cubeScript.IsFlowerCube() || cubeScript.GetCOX () >= row || cubeScript.GetCOX () < _currentWindowStartRow) {
-			return GetARandomFruitR ();
+		// from a random cube on, the first that qualifies (none: null)
+		for (int i = 0; i < allCubes.Count && cubeR == null; i++, idxR = (idxR + 1) % allCubes.Count) {
+			cubeScript = ((allCubes[idxR] as GameObject).GetComponent(typeof(GameCube))) as GameCube;
+			if (cubeScript.IsEnemyCube() || cubeScript.IsEggCube() ||
+				cubeScript.IsPigCube() || cubeScript.IsBugCube() ||
+				cubeScript.IsChained() || cubeScript.IsFlowerCube() || cubeScript.GetCOX () >= row || cubeScript.GetCOX () < _currentWindowStartRow) {
+				continue;
+			}
+			cubeR = allCubes [idxR] as GameObject;
 		}
-		return allCubes [idxR] as GameObject;
+		return cubeR;
 	}
 }

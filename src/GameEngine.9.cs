@@ -320,7 +320,7 @@ public partial class GameEngine : MonoBehaviour {
 						}
 						
 						if (_powerCubeType1 == 1 && _powerCubeType2 == 2 && cubeScript.GetPowerType() == 1) {
-							if (xCo == 0) {
+							if (xCo == _currentWindowStartRow) {
 								InvokeRowPowerAt(xCo, yCo);
 								InvokeRowPowerAt(xCo + 1, yCo);
 								InvokeRowPowerAt(xCo + 2, yCo);
@@ -352,7 +352,7 @@ public partial class GameEngine : MonoBehaviour {
 						}
 						
 						if (_powerCubeType2 == 1 && _powerCubeType1 == 2 && cubeScript.GetPowerType() == 1) {
-							if (xCo == 0) {
+							if (xCo == _currentWindowStartRow) {
 								InvokeRowPowerAt(xCo, yCo);
 								InvokeRowPowerAt(xCo + 1, yCo);
 								InvokeRowPowerAt(xCo + 2, yCo);

@@ -252,7 +252,7 @@ public class HeroVO
             return 1.0f;
         }
         int randomAmt = UnityEngine.Random.Range(0, 1000);
-        if (randomAmt <= GetCriticalRate(level) * 1000)
+        if (randomAmt < GetCriticalRate(level) * 1000)
         {
           	return critAmt;
         }
@@ -353,7 +353,7 @@ public class HeroVO
         }
         if (level >= sputteringFactorLevel) 
         {
-          	return sputteringAmt + (level - sputteringFactorLevel) * sputteringFactor;
+          	return Math.Min(1.0f, sputteringAmt + (level - sputteringFactorLevel) * sputteringFactor);
         }
         return sputteringAmt;
     }

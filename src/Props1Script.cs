@@ -9,7 +9,7 @@ public class Props1Script : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(transform.localPosition.x - 40, transform.localPosition.y + 50, transform.localPosition.z), "time", TWEEN_TIME, "islocal", true, "easyType", iTween.EaseType.linear, 
+		iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(transform.localPosition.x - 40, transform.localPosition.y + 50, transform.localPosition.z), "time", TWEEN_TIME, "islocal", true, "easetype", iTween.EaseType.linear, 
 			"onComplete", "propsAnimFinish1", 
 			"onCompleteTarget", gameObject));
 	}

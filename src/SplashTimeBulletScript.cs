@@ -20,7 +20,7 @@ public class SplashTimeBulletScript : MonoBehaviour {
 	void Update () {
 		
 		this.transform.localPosition+=stepAmt;
-		if(frameIndex>FLY_FRAMES)
+		if(frameIndex>=FLY_FRAMES-1)
 		{
 			GameEngine.GetInstance().NotifySplashAt(_targetX,_targetY);
 			Destroy(this.gameObject);

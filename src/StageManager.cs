@@ -473,6 +473,10 @@ public class StageManager  {
 		if ( StageMode == StageManager.STAGE_MODE_BOSS ) {
 			return _bossCubeNum*100 / BossTarget;
 		}
+		// a stage with no gather goal keeps the score of its matches
+		if ( sum <= 0 ) {
+			return GameView.GetInstance().Score;
+		}
 
 		if ( false == GatherTargetEnable( 1 ) || _gatherTarget1 <= 0) {
 			val1 = 0;
@@ -580,6 +584,11 @@ public class StageManager  {
 				return;
 			}
 
+			return;
+		}
+		// a stage with no gather goal fills no star by gathering
+		if ( sum <= 0 ) {
+			f1 = f2 = f3 = 0;
 			return;
 		}
 
@@ -950,6 +959,9 @@ public class StageManager  {
 	{
 		// all stage target score
 		StageData.GetInstance().GetStageTargetScore( out _targetScore, out _fullScore );
+		// no gather goal is kept from the stage before
+		_gatherNum1 = _gatherNum2 = _gatherNum3 = _gatherNum4 = _gatherTarget1 = _gatherTarget2 = _gatherTarget3 = _gatherTarget4 = 0;
+		_gatherTarget1Enabel = _gatherTarget2Enabel = _gatherTarget3Enabel = _gatherTarget4Enabel = false;
 
 		switch( _stageMode){
 		case STAGE_MODE_SCORE:
@@ -1932,6 +1944,12 @@ public class StageManager  {
 					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM2_MUD1
 					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM2_MUD2
 					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM2_MUD3
+					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_CHAIN_MUD
+					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_CHAIN_MUD1
+					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_CHAIN_MUD2
+					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_DCHAIN_MUD
+					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_DCHAIN_MUD1
+					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_DCHAIN_MUD2
 					    ) {
 						return false;
 					}

@@ -309,6 +309,7 @@ public class BoardTests
 		}
 	}
 
+	// The pieces gathered on egg, flower and pig stages (no gather goal) leave the score of the matches as it is.
 	[Fact]
 	public void ObstacleAndPieceStagesAreWonByPlaying()
 	{
@@ -317,7 +318,9 @@ public class BoardTests
 			Player p = Play(stage);
 			// stages 60 and 80 ask for a rating once their goal banner is gone
 			if (stage % 4 == 0) p.Run("wait 4", "click ReviewWindowLaterButton", "wait 1");
-			PlayToEnd(p);
+			int score = 0, fall = 0;
+			PlayToEnd(p, () => { fall = Math.Max(fall, score - GameView.GetInstance().Score); score = GameView.GetInstance().Score; });
+			Assert.Equal(0, fall);
 			Assert.Equal(stage, StageManager.HighestStage);
 			Player.NoErrors();
 		}
