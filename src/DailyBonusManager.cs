@@ -95,6 +95,11 @@ public class DailyBonusManager : MonoBehaviour {
 		}else// 0权威记录是count~1处于checked状态、记录完整。wathever,每过24小时在Resest中把1置为can check
 		if (index == bonusItemsCount+1) 
 		{
+			// the last day claimed today: the calendar starts over tomorrow
+			if(bonusItemsCheckTime[bonusItemsCount].Month == System.DateTime.Now.Month && bonusItemsCheckTime[bonusItemsCount].Day == System.DateTime.Now.Day)
+			{
+				return;
+			}
 			ResetAllRecords();
 			return;
 		}

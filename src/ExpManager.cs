@@ -44,6 +44,6 @@ public class ExpManager
 			return 1.0f;
 		}
 
-        return ((float)exp - (float)((level - 1) * 100 * ((level - 1) + 1) / 2)) / (float)(level * 100 * (level + 1) / 2);
+        return ((float)exp - (float)((level - 1) * 100 * ((level - 1) + 1) / 2)) / (float)(level * 100 * (level + 1) / 2 - (level - 1) * 100 * ((level - 1) + 1) / 2);
 	}
 }

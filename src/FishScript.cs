@@ -88,7 +88,7 @@ public class FishScript : MonoBehaviour {
 		
 		}else{
 			transform.localPosition=new Vector3(transform.localPosition.x-speed*Time.deltaTime,transform.localPosition.y,transform.localPosition.z);
-			if(transform.localPosition.x<=origPos.x-rightBoundX){
+			if(transform.localPosition.x<=origPos.x-leftBoundX){
 				
 				rightDirection=true;
 				this.transform.localRotation=origRotation;

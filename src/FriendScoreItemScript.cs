@@ -49,7 +49,7 @@ public class FriendScoreItemScript : MonoBehaviour {
 		if( _moving )
 		{
 			moveIndex ++;
-			if( moveIndex > MOVE_FRAMES + 1 )
+			if( moveIndex > MOVE_FRAMES )
 			{
 				_moving = false;
 				transform.localPosition = targetPos;
@@ -61,6 +61,8 @@ public class FriendScoreItemScript : MonoBehaviour {
 
 	public void UpdateFriendProfile () {
 		if (UserProfileImageManager.GetInstance ().IsHaveProfile (_fId)) {
+			if (_friendIconTexture.material != FacebookPlayer.GetInstance()._playerMDefault)
+				Destroy(_friendIconTexture.material);
 			Material tm = new Material(Shader.Find("Unlit/Transparent Colored"));
 			tm.mainTexture = UserProfileImageManager.GetInstance().GetProfile(_fId);
 			_friendIconTexture.material = tm;

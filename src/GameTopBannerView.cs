@@ -315,7 +315,7 @@ public class GameTopBannerView : MonoBehaviour
 		this._scoreSLider.fillAmount = 0f;
 		this._scoreFill.fillAmount = 0f;
 		this._stageScoreLabel.text = StageManager.GetInstance().TargetScore.ToString();
-		this._scoreSLider.transform.localPosition = new Vector3(this._scoreSLider.transform.localScale.x / 2f, this._scoreSLider.transform.localPosition.y, this._scoreSLider.transform.localPosition.z);
+		this._scoreSLider.transform.localPosition = new Vector3(-this._scoreSLider.transform.localScale.x / 2f, this._scoreSLider.transform.localPosition.y, this._scoreSLider.transform.localPosition.z);
 		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
 		{
 			"position",

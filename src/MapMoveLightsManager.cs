@@ -68,7 +68,7 @@ public class MapMoveLightsManager : MonoBehaviour {
 	void Update () {
 		
 		frameIndex++;
-		if(Random.Range(1,100)==1){
+		if(Random.Range(1,birthRate)==1){
 			GameObject obj=Instantiate(moveLightPrefab) as GameObject;
 			obj.transform.parent=this.transform;
 		

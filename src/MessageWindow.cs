@@ -847,7 +847,7 @@ public class MessageWindow : MonoBehaviour
 	public void ResetStageTrainFlag()
 	{
 		PlayerPrefs.SetInt("StageTrainedRecordPrefix1", 0);
-		PlayerPrefs.SetInt("StageTrainedRecordPrefix8", 0);
+		PlayerPrefs.SetInt("StageTrainedRecordPrefix6", 0);
 		PlayerPrefs.SetInt("StageTrainedRecordPrefix13", 0);
 		PlayerPrefs.SetInt("StageTrainedRecordPrefix14", 0);
 		PlayerPrefs.SetInt("StageTrainedRecordPrefix21", 0);
@@ -1581,7 +1581,7 @@ public class MessageWindow : MonoBehaviour
 			_lifePurchaseWindow = (UnityEngine.Object.Instantiate(lifePurchaseWindowPrefab) as GameObject);
 			_lifePurchaseWindow.transform.parent = base.transform;
 			_lifePurchaseWindow.transform.localScale = new Vector3(1f, 1f, 1f);
-			_lifePurchaseWindow.transform.localPosition = new Vector3(0f, -30f);
+			_lifePurchaseWindow.transform.localPosition = new Vector3(0f, 1136f, -30f);
 			_type = 4;
 			iTween.MoveTo(_lifePurchaseWindow, iTween.Hash("position", new Vector3(0f, 0f - boundValue, -30f), "time", tweenTime, "islocal", true, "onComplete", "OnPurchaseLifeInComplete", "onCompleteTarget", base.gameObject));
 		}

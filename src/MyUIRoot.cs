@@ -54,11 +54,11 @@ public class MyUIRoot : MonoBehaviour {
 		_uiRoot = GetComponent(typeof(UIRoot)) as UIRoot;
 		_uiCamera = _uiRoot.transform.FindChild("Camera").GetComponent(typeof(Camera)) as Camera;
 		
-		pixelDist = 2.0f / _uiRoot.manualHeight;
-		
 		gameEngine = GameObject.Find("GameEngine").gameObject;
 		
 		ResetGameEnginePos();
+		
+		pixelDist = 2.0f / _uiRoot.manualHeight;
 	}
 	
 	void SetAutoScreenParams(){

@@ -71,7 +71,8 @@ public class ParseConnection : MonoBehaviour {
 		Task<IEnumerable<ParseObject>> task = ParseObject.GetQuery(SCORES_CLASS).WhereEqualTo(KEY_FACEBOOK_ID, fid).FindAsync();
 		while (!task.IsCompleted)
 			yield return null;
-		done(task.IsFaulted ? null : task.Result.FirstOrDefault());
+		if (!task.IsFaulted)
+			done(task.Result.FirstOrDefault());
 	}
 
 	private int[] ToScores(ParseObject obj) {

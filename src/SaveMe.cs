@@ -19,7 +19,7 @@ public class SaveMe : MonoBehaviour {
         }
 
 		//..deduct money
-		UserManager.GetInstance().UseCorns(UserManager.GetInstance().Corns);
+		UserManager.GetInstance().UseCorns(1);
 		//..message window will auto close
 		MessageWindow.GetInstance().CloseDialog();
 		//..game resume

@@ -52,7 +52,7 @@ public class StageClickScript : MonoBehaviour
 
         int diff = _stage - StageManager.HighestStage;
         _sprite.alpha = 1 - diff * STAGE_ALPHA_STEP;
-        _label.alpha = 1 - diff * STAGE_ALPHA_STEP;
+        _label.alpha = _locked ? 0 : 1 - diff * STAGE_ALPHA_STEP;
 
         _sprite.MarkAsChanged();
 	}
@@ -97,7 +97,7 @@ public class StageClickScript : MonoBehaviour
 
         int diff = _stage - StageManager.HighestStage;
         _sprite.alpha = 1 - diff * STAGE_ALPHA_STEP;
-        _label.alpha = 1 - diff * STAGE_ALPHA_STEP;
+        _label.alpha = _locked ? 0 : 1 - diff * STAGE_ALPHA_STEP;
 
         _sprite.MarkAsChanged();
 	}

@@ -61,6 +61,7 @@ public class StageVectorClickScript : MonoBehaviour {
 		}else{
 			_stars = StageManager.StageStars (_stage);
 			_sprite.spriteName = "StageVectorStageOn";
+			_label.alpha = 1;
 			switch (_stars){
 			case 1:
 				_star1.spriteName = "StageVectorStageStarOn";

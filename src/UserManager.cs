@@ -74,7 +74,7 @@ public class UserManager {
 		} else {
 			Debug.Log("User data parse record succeed.") ;
 		}
-		_name = Encoding.Default.GetString(data, 0, NAME_LEN) ;
+		_name = Encoding.Default.GetString(data, 0, NAME_LEN).TrimEnd('\0') ;
 		_highScore = BitConverter.ToInt32(data, NAME_LEN) ;
 		_stage = BitConverter.ToInt32(data, 14) ;
 		_corns = BitConverter.ToInt32(data, 18) ;
@@ -86,7 +86,8 @@ public class UserManager {
 
 	public void Flush() {
 		byte[] data = new byte[RECORD_LEN] ;
-		BufferTool.CopyMemory(data, 0, Encoding.Default.GetBytes(_name), 0, _name.Length) ;
+		byte[] name = Encoding.Default.GetBytes(_name) ;
+		BufferTool.CopyMemory(data, 0, name, 0, Math.Min(name.Length, NAME_LEN)) ;
 		BufferTool.CopyMemory(data, NAME_LEN, BitConverter.GetBytes(_highScore), 0, 4) ;
 		BufferTool.CopyMemory(data, 14, BitConverter.GetBytes(_stage), 0, 4) ;
 		BufferTool.CopyMemory(data, 18, BitConverter.GetBytes(_corns), 0, 4) ;
@@ -100,8 +101,7 @@ public class UserManager {
 	public void SetUserName(string name) {
 		if(name.Equals(string.Empty)) {
 			_name = "HIGH SCORE" ;
-		}
-		if(name.Length > NAME_LEN) {
+		} else if(name.Length > NAME_LEN) {
 			_name = name.Substring(0, NAME_LEN) ;
 		} else {
 			_name = name ;
@@ -176,8 +176,8 @@ public class UserManager {
 			if(_corns < 0) {
 				_corns = 0 ;
 			}
-			if(_corns > 99999) {
-				_corns = 99999 ;
+			if(_corns > 999999) {
+				_corns = 999999 ;
 			}
 			Flush() ;
 		}

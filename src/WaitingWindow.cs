@@ -55,6 +55,7 @@ public class WaitingWindow : MonoBehaviour {
 		if (_window) {
 			GameObject.Destroy(_window);
 			_window = null;
+			_waitEvent = -1;
 		}
 	}
 	

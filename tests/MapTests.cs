@@ -47,6 +47,9 @@ public class MapTests
 		string shown = player.Run("show MapPanel");
 		Assert.Contains("AAATempO/Stage1/stageBg: [StageOn]", shown);
 		Assert.Contains("AAATempO/Stage3/stageBg: [StageOff]", shown);
+		// a locked stage's number is hidden
+		Assert.Contains("AAATempO/Stage1/stageLabel: \"1\"", shown);
+		Assert.DoesNotContain("Stage3/stageLabel", shown);
 		// the map's widgets (and the side menu's) only: none of the board's or of another game's panels
 		Assert.All(player.Run("show").Split('\n', StringSplitOptions.RemoveEmptyEntries), l => Assert.Matches("^UI Root/(MapView|Mute\\w+|JMFacebookInviteButton)[/:]", l));
 		player.Run("click Stage3", "wait 1");
