@@ -67,6 +67,8 @@ public class GameHost
 			case "drag":
 			case "tap":
 				int[] cells = Array.ConvertAll(words, w => int.TryParse(w, out int n) ? n : 0);
+				string bad = Array.Find(words[1..], w => !int.TryParse(w, out int n));
+				if (bad != null) { output.WriteLine("not a number " + bad); return; }
 				if (!Board.Touch(words[0] == "tap", cells[1..], output)) return;
 				break;
 			case "key":
@@ -75,7 +77,8 @@ public class GameHost
 				Frame();
 				break;
 			case "wait":
-				Wait(float.Parse(rest ?? "1", CultureInfo.InvariantCulture));
+				if (!float.TryParse(rest ?? "1", NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float seconds)) { output.WriteLine("not a number " + rest); return; }
+				Wait(seconds);
 				return;
 			case "show":
 				Show(rest);
@@ -104,7 +107,7 @@ public class GameHost
 	public static GameObject FindActive(string name)
 	{
 		int k = 1, hash = name.LastIndexOf('#');
-		if (hash > 0) { k = int.Parse(name.Substring(hash + 1)); name = name.Substring(0, hash); }
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out int nth)) { k = nth; name = name.Substring(0, hash); }
 		foreach (GameObject go in Engine.Objects)
 			if (go.name == name && go.activeInHierarchy && --k == 0) return go;
 		return null;

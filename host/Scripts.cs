@@ -20,7 +20,8 @@ public static class Scripts
 			foreach (string resource in host.GetManifestResourceNames())
 			{
 				if (!resource.StartsWith("src/")) continue;
-				string text = new StreamReader(host.GetManifestResourceStream(resource)).ReadToEnd();
+				string text;
+				using (StreamReader reader = new StreamReader(host.GetManifestResourceStream(resource))) text = reader.ReadToEnd();
 				// each class its own part of the file, up to the next class
 				MatchCollection classes = Regex.Matches(text, @"\bclass\s+(\w+)");
 				for (int i = 0; i < classes.Count; i++)
