@@ -66,10 +66,9 @@ public class GameHost
 				break;
 			case "drag":
 			case "tap":
-				int[] cells = Array.ConvertAll(words, w => int.TryParse(w, out int n) ? n : 0);
 				string bad = Array.Find(words[1..], w => !int.TryParse(w, out int n));
 				if (bad != null) { output.WriteLine("not a number " + bad); return; }
-				if (!Board.Touch(words[0] == "tap", cells[1..], output)) return;
+				if (!Board.Touch(words[0] == "tap", Array.ConvertAll(words[1..], int.Parse), output)) return;
 				break;
 			case "key":
 				if (rest != "escape") { output.WriteLine("unknown key " + rest); return; }
