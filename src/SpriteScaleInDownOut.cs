@@ -65,7 +65,7 @@ public class SpriteScaleInDownOut : MonoBehaviour {
 				}
 				break;
 			case STATE_OUT:
-				_sprite.transform.localPosition = new Vector3(_sprite.transform.localPosition.x, _sprite.transform.localPosition.y - 1, _sprite.transform.localPosition.z);
+				_sprite.transform.localPosition = new Vector3(_sprite.transform.localPosition.x, _sprite.transform.localPosition.y - outYStep, _sprite.transform.localPosition.z);
 				_sprite.alpha -= outAlphaStep;
 				if(_sprite.alpha <= 0){
 					GameObject.Destroy(gameObject);
