@@ -100,7 +100,7 @@ public partial class GameEngine : MonoBehaviour
 				i++;
 			}
 			else{
-				j=VIEW_WINDOW_MOVE_INIT_SPEED;
+				j=100;
 			}
 			j++;
 		}
@@ -128,7 +128,7 @@ public partial class GameEngine : MonoBehaviour
 				i=i+1;				
 			}
 			else{
-				j= VIEW_WINDOW_MOVE_INIT_SPEED;
+				j= 100;
 			}	
 			j++;
 		}

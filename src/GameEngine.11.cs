@@ -104,7 +104,7 @@ public partial class GameEngine : MonoBehaviour
 			b.alpha=1;
 			b.MarkAsChanged();
 			b.transform.localPosition=new Vector3(b.transform.localPosition.x,b.transform.localPosition.y,b.transform.localPosition.z);
-			b.depth=GAME_BACKGROUND_SPLASH_GAP;
+			b.depth=10;
             PlayMudowngradeEffect(b.transform.position);
         }
 		else if (StageManager.GetInstance().BackgroundMud2(lastX, lastY))
@@ -116,7 +116,7 @@ public partial class GameEngine : MonoBehaviour
 			b.alpha=1;
 			b.MarkAsChanged();
 			b.transform.localPosition=new Vector3(b.transform.localPosition.x,b.transform.localPosition.y,b.transform.localPosition.z);
-			b.depth=GAME_BACKGROUND_SPLASH_GAP;
+			b.depth=10;
             PlayMudowngradeEffect(b.transform.position);
         }
 		else if (StageManager.GetInstance().BackgroundMud3(lastX, lastY))
@@ -128,7 +128,7 @@ public partial class GameEngine : MonoBehaviour
 			b.alpha=1;
 			b.MarkAsChanged();
 			b.transform.localPosition=new Vector3(b.transform.localPosition.x,b.transform.localPosition.y,b.transform.localPosition.z);
-			b.depth=GAME_BACKGROUND_SPLASH_GAP;
+			b.depth=10;
             PlayMudowngradeEffect(b.transform.position);
         }
 		
@@ -237,7 +237,7 @@ public partial class GameEngine : MonoBehaviour
 			b.alpha=1;
 			b.MarkAsChanged();
 			b.transform.localPosition=new Vector3(b.transform.localPosition.x,b.transform.localPosition.y,b.transform.localPosition.z);
-			b.depth=GAME_BACKGROUND_SPLASH_GAP;
+			b.depth=10;
 			
 		}
 		else if (StageManager.GetInstance().BackgroundMud2(lastX, lastY))
@@ -250,7 +250,7 @@ public partial class GameEngine : MonoBehaviour
             b.alpha=1;
 			b.MarkAsChanged();
 			b.transform.localPosition=new Vector3(b.transform.localPosition.x,b.transform.localPosition.y,b.transform.localPosition.z);
-			b.depth=GAME_BACKGROUND_SPLASH_GAP;
+			b.depth=10;
             PlayMudowngradeEffect(b.transform.position);
         }
 		else if (StageManager.GetInstance().BackgroundMud3(lastX, lastY))
@@ -262,7 +262,7 @@ public partial class GameEngine : MonoBehaviour
 			b.alpha=1;
 			b.MarkAsChanged();
 			b.transform.localPosition=new Vector3(b.transform.localPosition.x,b.transform.localPosition.y,b.transform.localPosition.z);
-			b.depth=GAME_BACKGROUND_SPLASH_GAP;
+			b.depth=10;
             PlayMudowngradeEffect(b.transform.position);
         }
 		else
@@ -335,7 +335,7 @@ public partial class GameEngine : MonoBehaviour
             b.alpha = 1;
 			b.MarkAsChanged();
 			b.transform.localPosition=new Vector3(b.transform.localPosition.x,b.transform.localPosition.y,b.transform.localPosition.z);
-			b.depth=GAME_BACKGROUND_SPLASH_GAP;
+			b.depth=10;
             PlayMudowngradeEffect(b.transform.position);
         }
 		else if (StageManager.GetInstance().BackgroundMud2(lastX, lastY))
@@ -347,7 +347,7 @@ public partial class GameEngine : MonoBehaviour
 			b.alpha=1;
 			b.MarkAsChanged();
 			b.transform.localPosition=new Vector3(b.transform.localPosition.x,b.transform.localPosition.y,b.transform.localPosition.z);
-			b.depth=GAME_BACKGROUND_SPLASH_GAP;
+			b.depth=10;
             PlayMudowngradeEffect(b.transform.position);
         }
 		else if (StageManager.GetInstance().BackgroundMud3(lastX, lastY))
@@ -359,7 +359,7 @@ public partial class GameEngine : MonoBehaviour
 			b.alpha=1;
 			b.MarkAsChanged();
 			b.transform.localPosition=new Vector3(b.transform.localPosition.x,b.transform.localPosition.y,b.transform.localPosition.z);
-			b.depth=GAME_BACKGROUND_SPLASH_GAP;
+			b.depth=10;
             PlayMudowngradeEffect(b.transform.position);
         }
 		else if (StageManager.GetInstance().BackgroundBlockBLANK_W(lastX, lastY)){
@@ -743,12 +743,12 @@ public partial class GameEngine : MonoBehaviour
         GameObject _mudDowngrade = Instantiate(mudDowngradePrefab) as GameObject;
         _mudDowngrade.transform.parent = _gamePanel.transform;
         _mudDowngrade.transform.localScale = new Vector3(1f, 1f, 1f);
-        _mudDowngrade.transform.position = new Vector3(worldPos.x, worldPos.y, worldPos.z - SPEED_FACTOR_ACC);
+        _mudDowngrade.transform.position = new Vector3(worldPos.x, worldPos.y, worldPos.z - 0.1f);
 		// off set local position to center of the cube
 		_mudDowngrade.transform.localPosition = new Vector3(_mudDowngrade.transform.localPosition.x + tileWidth / 2.0f, _mudDowngrade.transform.localPosition.y + tileHeight / 2.0f, _mudDowngrade.transform.localPosition.z);
 		
 		
-		MusicManager.GetInstance().PlaySE(21, VIEW_WINDOW_MOVE_INIT_SPEED, 2);
+		MusicManager.GetInstance().PlaySE(21, 100, 2);
     }
 
     private void PlayMushroomDowngradeEffect(Vector3 worldPos)

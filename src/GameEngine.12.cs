@@ -27,7 +27,7 @@ public partial class GameEngine : MonoBehaviour
 			theSprite.MarkAsChanged();
 
 			var effectGo = UnityEngine.Object.Instantiate(DestroyWallEffectPrefab) as GameObject;
-			effectGo.transform.position = new Vector3(theSprite.transform.position.x, theSprite.transform.position.y, theSprite.transform.position.z - SPEED_FACTOR_ACC);
+			effectGo.transform.position = new Vector3(theSprite.transform.position.x, theSprite.transform.position.y, theSprite.transform.position.z - 0.1f);
 
 		}
 		else if (StageManager.GetInstance().BackgroundBlockMushroom2(xCo, yCo) && backgroundBlockDestroyFlag[xCo, yCo] == false)
@@ -205,7 +205,7 @@ public partial class GameEngine : MonoBehaviour
 			theSprite.MarkAsChanged();
 			theSprite.transform.localPosition = new Vector3(theSprite.transform.localPosition.x, theSprite.transform.localPosition.y, theSprite.transform.localPosition.z);
 
-			theSprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+			theSprite.depth = 10;
 
 			var effectGo = UnityEngine.Object.Instantiate(DestroyWallEffectPrefab) as GameObject;
 			effectGo.transform.parent = this._gamePanel.transform;
@@ -231,7 +231,7 @@ public partial class GameEngine : MonoBehaviour
 			theSprite.alpha = 1;
 			theSprite.MarkAsChanged();
 			theSprite.transform.localPosition = new Vector3(theSprite.transform.localPosition.x, theSprite.transform.localPosition.y, theSprite.transform.localPosition.z);
-			theSprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+			theSprite.depth = 10;
 
 			var effectGo = UnityEngine.Object.Instantiate(DestroyWallEffectPrefab) as GameObject;
 			effectGo.transform.parent = this._gamePanel.transform;
@@ -257,7 +257,7 @@ public partial class GameEngine : MonoBehaviour
 			theSprite.alpha = 1;
 			theSprite.MarkAsChanged();
 			theSprite.transform.localPosition = new Vector3(theSprite.transform.localPosition.x, theSprite.transform.localPosition.y, theSprite.transform.localPosition.z);
-			theSprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+			theSprite.depth = 10;
 
 			var effectGo = UnityEngine.Object.Instantiate(DestroyWallEffectPrefab) as GameObject;
 			effectGo.transform.parent = this._gamePanel.transform;

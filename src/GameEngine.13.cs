@@ -408,7 +408,7 @@ public partial class GameEngine : MonoBehaviour {
 		{
 			return false;
 		}
-		if (script.GetCubeType() == VIEW_WINDOW_MOVE_INIT_SPEED)
+		if (script.GetCubeType() == 100)
 		{
 			return true;
 		}

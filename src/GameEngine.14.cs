@@ -229,7 +229,7 @@ public partial class GameEngine : MonoBehaviour {
 			
 			MessageWindow.GetInstance().PurchaseDiamondsClose();
 			MessageWindow.GetInstance().ShowWarning("Purchase succeed. Have fun!!"); 	
-			MessageWindow.GetInstance().ShowChristmasPurchaseSplashWindow( DESTORYING_CUBES_TIME_MS );
+			MessageWindow.GetInstance().ShowChristmasPurchaseSplashWindow( 320 );
 			IAPConnection.GetInstance().Purchasing = false;
 			
 			UserManager.GetInstance().AdDisabled = true;

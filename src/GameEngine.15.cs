@@ -5,15 +5,11 @@ using UnityEngine;
 // GameEngine: the board's state, prefab slots and main loop.
 public partial class GameEngine : MonoBehaviour {
 
-	const int DESTORYING_CUBES_TIME_MS = 320;
-	const int GAME_BACKGROUND_SPLASH_GAP = 10;
 	const int GAME_CLEAR_FRAME_COUNTS = 340;
 	const int GAME_STATE_INIT = 1;
 	const int GAME_STATE_PLAYING = 2;
 	const string PURCHASE_TOTAL_AMT_RECORD = "PurchaseTotalAmtRecord";
 	const string PURCHASE_TOTAL_TIMES_RECORD = "PurchaseTotalTimesRecord";
-	const float SHAKE_BACK_FACTOR = 0.5f;
-	const int SPEED_DE_Y_POS_LEVEL_MAGIC = 150;
 	const float SPEED_FACTOR_ACC = 0.1f;
 	const float SPEED_MAX = 2.0f;
 	public const int SuperPower_BROOM = 1;
@@ -381,7 +377,7 @@ public partial class GameEngine : MonoBehaviour {
 		for (int i = 0; i < row; i++) {
 			for (int j = 0; j < colum; j++) {
 				if (_backgroundShadowBlock[i, j] != null) {
-					_backgroundShadowBlock[i, j].color = new Color(0, 0.5f, SPEED_FACTOR_ACC, 0f);
+					_backgroundShadowBlock[i, j].color = new Color(0, 0.5f, 0.1f, 0f);
 				}
 			}
 		}
@@ -415,7 +411,7 @@ public partial class GameEngine : MonoBehaviour {
 			lineScript.SetTarget(GetCubePosition(x1, y1));
 		}
 
-		yield return new WaitForSeconds(SPEED_FACTOR_ACC);
+		yield return new WaitForSeconds(0.1f);
 
 		GameCube cubeScript;
 		int count = rowLine ? colum : row;
@@ -432,7 +428,7 @@ public partial class GameEngine : MonoBehaviour {
 			}
 		}
 
-		yield return new WaitForSeconds(SHAKE_BACK_FACTOR);
+		yield return new WaitForSeconds(0.5f);
 
 		fishPowerDisplayCount--;
 	}

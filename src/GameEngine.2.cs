@@ -108,7 +108,7 @@ public partial class GameEngine : MonoBehaviour
             sprite.alpha = 1;
             sprite.MarkAsChanged();
             sprite.transform.localPosition = new Vector3(sprite.transform.localPosition.x, sprite.transform.localPosition.y, sprite.transform.localPosition.z);
-            sprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+            sprite.depth = 10;
 
             // 产生被破坏的效果
             GameObject effect = (GameObject)Instantiate(DestroyWallEffectPrefab);
@@ -128,7 +128,7 @@ public partial class GameEngine : MonoBehaviour
             sprite.alpha = 1;
             sprite.MarkAsChanged();
             sprite.transform.localPosition = new Vector3(sprite.transform.localPosition.x, sprite.transform.localPosition.y, sprite.transform.localPosition.z);
-            sprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+            sprite.depth = 10;
 
             // 产生被破坏的效果
             GameObject effect = (GameObject)Instantiate(DestroyWallEffectPrefab);
@@ -148,7 +148,7 @@ public partial class GameEngine : MonoBehaviour
             sprite.alpha = 1;
             sprite.MarkAsChanged();
             sprite.transform.localPosition = new Vector3(sprite.transform.localPosition.x, sprite.transform.localPosition.y, sprite.transform.localPosition.z);
-            sprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+            sprite.depth = 10;
 
             // 产生被破坏的效果
             GameObject effect = (GameObject)Instantiate(DestroyWallEffectPrefab);
@@ -305,7 +305,7 @@ public partial class GameEngine : MonoBehaviour
             sprite.alpha = 1;
             sprite.MarkAsChanged();
             sprite.transform.localPosition = new Vector3(sprite.transform.localPosition.x, sprite.transform.localPosition.y, sprite.transform.localPosition.z);
-            sprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+            sprite.depth = 10;
 
             // 产生被破坏的效果
             GameObject effect = (GameObject)Instantiate(DestroyWallEffectPrefab);
@@ -325,7 +325,7 @@ public partial class GameEngine : MonoBehaviour
             sprite.alpha = 1;
             sprite.MarkAsChanged();
             sprite.transform.localPosition = new Vector3(sprite.transform.localPosition.x, sprite.transform.localPosition.y, sprite.transform.localPosition.z);
-            sprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+            sprite.depth = 10;
 
             // 产生被破坏的效果
             GameObject effect = (GameObject)Instantiate(DestroyWallEffectPrefab);
@@ -345,7 +345,7 @@ public partial class GameEngine : MonoBehaviour
             sprite.alpha = 1;
             sprite.MarkAsChanged();
             sprite.transform.localPosition = new Vector3(sprite.transform.localPosition.x, sprite.transform.localPosition.y, sprite.transform.localPosition.z);
-            sprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+            sprite.depth = 10;
 
             // 产生被破坏的效果
             GameObject effect = (GameObject)Instantiate(DestroyWallEffectPrefab);

@@ -160,7 +160,7 @@ public partial class GameEngine : MonoBehaviour
 			obj.MarkAsChanged();
 
 			obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, obj.transform.localPosition.y, obj.transform.localPosition.z);
-			obj.depth = GAME_BACKGROUND_SPLASH_GAP;
+			obj.depth = 10;
 
 			//play wall down effect
 			GameObject wallDownSplash = Instantiate(DestroyWallEffectPrefab) as GameObject;
@@ -186,7 +186,7 @@ public partial class GameEngine : MonoBehaviour
 			obj.MarkAsChanged();
 
 			obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, obj.transform.localPosition.y, obj.transform.localPosition.z);
-			obj.depth = GAME_BACKGROUND_SPLASH_GAP;
+			obj.depth = 10;
 
 			//play wall down effect
 			GameObject wallDownSplash = Instantiate(DestroyWallEffectPrefab) as GameObject;
@@ -213,7 +213,7 @@ public partial class GameEngine : MonoBehaviour
 			obj.MarkAsChanged();
 
 			obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, obj.transform.localPosition.y, obj.transform.localPosition.z);
-			obj.depth = GAME_BACKGROUND_SPLASH_GAP;
+			obj.depth = 10;
 
 			//play wall down effect
 			GameObject wallDownSplash = Instantiate(DestroyWallEffectPrefab) as GameObject;
@@ -672,7 +672,7 @@ public partial class GameEngine : MonoBehaviour
 			}
 
 			//particle, sound & remaining cubes boom effect
-			MusicManager.GetInstance().PlaySE(11, VIEW_WINDOW_MOVE_INIT_SPEED, 3);
+			MusicManager.GetInstance().PlaySE(11, 100, 3);
 
 			this.particleObj1 = Instantiate(myStarParticle1) as GameObject;
 			this.particleObj1.transform.parent = GameView.GetInstance().transform;

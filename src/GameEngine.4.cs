@@ -630,7 +630,7 @@ public partial class GameEngine : MonoBehaviour
             }
             else
             {
-                j = VIEW_WINDOW_MOVE_INIT_SPEED;
+                j = 100;
             }
         }
 
@@ -666,7 +666,7 @@ public partial class GameEngine : MonoBehaviour
             }
             else
             {
-                j = VIEW_WINDOW_MOVE_INIT_SPEED;
+                j = 100;
             }
         }
 
@@ -831,7 +831,7 @@ public partial class GameEngine : MonoBehaviour
                 }
                 else
                 {
-                    j = VIEW_WINDOW_MOVE_INIT_SPEED;
+                    j = 100;
                 }
             }
 
@@ -962,7 +962,7 @@ public partial class GameEngine : MonoBehaviour
                 }
                 else
                 {
-                    j = VIEW_WINDOW_MOVE_INIT_SPEED;
+                    j = 100;
                 }
             }
 

@@ -424,10 +424,10 @@ public partial class GameEngine : MonoBehaviour
 				cubeScript = fScript;
 			}
 		}
-		GameView.GetInstance().AddScore(cubeNem * cubeNem * scoreFactor * GAME_BACKGROUND_SPLASH_GAP);
+		GameView.GetInstance().AddScore(cubeNem * cubeNem * scoreFactor * 10);
 
 		Vector3 cubePos = GetCubePosition(cubeScript.GetCOX(), cubeScript.GetCOY());
-		FloatingTextManager.GetInstance().DisplayTextAt(transform, cubePos.x, cubePos.y, (cubeNem * cubeNem * scoreFactor * GAME_BACKGROUND_SPLASH_GAP).ToString(), 2f, 0.5f);
+		FloatingTextManager.GetInstance().DisplayTextAt(transform, cubePos.x, cubePos.y, (cubeNem * cubeNem * scoreFactor * 10).ToString(), 2f, 0.5f);
 	}
 	
 	public void PowerShadowAt(int xCo, int yCo)
@@ -1073,7 +1073,7 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (_backgroundBlock[xCo, yCo] != null)
 		{
-			_backgroundShadowBlock[xCo, yCo].color = new Color(0, 0.5f, SPEED_FACTOR_ACC, 0.75f);
+			_backgroundShadowBlock[xCo, yCo].color = new Color(0, 0.5f, 0.1f, 0.75f);
 		}
 	}
 	

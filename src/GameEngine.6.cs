@@ -840,7 +840,7 @@ public partial class GameEngine : MonoBehaviour
 
         ComboManager.GetInstance().Wrong();
 
-        MusicManager.GetInstance().PlaySE(GAME_BACKGROUND_SPLASH_GAP, 100, 2);
+        MusicManager.GetInstance().PlaySE(10, 100, 2);
 
     }
 
@@ -880,7 +880,7 @@ public partial class GameEngine : MonoBehaviour
 
         _data[xCo, yCo] = -2;
 
-        MusicManager.GetInstance().PlaySE(GAME_BACKGROUND_SPLASH_GAP, 100, 2);
+        MusicManager.GetInstance().PlaySE(10, 100, 2);
     }
 
 
@@ -926,7 +926,7 @@ public partial class GameEngine : MonoBehaviour
             }
             else
             {
-                gameCube.FruitScore = VIEW_WINDOW_MOVE_INIT_SPEED + GAME_BACKGROUND_SPLASH_GAP * scoreFactor;
+                gameCube.FruitScore = 100 + 10 * scoreFactor;
             }
 
             gameCube.LastEggScript = lastEggScript;
@@ -1045,7 +1045,7 @@ public partial class GameEngine : MonoBehaviour
             }
             else
             {
-                gameCube.FruitScore = VIEW_WINDOW_MOVE_INIT_SPEED + GAME_BACKGROUND_SPLASH_GAP * scoreFactor;
+                gameCube.FruitScore = 100 + 10 * scoreFactor;
             }
 
             gameCube.LastEggScript = lastScript;
@@ -1119,7 +1119,7 @@ public partial class GameEngine : MonoBehaviour
             }
             else
             {
-                gameCube.FruitScore = VIEW_WINDOW_MOVE_INIT_SPEED + GAME_BACKGROUND_SPLASH_GAP * scoreFactor;
+                gameCube.FruitScore = 100 + 10 * scoreFactor;
             }
 
             gameCube.DestroyMe(delayFrames);

@@ -406,7 +406,7 @@ public partial class GameEngine : MonoBehaviour
 					bgSprite.spriteName = "FruitBgMud1";
 					bgSprite.alpha = 1;
 					bgSprite.transform.localPosition = new Vector3(bgSprite.transform.localPosition.x,bgSprite.transform.localPosition.y,bgSprite.transform.localPosition.z);//not move to front directly ,should not be care
-					bgSprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+					bgSprite.depth = 10;
 				}
 				else if(StageManager.GetInstance().BackgroundMud1(i,j)||
 						StageManager.GetInstance().BackgroundBlankNoFruitMud1(i,j)||StageManager.GetInstance().BackgroundBlankFruitBugMud1(i,j)||
@@ -415,7 +415,7 @@ public partial class GameEngine : MonoBehaviour
 					bgSprite.spriteName = "FruitBgMud2";
 					bgSprite.alpha = 1;
 					bgSprite.transform.localPosition = new Vector3(bgSprite.transform.localPosition.x,bgSprite.transform.localPosition.y,bgSprite.transform.localPosition.z);//not move to front directly ,should not be care
-					bgSprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+					bgSprite.depth = 10;
 				}
 				else if(StageManager.GetInstance().BackgroundMud2(i,j)||
 						StageManager.GetInstance().BackgroundBlankNoFruitMud2(i,j)||StageManager.GetInstance().BackgroundBlankFruitBugMud2(i,j)||
@@ -424,7 +424,7 @@ public partial class GameEngine : MonoBehaviour
 					bgSprite.spriteName = "FruitBgMud3";
 					bgSprite.alpha = 1;
 					bgSprite.transform.localPosition = new Vector3(bgSprite.transform.localPosition.x,bgSprite.transform.localPosition.y,bgSprite.transform.localPosition.z);//not move to front directly ,should not be care
-					bgSprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+					bgSprite.depth = 10;
 				}
 				else if(StageManager.GetInstance().BackgroundMud3(i,j)||
 						StageManager.GetInstance().BackgroundBlankNoFruitMud3(i,j)||StageManager.GetInstance().BackgroundBlankFruitBugMud3(i,j))
@@ -432,7 +432,7 @@ public partial class GameEngine : MonoBehaviour
 					bgSprite.spriteName = "FruitBgMud3";
 					bgSprite.alpha = 1;
 					bgSprite.transform.localPosition = new Vector3(bgSprite.transform.localPosition.x,bgSprite.transform.localPosition.y,bgSprite.transform.localPosition.z);//not move to front directly ,should not be care
-					bgSprite.depth = GAME_BACKGROUND_SPLASH_GAP;
+					bgSprite.depth = 10;
 				}
 				else if(StageManager.GetInstance().BackgroundBlockGold(i,j))
 				{

@@ -337,28 +337,28 @@ public partial class GameEngine : MonoBehaviour
 					if(CheckFruitCanMoveTo(gc.GetCOX(), gc.GetCOY() - 1))
 					{
 						MoveFruitsTo(_trappedFruit1, gc.GetCOX(), gc.GetCOY() - 1);
-						i = GAME_BACKGROUND_SPLASH_GAP;
+						i = 10;
 					}
 					break;
 				case 2:
 					if(CheckFruitCanMoveTo(gc.GetCOX() + 1, gc.GetCOY()))
 					{
 						MoveFruitsTo(_trappedFruit1, gc.GetCOX() + 1, gc.GetCOY());
-						i = GAME_BACKGROUND_SPLASH_GAP;
+						i = 10;
 					}
 					break;
 				case 3:
 					if(CheckFruitCanMoveTo(gc.GetCOX(), gc.GetCOY() + 1))
 					{
 						MoveFruitsTo(_trappedFruit1, gc.GetCOX(), gc.GetCOY() + 1);
-						i = GAME_BACKGROUND_SPLASH_GAP;
+						i = 10;
 					}
 					break;
 				case 4:
 					if(CheckFruitCanMoveTo(gc.GetCOX() - 1, gc.GetCOY()))
 					{
 						MoveFruitsTo(_trappedFruit1, gc.GetCOX() - 1, gc.GetCOY());
-						i = GAME_BACKGROUND_SPLASH_GAP;
+						i = 10;
 					}
 					break;
 				}
@@ -384,28 +384,28 @@ public partial class GameEngine : MonoBehaviour
 					if(CheckFruitCanMoveTo(gc.GetCOX(), gc.GetCOY() - 1))
 					{
 						MoveFruitsTo(_trappedFruit2, gc.GetCOX(), gc.GetCOY() - 1);
-						i = GAME_BACKGROUND_SPLASH_GAP;
+						i = 10;
 					}
 					break;
 				case 2:
 					if(CheckFruitCanMoveTo(gc.GetCOX() + 1, gc.GetCOY()))
 					{
 						MoveFruitsTo(_trappedFruit2, gc.GetCOX() + 1, gc.GetCOY());
-						i = GAME_BACKGROUND_SPLASH_GAP;
+						i = 10;
 					}
 					break;
 				case 3:
 					if(CheckFruitCanMoveTo(gc.GetCOX(), gc.GetCOY() + 1))
 					{
 						MoveFruitsTo(_trappedFruit2, gc.GetCOX(), gc.GetCOY() + 1);
-						i = GAME_BACKGROUND_SPLASH_GAP;
+						i = 10;
 					}
 					break;
 				case 4:
 					if(CheckFruitCanMoveTo(gc.GetCOX() - 1, gc.GetCOY()))
 					{
 						MoveFruitsTo(_trappedFruit2, gc.GetCOX() - 1, gc.GetCOY());
-						i = GAME_BACKGROUND_SPLASH_GAP;
+						i = 10;
 					}
 					break;
 				}

@@ -65,7 +65,7 @@ public partial class GameEngine : MonoBehaviour {
 			lineScript.SetTarget(GetCubePosition(x1,y1));
 		}
 
-		yield return new WaitForSeconds(SPEED_FACTOR_ACC);
+		yield return new WaitForSeconds(0.1f);
 
         originObject = Instantiate(fishPowerPrefab_c_1) as GameObject;
         originObject.transform.parent = _powerPanel.transform;
@@ -103,7 +103,7 @@ public partial class GameEngine : MonoBehaviour {
                 cubeScript.OutputNum += 1;
 			}
 		}
-		yield return new WaitForSeconds(SHAKE_BACK_FACTOR);
+		yield return new WaitForSeconds(0.5f);
 
       	fishPowerDisplayCount --;
 	}
@@ -161,7 +161,7 @@ public partial class GameEngine : MonoBehaviour {
         originObject.transform.parent = _powerPanel.transform;
         originObject.transform.localPosition = GetCubePosition(x1, y1);
 
-        yield return new WaitForSeconds(SPEED_FACTOR_ACC);
+        yield return new WaitForSeconds(0.1f);
 
         originObject = Instantiate(fishPowerPrefab_5_2) as GameObject;
         originObject.transform.parent = _powerPanel.transform;
@@ -207,7 +207,7 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(340, DESTORYING_CUBES_TIME_MS);
+        stickScript.SetEndSize(340, 320);
         stickScript.SetStartRotation(0);
 
         originObject = Instantiate(fishPowerPrefab_5_3) as GameObject;
@@ -217,7 +217,7 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(340, DESTORYING_CUBES_TIME_MS);
+        stickScript.SetEndSize(340, 320);
         stickScript.SetStartRotation(90);
 
         originObject = Instantiate(fishPowerPrefab_5_3) as GameObject;
@@ -227,7 +227,7 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(340, DESTORYING_CUBES_TIME_MS);
+        stickScript.SetEndSize(340, 320);
         stickScript.SetStartRotation(180);
 
         originObject = Instantiate(fishPowerPrefab_5_3) as GameObject;
@@ -237,7 +237,7 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(340, DESTORYING_CUBES_TIME_MS);
+        stickScript.SetEndSize(340, 320);
         stickScript.SetStartRotation(270);
 
 
@@ -248,7 +248,7 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(GAME_CLEAR_FRAME_COUNTS, 320);
+        stickScript.SetEndSize(340, 320);
         stickScript.SetStartRotation(30);
 
         originObject = Instantiate(fishPowerPrefab_5_3) as GameObject;
@@ -258,8 +258,8 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(GAME_CLEAR_FRAME_COUNTS, 320);
-        stickScript.SetStartRotation(VICTORY_PARTICLE_GAP);
+        stickScript.SetEndSize(340, 320);
+        stickScript.SetStartRotation(60);
 
         originObject = Instantiate(fishPowerPrefab_5_3) as GameObject;
         originObject.transform.parent = _powerPanel.transform;
@@ -268,7 +268,7 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(GAME_CLEAR_FRAME_COUNTS, 320);
+        stickScript.SetEndSize(340, 320);
         stickScript.SetStartRotation(120);
 
         originObject = Instantiate(fishPowerPrefab_5_3) as GameObject;
@@ -278,8 +278,8 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(GAME_CLEAR_FRAME_COUNTS, 320);
-        stickScript.SetStartRotation(SPEED_DE_Y_POS_LEVEL_MAGIC);
+        stickScript.SetEndSize(340, 320);
+        stickScript.SetStartRotation(150);
 
         originObject = Instantiate(fishPowerPrefab_5_3) as GameObject;
         originObject.transform.parent = _powerPanel.transform;
@@ -288,7 +288,7 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(GAME_CLEAR_FRAME_COUNTS, 320);
+        stickScript.SetEndSize(340, 320);
         stickScript.SetStartRotation(210);
 
         originObject = Instantiate(fishPowerPrefab_5_3) as GameObject;
@@ -298,8 +298,8 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(GAME_CLEAR_FRAME_COUNTS, 320);
-        stickScript.SetStartRotation(VIEW_WINDOW_MOVE_SPEED_MAX);
+        stickScript.SetEndSize(340, 320);
+        stickScript.SetStartRotation(240);
 
         originObject = Instantiate(fishPowerPrefab_5_3) as GameObject;
         originObject.transform.parent = _powerPanel.transform;
@@ -308,7 +308,7 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(GAME_CLEAR_FRAME_COUNTS, 320);
+        stickScript.SetEndSize(340, 320);
         stickScript.SetStartRotation(300);
 
 
@@ -319,7 +319,7 @@ public partial class GameEngine : MonoBehaviour {
         stickScript.SetStartSize(50, 16);
         stickScript.SetAlphaStep(0.04f);
         stickScript.SetPhaseFrame(14, 20);
-        stickScript.SetEndSize(GAME_CLEAR_FRAME_COUNTS, 320);
+        stickScript.SetEndSize(340, 320);
         stickScript.SetStartRotation(330);
 
         yield return new WaitForSeconds(1.2f);
