@@ -434,7 +434,7 @@ public partial class GameEngine : MonoBehaviour
             _spr_background.alpha = 1f;
 			_spr_background.MarkAsChanged();
 			
-			MusicManager.GetInstance().PlaySE(2, 100, 3);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_FALL_GROUND, 100, 3);
         }
 		else if (StageManager.GetInstance().BackgroundBlockWall2(xCo, yCo))
 		{
@@ -592,7 +592,7 @@ public partial class GameEngine : MonoBehaviour
 			if (yCo < 0 || yCo >= colum) return;	
 			if (cubesTypeReflection[xCo, yCo] > 0 && cubesScriptReflection[xCo, yCo] != null) {
 				GameCube c = cubesScriptReflection[xCo, yCo];
-                if (c.GetCubeType() == 53 || c.GetCubeType() == 54 || c.GetCubeType() == 55 || c.GetCubeType() == 56)
+                if (c.GetCubeType() == BlockShape.BLOCK_TYPE_PUMPKIN1 || c.GetCubeType() == BlockShape.BLOCK_TYPE_PUMPKIN2 || c.GetCubeType() == BlockShape.BLOCK_TYPE_PUMPKIN3 || c.GetCubeType() == BlockShape.BLOCK_TYPE_PUMPKIN4)
                 {
                     c.DestroyMeByPower();
                 }
@@ -609,7 +609,7 @@ public partial class GameEngine : MonoBehaviour
 				GameCube c = cu.GetComponent(typeof(GameCube)) as GameCube;
 				if (c.GetPrevX() == xCo && c.GetPrevY() == yCo)
 				{
-					if (c.GetCubeType() == 46 || c.GetCubeType() == 47 || c.GetCubeType() == 48) {
+					if (c.GetCubeType() == BlockShape.BLOCK_TYPE_FLOWER1 || c.GetCubeType() == BlockShape.BLOCK_TYPE_FLOWER2 || c.GetCubeType() == BlockShape.BLOCK_TYPE_FLOWER) {
                         c.DestroyMeByPower();
 						return;
 					}
@@ -624,7 +624,7 @@ public partial class GameEngine : MonoBehaviour
 				GameCube c = cubesScriptReflection[xCo, yCo];
 				int cubeType=c.GetCubeType();
 				
-				if(cubeType==46|| cubeType==47||cubeType==48){
+				if(cubeType==BlockShape.BLOCK_TYPE_FLOWER1|| cubeType==BlockShape.BLOCK_TYPE_FLOWER2||cubeType==BlockShape.BLOCK_TYPE_FLOWER){
                     c.DestroyMeByPower();
                 }
 			}	
@@ -639,7 +639,7 @@ public partial class GameEngine : MonoBehaviour
 			foreach (GameObject cu in allCubes)
 			{
 				GameCube c = cu.GetComponent(typeof(GameCube)) as GameCube;
-				if (c.GetPrevX() == xCo && c.GetPrevY() == yCo && (c.GetCubeType() == 26))
+				if (c.GetPrevX() == xCo && c.GetPrevY() == yCo && (c.GetCubeType() == BlockShape.BLOCK_TYPE_FRUIT_BUG))
 				{
 					c.DestroyMe(0);
 					return;
@@ -652,8 +652,8 @@ public partial class GameEngine : MonoBehaviour
 			if (yCo < 0 || yCo >= colum) return;	
 			if (cubesTypeReflection[xCo, yCo] > 0 && cubesScriptReflection[xCo, yCo] != null) {
 				GameCube c = cubesScriptReflection[xCo, yCo];
-				if (c.GetCubeType() == 26)c.DestroyMe(0);
-				if (c.GetCubeType() == 57) {
+				if (c.GetCubeType() == BlockShape.BLOCK_TYPE_FRUIT_BUG)c.DestroyMe(0);
+				if (c.GetCubeType() == StageData.BACKGROUND_PIG) {
 					c.DestroyMe(0);
 				}
 			}	
@@ -671,21 +671,21 @@ public partial class GameEngine : MonoBehaviour
 				GameCube c = cu.GetComponent(typeof(GameCube)) as GameCube;
 				if (c.GetPrevX() == xCo && c.GetPrevY() == yCo)
 				{
-					if (c.GetCubeType() == 15 ) {
+					if (c.GetCubeType() == BlockShape.BLOCK_TYPE_RASPBERRY ) {
 						StageManager.GetInstance().SetBackgroundBlank(c.GetCOX(), c.GetCOY());
 						c.DestroyMe(0);
 						backgroundBlockDestroyFlag[xCo,yCo]=true;
 						return;
 					}
-					if(c.GetCubeType()==14){
-						c.ChangeCubeType(15);
-						_data[c.GetCOX(), c.GetCOY()] = 15;
+					if(c.GetCubeType()==BlockShape.BLOCK_TYPE_STRAWBERRY){
+						c.ChangeCubeType(BlockShape.BLOCK_TYPE_RASPBERRY);
+						_data[c.GetCOX(), c.GetCOY()] = BlockShape.BLOCK_TYPE_RASPBERRY;
 						backgroundBlockDestroyFlag[xCo,yCo]=true;
 						return ;
 					}
-					if(c.GetCubeType()==13){
-						c.ChangeCubeType(14);
-						_data[c.GetCOX(), c.GetCOY()] = 14;
+					if(c.GetCubeType()==BlockShape.BLOCK_TYPE_BOSS){
+						c.ChangeCubeType(BlockShape.BLOCK_TYPE_STRAWBERRY);
+						_data[c.GetCOX(), c.GetCOY()] = BlockShape.BLOCK_TYPE_STRAWBERRY;
 						backgroundBlockDestroyFlag[xCo,yCo]=true;
 						return ;
 					}
@@ -699,21 +699,21 @@ public partial class GameEngine : MonoBehaviour
 			if (yCo < 0 || yCo >= colum) return;	
 			if (cubesTypeReflection[xCo, yCo] > 0 && cubesScriptReflection[xCo, yCo] != null) {
 				GameCube c = cubesScriptReflection[xCo, yCo];
-				if (c.GetCubeType() == 15 ) {
+				if (c.GetCubeType() == BlockShape.BLOCK_TYPE_RASPBERRY ) {
 					StageManager.GetInstance().SetBackgroundBlank(c.GetCOX(), c.GetCOY());
 					c.DestroyMe(0);
 					backgroundBlockDestroyFlag[xCo,yCo]=true;
 					return;
 				}
-				if(c.GetCubeType()==14){
-					c.ChangeCubeType(15);
-					_data[c.GetCOX(), c.GetCOY()] = 15;
+				if(c.GetCubeType()==BlockShape.BLOCK_TYPE_STRAWBERRY){
+					c.ChangeCubeType(BlockShape.BLOCK_TYPE_RASPBERRY);
+					_data[c.GetCOX(), c.GetCOY()] = BlockShape.BLOCK_TYPE_RASPBERRY;
 					backgroundBlockDestroyFlag[xCo,yCo]=true;
 					return ;
 				}
-				if(c.GetCubeType()==13){
-					c.ChangeCubeType(14);
-					_data[c.GetCOX(), c.GetCOY()] = 14;
+				if(c.GetCubeType()==BlockShape.BLOCK_TYPE_BOSS){
+					c.ChangeCubeType(BlockShape.BLOCK_TYPE_STRAWBERRY);
+					_data[c.GetCOX(), c.GetCOY()] = BlockShape.BLOCK_TYPE_STRAWBERRY;
 					backgroundBlockDestroyFlag[xCo,yCo]=true;
 					return ;
 				}
@@ -748,7 +748,7 @@ public partial class GameEngine : MonoBehaviour
 		_mudDowngrade.transform.localPosition = new Vector3(_mudDowngrade.transform.localPosition.x + tileWidth / 2.0f, _mudDowngrade.transform.localPosition.y + tileHeight / 2.0f, _mudDowngrade.transform.localPosition.z);
 		
 		
-		MusicManager.GetInstance().PlaySE(21, 100, 2);
+		MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_ROCK, 100, 2);
     }
 
     private void PlayMushroomDowngradeEffect(Vector3 worldPos)

@@ -408,7 +408,7 @@ public partial class GameEngine : MonoBehaviour {
 		{
 			return false;
 		}
-		if (script.GetCubeType() == 100)
+		if (script.GetCubeType() == BlockShape.BLOCK_TYPE_DIAMOND)
 		{
 			return true;
 		}

@@ -43,7 +43,7 @@ public partial class GameEngine : MonoBehaviour {
 		
 		GirlManager.GetInstance().Hide();
 		
-		MusicManager.GetInstance().PlayBGM(3, 36);
+		MusicManager.GetInstance().PlayBGM(MusicManager.BGM_CLIP_MAINMENU, 36);
 		
 		GameTopBannerView.GetInstance().HideWindow();
 
@@ -439,9 +439,9 @@ public partial class GameEngine : MonoBehaviour {
 	public bool HasCubeEnemy(){
 		for( var i=0; i<row;++i ){
 			for( var j=0;j<colum;++j ){
-				if( _data[i,j] == 15
-					|| _data[i,j] == 14
-					|| _data[i,j] == 13 ){
+				if( _data[i,j] == BlockShape.BLOCK_TYPE_RASPBERRY
+					|| _data[i,j] == BlockShape.BLOCK_TYPE_STRAWBERRY
+					|| _data[i,j] == BlockShape.BLOCK_TYPE_BOSS ){
 					return true;
 				}
 			}
@@ -456,9 +456,9 @@ public partial class GameEngine : MonoBehaviour {
 		
 		for( var i=0; i<row;++i ){
 			for( var j=0;j<colum;++j ){
-				if( _data[i,j] == 15
-					|| _data[i,j] == 14
-					|| _data[i,j] == 13 ){
+				if( _data[i,j] == BlockShape.BLOCK_TYPE_RASPBERRY
+					|| _data[i,j] == BlockShape.BLOCK_TYPE_STRAWBERRY
+					|| _data[i,j] == BlockShape.BLOCK_TYPE_BOSS ){
 					++ans;
 				}
 			}
@@ -480,7 +480,7 @@ public partial class GameEngine : MonoBehaviour {
 			return false;
 		}
 		
-		return _data[xCo,yCo] == 15 ;
+		return _data[xCo,yCo] == BlockShape.BLOCK_TYPE_RASPBERRY ;
 	}
 	
 
@@ -495,7 +495,7 @@ public partial class GameEngine : MonoBehaviour {
 			return false;
 		}
 		
-		return _data[xCo,yCo] == 14 ;
+		return _data[xCo,yCo] == BlockShape.BLOCK_TYPE_STRAWBERRY ;
 	}
 	
 	public bool CubeEnemy3( int xCo, int yCo ){
@@ -508,7 +508,7 @@ public partial class GameEngine : MonoBehaviour {
 			return false;
 		}
 		
-		return _data[xCo,yCo] == 13 ;
+		return _data[xCo,yCo] == BlockShape.BLOCK_TYPE_BOSS ;
 	}
 	
 	/////////////////////////////
@@ -543,7 +543,7 @@ public partial class GameEngine : MonoBehaviour {
 		bool moveTop = false;
 		
 		switch( StageManager.GetInstance().StageMode ){
-		case 2 :
+		case StageManager.STAGE_MODE_MUD_CLEAR:
 			
 			for( var i=this.row-1; i>=0; --i ){
 				for( var j=0; j<this.colum; ++j ){
@@ -574,7 +574,7 @@ public partial class GameEngine : MonoBehaviour {
 			
 			return;
 			
-		case 7:
+		case StageManager.STAGE_MODE_ENEMY:
 			for( var i=this.row-1; i>=0; --i ){
 				for( var j=0; j<this.colum; ++j ){
 					if( CubeEnemy1(i, j) || CubeEnemy2(i, j) || CubeEnemy3( i, j ) ){
@@ -598,7 +598,7 @@ public partial class GameEngine : MonoBehaviour {
 			
 			return;
 			
-		case 5:
+		case StageManager.STAGE_MODE_MUSHROOM:
 			for( var i=row-1; i>=0; --i ){
 				for( var j=0; j<colum; ++j ){
 					if( StageManager.GetInstance().BackgroundBlockMushroomAll(i, j) ){

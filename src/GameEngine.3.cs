@@ -672,7 +672,7 @@ public partial class GameEngine : MonoBehaviour
 			}
 
 			//particle, sound & remaining cubes boom effect
-			MusicManager.GetInstance().PlaySE(11, 100, 3);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_VICTORY_STAR_PARTICLE, 100, 3);
 
 			this.particleObj1 = Instantiate(myStarParticle1) as GameObject;
 			this.particleObj1.transform.parent = GameView.GetInstance().transform;

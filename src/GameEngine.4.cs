@@ -294,7 +294,7 @@ public partial class GameEngine : MonoBehaviour
 
         _currentDiamondNum = 0;
 
-        ToState(1); //本游戏游戏场景开始
+        ToState(GAME_STATE_INIT); //本游戏游戏场景开始
 
         if (!_gamePlaying)
         {
@@ -338,7 +338,7 @@ public partial class GameEngine : MonoBehaviour
 
         GenerateGatherType();
 
-        if (StageManager.GetInstance().StageMode == 4 || StageManager.GetInstance().IsGatherDiamond())
+        if (StageManager.GetInstance().StageMode == StageManager.STAGE_MODE_DIAMOND || StageManager.GetInstance().IsGatherDiamond())
         {
             GenerateDiamondPos();
         }
@@ -352,7 +352,7 @@ public partial class GameEngine : MonoBehaviour
 
         BossManager.GetInstance().InitBossdata();
 
-        if (StageManager.GetInstance().StageMode == 13)
+        if (StageManager.GetInstance().StageMode == StageManager.STAGE_MODE_BOSS)
         {
             fishObject.active = false;
         }
@@ -467,28 +467,28 @@ public partial class GameEngine : MonoBehaviour
     {
         int ct = UnityEngine.Random.Range(1, _cubeTypeCount + 1);
 
-        if (InState(1))
+        if (InState(GAME_STATE_INIT))
         {
             int infa = GetCubeTypeEx1(xCo - 1, yCo);
-            if (StageManager.GetInstance().IsGatherBird() && infa == 31)
+            if (StageManager.GetInstance().IsGatherBird() && infa == BlockShape.BLOCK_TYPE_EGG)
             {
                 infa = StageManager.GetInstance().GetEggReplaceCubeType();
             }
 
             int infb = GetCubeTypeEx1(xCo - 2, yCo);
-            if (StageManager.GetInstance().IsGatherBird() && infb == 31)
+            if (StageManager.GetInstance().IsGatherBird() && infb == BlockShape.BLOCK_TYPE_EGG)
             {
                 infb = StageManager.GetInstance().GetEggReplaceCubeType();
             }
 
             int infc = GetCubeTypeEx1(xCo, yCo - 1);
-            if (StageManager.GetInstance().IsGatherBird() && infc == 31)
+            if (StageManager.GetInstance().IsGatherBird() && infc == BlockShape.BLOCK_TYPE_EGG)
             {
                 infc = StageManager.GetInstance().GetEggReplaceCubeType();
             }
 
             int infd = GetCubeTypeEx1(xCo, yCo - 2);
-            if (StageManager.GetInstance().IsGatherBird() && infd == 31)
+            if (StageManager.GetInstance().IsGatherBird() && infd == BlockShape.BLOCK_TYPE_EGG)
             {
                 infd = StageManager.GetInstance().GetEggReplaceCubeType();
             }
@@ -499,22 +499,22 @@ public partial class GameEngine : MonoBehaviour
             }
         }
 
-        if (!InState(1) && xCo == StageManager.GetInstance().GetToppestRow() && !StageManager.GetInstance().IsDiamondForbiddenBirthInColum(yCo))
+        if (!InState(GAME_STATE_INIT) && xCo == StageManager.GetInstance().GetToppestRow() && !StageManager.GetInstance().IsDiamondForbiddenBirthInColum(yCo))
         {
-            if (StageManager.GetInstance().StageMode == 4 || StageManager.GetInstance().IsGatherDiamond())
+            if (StageManager.GetInstance().StageMode == StageManager.STAGE_MODE_DIAMOND || StageManager.GetInstance().IsGatherDiamond())
             {
                 if (_currentDiamondNum + StageManager.GetInstance().DiamondNum < StageManager.GetInstance().TargetDiamondNum)
                 {
                     if (_currentDiamondNum < 1)
                     {
-                        ct = 100;
+                        ct = BlockShape.BLOCK_TYPE_DIAMOND;
                         _currentDiamondNum++;
                     }
                     else if (_currentDiamondNum == 1)
                     {
                         if (UnityEngine.Random.Range(0, 20) == 1)
                         {
-                            ct = 100;
+                            ct = BlockShape.BLOCK_TYPE_DIAMOND;
                             _currentDiamondNum++;
                         }
                     }
@@ -522,7 +522,7 @@ public partial class GameEngine : MonoBehaviour
             }
         }
 
-        if (StageManager.GetInstance().IsGatherBird() && ct == StageManager.GetInstance().GetEggReplaceCubeType()) ct = 31;
+        if (StageManager.GetInstance().IsGatherBird() && ct == StageManager.GetInstance().GetEggReplaceCubeType()) ct = BlockShape.BLOCK_TYPE_EGG;
 
         return ct;
     }

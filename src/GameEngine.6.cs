@@ -462,7 +462,7 @@ public partial class GameEngine : MonoBehaviour
     /// </summary>
     private void UpdateFruitNumDragged(int count)
     {
-        if (StageManager.GetInstance().StageMode != 9)
+        if (StageManager.GetInstance().StageMode != StageManager.STAGE_MODE_COLOR_SQE)
         {
             return;
         }
@@ -483,7 +483,7 @@ public partial class GameEngine : MonoBehaviour
     /// <param name="y11">The y coordinate.</param>
     private void ShowFruitNumDragged(float x11, float y11)
     {
-        if (StageManager.GetInstance().StageMode != 9)
+        if (StageManager.GetInstance().StageMode != StageManager.STAGE_MODE_COLOR_SQE)
         {
             return;
         }
@@ -550,15 +550,15 @@ public partial class GameEngine : MonoBehaviour
             {
                 switch (UIManager.GetInstance().CurrentView())
                 {
-                    case 2:
+                    case UIManager.VIEW_ID_GAMEBOARD:
                         if (SettingManager.GetInstance().IsSEEnable())
                         {
                             MusicManager.GetInstance().PlayButtonClickSound();
                         }
                         MessageWindow.GetInstance().ShowPauseWindow();
                         break;
-                    case 3:
-                    case 4:
+                    case UIManager.VIEW_ID_ABOUT:
+                    case UIManager.VIEW_ID_BOOST:
                     case 5:
                     case 7:
                     case 8:
@@ -566,10 +566,10 @@ public partial class GameEngine : MonoBehaviour
                         {
                             MusicManager.GetInstance().PlayButtonClickSound();
                         }
-                        UIManager.GetInstance().ShowView(1);
+                        UIManager.GetInstance().ShowView(View.MAIN);
                         break;
-                    case 1:
-                    case 13:
+                    case View.MAIN:
+                    case UIManager.UIView.VIEW_STAGE:
                         if (SettingManager.GetInstance().IsSEEnable())
                         {
                             MusicManager.GetInstance().PlayButtonClickSound();
@@ -581,7 +581,7 @@ public partial class GameEngine : MonoBehaviour
                         }
                         else
                         {
-                            MessageWindow.GetInstance().ShowMessage("Quit game?", "Are your sure to quit game?", 8);
+                            MessageWindow.GetInstance().ShowMessage("Quit game?", "Are your sure to quit game?", MessageWindow.MESSAGE_WINDOW_QUIT_GAME);
                         }
                         break;
                 }
@@ -840,7 +840,7 @@ public partial class GameEngine : MonoBehaviour
 
         ComboManager.GetInstance().Wrong();
 
-        MusicManager.GetInstance().PlaySE(10, 100, 2);
+        MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_SWAP, 100, 2);
 
     }
 
@@ -880,7 +880,7 @@ public partial class GameEngine : MonoBehaviour
 
         _data[xCo, yCo] = -2;
 
-        MusicManager.GetInstance().PlaySE(10, 100, 2);
+        MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_SWAP, 100, 2);
     }
 
 

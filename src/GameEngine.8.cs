@@ -39,11 +39,11 @@ public partial class GameEngine : MonoBehaviour
 				gc = go.GetComponent(typeof(GameCube)) as GameCube;
 				gc.transform.localPosition = GetCubePosition(xCo, yCo); 
 				gc.SetGameCoordinate(tX, tY);
-				gc.SetCubeType(26, false);
+				gc.SetCubeType(BlockShape.BLOCK_TYPE_FRUIT_BUG, false);
 				gc.StartMoveSlow();
 			
 				allCubes.Add(go);
-				NotifyCubeBirth(go, 26, tX, tY);
+				NotifyCubeBirth(go, BlockShape.BLOCK_TYPE_FRUIT_BUG, tX, tY);
 				return true;
 			}
 			else
@@ -71,7 +71,7 @@ public partial class GameEngine : MonoBehaviour
 			}
 			
 			gc.transform.localPosition = GetCubePosition(xCo, yCo); 
-			gc.SetCubeType(26, false);
+			gc.SetCubeType(BlockShape.BLOCK_TYPE_FRUIT_BUG, false);
 			gc.StartMoveSlow();
 			return true;
 		}
@@ -192,7 +192,7 @@ public partial class GameEngine : MonoBehaviour
 			return false;
 		}
 		
-		if(StageManager.GetInstance().StageMode != 12)
+		if(StageManager.GetInstance().StageMode != StageManager.STAGE_MODE_PIG)
 		{
 			return false;
 		}
@@ -213,7 +213,7 @@ public partial class GameEngine : MonoBehaviour
 	
 	public void DestoryAllPigs()
 	{	
-		if (StageManager.GetInstance().StageMode != 12) 
+		if (StageManager.GetInstance().StageMode != StageManager.STAGE_MODE_PIG) 
 		{
 			return;
 		}
@@ -233,7 +233,7 @@ public partial class GameEngine : MonoBehaviour
 	
 	public void CheckPigDuplicate()
 	{
-		if(StageManager.GetInstance().StageMode != 12)
+		if(StageManager.GetInstance().StageMode != StageManager.STAGE_MODE_PIG)
 		{
 			return;
 		}
@@ -256,7 +256,7 @@ public partial class GameEngine : MonoBehaviour
 			GameObject fruit = GetARandomFruit (out randomCOX, out randomCOY);
 			GameCube gc = fruit.GetComponent (typeof(GameCube)) as GameCube;
 			gc.transform.localPosition = new Vector3 (gc.transform.localPosition.x, gc.transform.localPosition.y - 20f, gc.transform.localPosition.z);
-			gc.SetCubeType (57, false);
+			gc.SetCubeType (StageData.BACKGROUND_PIG, false);
 			gc.StartMoveSlow ();
 		}
 	}
@@ -317,7 +317,7 @@ public partial class GameEngine : MonoBehaviour
 		CheckBugDuplicate();
 		CheckSunOutput();
 
-		if((StageManager.GetInstance().StageMode != 6) && (!StageManager.GetInstance().IsGatherRescue()))
+		if((StageManager.GetInstance().StageMode != StageManager.STAGE_MODE_RESCUE) && (!StageManager.GetInstance().IsGatherRescue()))
 		{
 			return;
 		}

@@ -9,7 +9,7 @@ public partial class GameEngine : MonoBehaviour {
 		if (verbose) {
 			Debug.Log("CubeAtPosition  enter  [" + xCo + "," + yCo + "]");
 		}
-		if (type == 26) {
+		if (type == BlockShape.BLOCK_TYPE_FRUIT_BUG) {
 			_data[xCo,yCo] = type;
 			_cubeData[xCo,yCo] = cube;
 			
@@ -93,7 +93,7 @@ public partial class GameEngine : MonoBehaviour {
 						&& !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo - 1) 
 						&& !IsCubeBug(xCo - 1, yCo - 1)
 						&& !StageManager.GetInstance().BackgroundBlockTrappedInMudFruit(xCo - 1, yCo - 1)
-						&& !InState(1)
+						&& !InState(GAME_STATE_INIT)
 						&& IsValidXY(xCo - 1, yCo - 1)) {
 						cubeScript = (GameCube)cube.GetComponent(typeof(GameCube));
 						cubeScript.SetGameCoordinate(xCo - 1, yCo - 1);
@@ -108,7 +108,7 @@ public partial class GameEngine : MonoBehaviour {
 				
 				if (DoNotHaveCubesAbove(xCo - 1, yCo - 1) 
 					&& !HaveCubeWithTarget(xCo - 1, yCo - 1) 
-					&& !InState(1)
+					&& !InState(GAME_STATE_INIT)
 					&& IsValidXY(xCo - 1, yCo - 1)) {
 					cubeScript = (GameCube)cube.GetComponent(typeof(GameCube));
 					cubeScript.SetGameCoordinate(xCo - 1, yCo - 1);
@@ -127,7 +127,7 @@ public partial class GameEngine : MonoBehaviour {
 						&& !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo + 1)
 						&& !StageManager.GetInstance().BackgroundBlockTrappedInMudFruit(xCo - 1, yCo + 1) 
 						&& !IsCubeBug(xCo - 1, yCo + 1)
-						&& !InState(1)
+						&& !InState(GAME_STATE_INIT)
 						&& IsValidXY(xCo - 1, yCo + 1)) {
 						cubeScript = (GameCube)cube.GetComponent(typeof(GameCube));
 					 	cubeScript.SetGameCoordinate(xCo - 1, yCo + 1);
@@ -142,7 +142,7 @@ public partial class GameEngine : MonoBehaviour {
 				
 				if (DoNotHaveCubesAbove(xCo - 1, yCo + 1) 
 					&& !HaveCubeWithTarget(xCo - 1, yCo + 1) 
-					&& !InState(1)
+					&& !InState(GAME_STATE_INIT)
 					&& IsValidXY(xCo - 1, yCo + 1)) {
 					cubeScript = (GameCube)cube.GetComponent(typeof(GameCube));
 				 	cubeScript.SetGameCoordinate(xCo - 1, yCo + 1);
@@ -166,7 +166,7 @@ public partial class GameEngine : MonoBehaviour {
 						&& !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo + 1)
 						&& !StageManager.GetInstance().BackgroundBlockTrappedInMudFruit(xCo - 1, yCo + 1) 
 						&& !IsCubeBug(xCo - 1, yCo + 1)
-						&& !InState(1)
+						&& !InState(GAME_STATE_INIT)
 						&& IsValidXY(xCo - 1, yCo + 1)) {
 						cubeScript = (GameCube)cube.GetComponent(typeof(GameCube));
 						cubeScript.SetGameCoordinate(xCo - 1, yCo + 1);
@@ -181,7 +181,7 @@ public partial class GameEngine : MonoBehaviour {
 				
 				if (DoNotHaveCubesAbove(xCo - 1, yCo + 1) 
 					&& !HaveCubeWithTarget(xCo - 1, yCo + 1)
-					&& !InState(1)
+					&& !InState(GAME_STATE_INIT)
 					&& IsValidXY(xCo - 1, yCo + 1)) {
 					cubeScript = (GameCube)cube.GetComponent(typeof(GameCube));
 					cubeScript.SetGameCoordinate(xCo - 1, yCo + 1);
@@ -200,7 +200,7 @@ public partial class GameEngine : MonoBehaviour {
 						&& !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo - 1) 
 						&& !StageManager.GetInstance().BackgroundBlockTrappedInMudFruit(xCo - 1, yCo - 1) 
 						&& !IsCubeBug(xCo - 1, yCo - 1)
-						&& !InState(1)
+						&& !InState(GAME_STATE_INIT)
 						&& IsValidXY(xCo - 1, yCo - 1)) {
 						cubeScript = (GameCube)cube.GetComponent(typeof(GameCube));
 						cubeScript.SetGameCoordinate(xCo - 1, yCo - 1);
@@ -215,7 +215,7 @@ public partial class GameEngine : MonoBehaviour {
 				
 				if (DoNotHaveCubesAbove(xCo - 1, yCo - 1) 
 					&& !HaveCubeWithTarget(xCo - 1, yCo - 1)
-					&& !InState(1)
+					&& !InState(GAME_STATE_INIT)
 					&& IsValidXY(xCo - 1, yCo - 1)) {
 					cubeScript = (GameCube)cube.GetComponent(typeof(GameCube));
 					cubeScript.SetGameCoordinate(xCo - 1, yCo - 1);
@@ -242,7 +242,7 @@ public partial class GameEngine : MonoBehaviour {
 		}
 		
 		cubeScript = (GameCube)_cubeData[xCo,yCo].GetComponent(typeof(GameCube));
-		if (type == 100 && xCo == StageManager.GetInstance().GetBottomRow()) {
+		if (type == BlockShape.BLOCK_TYPE_DIAMOND && xCo == StageManager.GetInstance().GetBottomRow()) {
 			cubeScript = (GameCube)_cubeData[xCo,yCo].GetComponent(typeof(GameCube));
 			cubeScript.PendingDiamondGather();
 		}
@@ -423,7 +423,7 @@ public partial class GameEngine : MonoBehaviour {
 		}
 		
 		RemoveFalling(cube);
-		if (!InState(1)) {
+		if (!InState(GAME_STATE_INIT)) {
 			CheckEmptyCubeAll();
 		}
 		
@@ -505,7 +505,7 @@ public partial class GameEngine : MonoBehaviour {
 		GameObject spriteGo;
 		
 		if (matchCombo > 6) {
-			MusicManager.GetInstance().PlaySE(36, 100, 2);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_COMBO_UNBLIEVABLE, 100, 2);
 			
 			SpriteUpInDownOut1 unblievableScript;
 			
@@ -535,7 +535,7 @@ public partial class GameEngine : MonoBehaviour {
 				case 1:
 					break;
 				case 2:
-					MusicManager.GetInstance().PlaySE(32, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_COMBO_GOOD, 100, 2);
 					
 					SpriteUpInDownOut1 goodScript;
 					
@@ -562,7 +562,7 @@ public partial class GameEngine : MonoBehaviour {
 					goodScript.LastTime = 0.55f;
 					break;
 				case 3:
-					MusicManager.GetInstance().PlaySE(33, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_COMBO_GREAT, 100, 2);
 					
 					SpriteUpInDownOut1 greatScript;
 					
@@ -589,7 +589,7 @@ public partial class GameEngine : MonoBehaviour {
 					greatScript.LastTime = 0.55f;
 					break;
 				case 4:
-					MusicManager.GetInstance().PlaySE(34, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_COMBO_EXCELLENT, 100, 2);
 					
 					SpriteUpInDownOut1 excellentScript;
 					
@@ -616,7 +616,7 @@ public partial class GameEngine : MonoBehaviour {
 					excellentScript.LastTime = 0.55f;
 					break;
 				case 5:
-					MusicManager.GetInstance().PlaySE(35, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_COMBO_AMAZING, 100, 2);
 					SpriteUpInDownOut1 amazingScript;
 					
 					spriteGo = (GameObject)UnityEngine.Object.Instantiate(victorySpritePrefab);
@@ -642,7 +642,7 @@ public partial class GameEngine : MonoBehaviour {
 					amazingScript.LastTime = 0.55f;
 					break;
 				case 6:
-					MusicManager.GetInstance().PlaySE(36, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_COMBO_UNBLIEVABLE, 100, 2);
 					SpriteUpInDownOut1 epicScript;
 					
 					spriteGo = (GameObject)UnityEngine.Object.Instantiate(victorySpritePrefab);
