@@ -85,7 +85,7 @@ public partial class GameEngine : MonoBehaviour {
 			_ySlide = yCo - 1;
 			_xOriginal = xCo;
 			_yOriginal = yCo;
-		} else if (!InState(D.IS_INITILIZING) && DoNotHaveCubesAbove(xCo, yCo)) {
+		} else if (!InState(GAME_STATE_INIT) && DoNotHaveCubesAbove(xCo, yCo)) {
 			int x = xCo;
 			int y = yCo;
 			bool left = false;
@@ -487,7 +487,7 @@ public partial class GameEngine : MonoBehaviour {
 			_ySlide = yCo - 1;
 			_xOriginal = xCo;
 			_yOriginal = yCo;
-		} else if (!InState(D.IS_INITILIZING) && DoNotHaveCubesAbove(xCo, yCo)) {
+		} else if (!InState(GAME_STATE_INIT) && DoNotHaveCubesAbove(xCo, yCo)) {
 			if (DEBUG_LOG) {
 				Debug.Log("FallOneLevel   Check slide");
 			}

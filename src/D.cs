@@ -1,4 +1,0 @@
-public class D
-{
-	public const int IS_INITILIZING = 1;
-}
