@@ -49,33 +49,33 @@ public partial class GameEngine : MonoBehaviour
 	private bool CheckIfCanWitchSingle(int xCo,int yCo,int type){
 		int i;
 	
-		bool offX = false;
+		bool canMatch = false;
 				
 		if(xCo<  _currentWindowStartRow || xCo >= _currentWindowStartRow+ 9){
-			return offX;
+			return canMatch;
 		}
 		
 		if(yCo<0 || yCo>=colum){
-			return offX;
+			return canMatch;
 		}
 		GameCube	gameCubeScript = _cubeData[xCo,yCo].GetComponent(typeof(GameCube)) as GameCube;
 		if(gameCubeScript.Trapped && gameCubeScript.TrappedType ==2 ){//  trapped in ice
-			return offX;
+			return canMatch;
 		}
 		if(gameCubeScript.IsPigCube()){			
-			return offX;
+			return canMatch;
 		}		
 		if(gameCubeScript.IsEnemyCube()){			
-			return offX;
+			return canMatch;
 		}
 		if(gameCubeScript.IsBugCube()){							
-			return offX;
+			return canMatch;
 		}
 		if(gameCubeScript.IsFlowerCube()){							
-			return offX;
+			return canMatch;
 		}
 		if(gameCubeScript.IsChained()){							
-			return offX;
+			return canMatch;
 		}
 		
 		
@@ -106,7 +106,7 @@ public partial class GameEngine : MonoBehaviour
 		}
 		
 		if(i>=3){
-			offX = true;
+			canMatch = true;
 		}
 		i= 1;
 		
@@ -133,10 +133,10 @@ public partial class GameEngine : MonoBehaviour
 			j++;
 		}
 		if(i>=3){
-			offX = true;
+			canMatch = true;
 		}
 
-		return offX;
+		return canMatch;
 	}
 		
 		
@@ -253,54 +253,54 @@ public partial class GameEngine : MonoBehaviour
 	
 	private bool CheckIfCanSwitch(){
 
-		bool	offX		= false;
+		bool	verbose		= false;
 		if(Splashing){
-			if(offX){
+			if(verbose){
 				UnityEngine.Debug.Log("CheckIfCanSwitch  splashing");
 			}
 			return true;
 		}
 		if(!gameInitFinished){
-			if(offX){
+			if(verbose){
 				UnityEngine.Debug.Log("CheckIfCanSwitch  !gameInitFinished");
 			}
 			return true;
 		}
 		if(InState(GAME_STATE_INIT)){
-			if(offX){
+			if(verbose){
 				UnityEngine.Debug.Log("CheckIfCanSwitch  in state GAME_STATE_INIT");
 			}
 			return true;
 		}
 		if(  IsViewWindowMoving()	) {
-			if(offX){
+			if(verbose){
 				UnityEngine.Debug.Log("CheckIfCanSwitch  IsViewWindowMoving");
 			}
 			return true;
 		}
 		if(	!GameTimePlaying() ) {
-			if(offX){
+			if(verbose){
 				UnityEngine.Debug.Log("CheckIfCanSwitch  !GameTimePlaying");
 			}
 			return true;
 		}
 		
 		if(	destroyingCubesFlag	) {
-			if(offX){
+			if(verbose){
 				UnityEngine.Debug.Log("CheckIfCanSwitch  DestroyingCubes");
 			}
 			return true;
 		}
 		if(IsViewWindowMoving())
 		{
-			if(offX){
+			if(verbose){
 				UnityEngine.Debug.Log("CheckIfCanSwitch  IsViewWindowMoving");
 			}
 			return true;
 		}
 		if(	HaveMovingCubes())
 		{
-			if(offX){
+			if(verbose){
 				UnityEngine.Debug.Log("CheckIfCanSwitch  have moving cubes");
 			}
 			return true;
@@ -343,7 +343,7 @@ public partial class GameEngine : MonoBehaviour
 						&&	!StageManager.GetInstance().BackgroundBlockDChain(i-1,j) 
 						&& 	!StageManager.GetInstance().BackgroundBlockWall(i-1,j)
 						&& _cubeData[i-1,j]!=null && CheckIfCanWitchSingle(i-1,j,k)){						
-						if(offX){
+						if(verbose){
 							UnityEngine.Debug.Log("CheckIfCanSwitch 1  i="+i+",j="+j+" - DOWN");
 						}
 						_data[i,j] = k;
@@ -360,7 +360,7 @@ public partial class GameEngine : MonoBehaviour
 						&&	!StageManager.GetInstance().BackgroundBlockDChain(i+1,j) 
 						&& 	!StageManager.GetInstance().BackgroundBlockWall(i+1,j)
 						&& _cubeData[i+1,j]!=null && CheckIfCanWitchSingle(i+1,j,k)){						
-						if(offX){
+						if(verbose){
 							UnityEngine.Debug.Log("CheckIfCanSwitch 3  i="+i+",j="+j+" - UP");
 						}
 						_data[i,j] = k;
@@ -376,7 +376,7 @@ public partial class GameEngine : MonoBehaviour
 						&&	!StageManager.GetInstance().BackgroundBlockDChain(i,j-1) 
 						&& 	!StageManager.GetInstance().BackgroundBlockWall(i,j-1)
 						&& _cubeData[i,j-1]!=null && CheckIfCanWitchSingle(i,j-1,k)){						
-						if(offX){
+						if(verbose){
 							UnityEngine.Debug.Log("CheckIfCanSwitch 5  i="+i+",j="+j+" - LEFT");
 						}
 						_data[i,j] = k;
@@ -392,7 +392,7 @@ public partial class GameEngine : MonoBehaviour
 						&&	!StageManager.GetInstance().BackgroundBlockDChain(i,j+1) 
 						&& 	!StageManager.GetInstance().BackgroundBlockWall(i,j+1)
 						&& _cubeData[i,j+1]!=null && CheckIfCanWitchSingle(i,j+1,k)){						
-						if(offX){
+						if(verbose){
 							UnityEngine.Debug.Log("CheckIfCanSwitch 7  i="+i+",j="+j+" - RIGHT");
 						}
 						_data[i,j] = k;

@@ -157,7 +157,7 @@ public partial class GameEngine : MonoBehaviour
             background = Instantiate(cubeBackgroundPrefab) as GameObject;
             background.transform.parent = _backgroundPanel.transform;
             background.transform.localScale = new Vector3(tileWidth, tileHeight, 1f);
-            background.transform.localPosition = new Vector3((float)yCo * tileWidth, (float)xCo * tileHeight, 1f);
+            background.transform.localPosition = new Vector3(yCo * tileWidth, xCo * tileHeight, 1f);
             _spr_background = background.GetComponent(typeof(UISprite)) as UISprite;
             _backgroundBlock[xCo, yCo] = background;
         }

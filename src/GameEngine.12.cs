@@ -19,15 +19,13 @@ public partial class GameEngine : MonoBehaviour
 		{
 			StageManager.GetInstance().SetBackgroundWall1(xCo, yCo);
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "cubeBackground7";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "cubeBackground7";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
 
 			var effectGo = UnityEngine.Object.Instantiate(DestroyWallEffectPrefab) as GameObject;
-			effectGo.transform.position = new Vector3(theSprite.transform.position.x, theSprite.transform.position.y, theSprite.transform.position.z - 0.1f);
+			effectGo.transform.position = new Vector3(blockSprite.transform.position.x, blockSprite.transform.position.y, blockSprite.transform.position.z - 0.1f);
 
 		}
 		else if (StageManager.GetInstance().BackgroundBlockMushroom2(xCo, yCo) && backgroundBlockDestroyFlag[xCo, yCo] == false)
@@ -35,30 +33,24 @@ public partial class GameEngine : MonoBehaviour
 			backgroundBlockDestroyFlag[xCo, yCo] = true;
 			StageManager.GetInstance().SetBackgroundBlockMushroom1(xCo, yCo);
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "CubeMushroom1";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "CubeMushroom1";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
 
-			var pos = theSprite.transform.position;
-			PlayMushroomDowngradeEffect(pos);
+			PlayMushroomDowngradeEffect(blockSprite.transform.position);
 		}
 		else if (StageManager.GetInstance().BackgroundBlankMushroom2Mud(xCo, yCo) && backgroundBlockDestroyFlag[xCo, yCo] == false)
 		{
 			backgroundBlockDestroyFlag[xCo, yCo] = true;
 			StageManager.GetInstance().SetBackgroundBlankMushroom1Mud(xCo, yCo);
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "CubeMushroom1Mud";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "CubeMushroom1Mud";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
 
-			var pos = theSprite.transform.position;
-			PlayMushroomDowngradeEffect(pos);
+			PlayMushroomDowngradeEffect(blockSprite.transform.position);
 		}
 
 		else if (StageManager.GetInstance().BackgroundBlankMushroom2Mud1(xCo, yCo) && backgroundBlockDestroyFlag[xCo, yCo] == false)
@@ -66,15 +58,12 @@ public partial class GameEngine : MonoBehaviour
 			backgroundBlockDestroyFlag[xCo, yCo] = true;
 			StageManager.GetInstance().SetBackgroundBlankMushroom1Mud1(xCo, yCo);
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "CubeMushroom1Mud1";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "CubeMushroom1Mud1";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
 
-			var pos = theSprite.transform.position;
-			PlayMushroomDowngradeEffect(pos);
+			PlayMushroomDowngradeEffect(blockSprite.transform.position);
 		}
 
 
@@ -83,15 +72,12 @@ public partial class GameEngine : MonoBehaviour
 			backgroundBlockDestroyFlag[xCo, yCo] = true;
 			StageManager.GetInstance().SetBackgroundBlankMushroom1Mud2(xCo, yCo);
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "CubeMushroom1Mud2";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "CubeMushroom1Mud2";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
 
-			var pos = theSprite.transform.position;
-			PlayMushroomDowngradeEffect(pos);
+			PlayMushroomDowngradeEffect(blockSprite.transform.position);
 		}
 		else if (StageManager.GetInstance().BackgroundBlockMushroom1(xCo, yCo) && backgroundBlockDestroyFlag[xCo, yCo] == false)
 		{
@@ -100,15 +86,12 @@ public partial class GameEngine : MonoBehaviour
 			StageManager.GetInstance().SetBackgroundWall1(xCo, yCo);
 
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "CubeMushroom";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "CubeMushroom";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
 
-			var pos = theSprite.transform.position;
-			PlayMushroomDowngradeEffect(pos);
+			PlayMushroomDowngradeEffect(blockSprite.transform.position);
 		}
 		else if (StageManager.GetInstance().BackgroundBlankMushroom1Mud(xCo, yCo) && backgroundBlockDestroyFlag[xCo, yCo] == false)
 		{
@@ -116,15 +99,12 @@ public partial class GameEngine : MonoBehaviour
 
 			StageManager.GetInstance().SetBackgroundBlankMushroomMud(xCo, yCo);
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "CubeMushroomMud";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "CubeMushroomMud";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
 
-			var pos = theSprite.transform.position;
-			PlayMushroomDowngradeEffect(pos);
+			PlayMushroomDowngradeEffect(blockSprite.transform.position);
 		}
 		else if (StageManager.GetInstance().BackgroundBlankMushroom1Mud1(xCo, yCo) && backgroundBlockDestroyFlag[xCo, yCo] == false)
 		{
@@ -133,15 +113,12 @@ public partial class GameEngine : MonoBehaviour
 			StageManager.GetInstance().SetBackgroundBlankMushroomMud1(xCo, yCo);
 
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "CubeMushroomMud1";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "CubeMushroomMud1";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
 
-			var pos = theSprite.transform.position;
-			PlayMushroomDowngradeEffect(pos);
+			PlayMushroomDowngradeEffect(blockSprite.transform.position);
 		}
 		else if (StageManager.GetInstance().BackgroundBlankMushroom1Mud2(xCo, yCo) && backgroundBlockDestroyFlag[xCo, yCo] == false)
 		{
@@ -150,15 +127,12 @@ public partial class GameEngine : MonoBehaviour
 			StageManager.GetInstance().SetBackgroundBlankMushroomMud2(xCo, yCo);
 
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "CubeMushroomMud2";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "CubeMushroomMud2";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
 
-			var pos = theSprite.transform.position;
-			PlayMushroomDowngradeEffect(pos);
+			PlayMushroomDowngradeEffect(blockSprite.transform.position);
 		}
 		else if (StageManager.GetInstance().BackgroundBlockMushroom(xCo, yCo) && backgroundBlockDestroyFlag[xCo, yCo] == false)
 		{
@@ -168,23 +142,21 @@ public partial class GameEngine : MonoBehaviour
 			StageManager.GetInstance().SetBackgroundBlank(xCo, yCo);
 
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
 
-			theSprite.spriteName = "cubeBackground";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
+			blockSprite.spriteName = "cubeBackground";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
 
 
 			var effectGo = UnityEngine.Object.Instantiate(DestroyWallEffectPrefab) as GameObject;
 			effectGo.transform.parent = this._gamePanel.transform;
-			effectGo.transform.position = new Vector3(theSprite.transform.position.x + MyUIRoot.GetInstance().PixelDist * this.tileWidth / 2, theSprite.transform.position.y + MyUIRoot.GetInstance().PixelDist * this.tileHeight / 2, theSprite.transform.position.z - 0.01f);
+			effectGo.transform.position = new Vector3(blockSprite.transform.position.x + MyUIRoot.GetInstance().PixelDist * this.tileWidth / 2, blockSprite.transform.position.y + MyUIRoot.GetInstance().PixelDist * this.tileHeight / 2, blockSprite.transform.position.z - 0.01f);
 			effectGo.transform.localScale = new Vector3(GameEngine.GetInstance().tileWidth, GameEngine.GetInstance().tileHeight, 1);
-			UnityEngine.Object.Destroy(theSprite.gameObject);
+			UnityEngine.Object.Destroy(blockSprite.gameObject);
 
-			var theMashSplitComp = effectGo.GetComponent(typeof(UISprite)) as UISprite;
-			theMashSplitComp.spriteName = "splitMushroom";
+			var splitSprite = effectGo.GetComponent(typeof(UISprite)) as UISprite;
+			splitSprite.spriteName = "splitMushroom";
 
 
 			NotifyWallDestroyed(xCo, yCo, xCo, yCo);
@@ -196,24 +168,22 @@ public partial class GameEngine : MonoBehaviour
 
 			StageManager.GetInstance().SetBackgroundMud(xCo, yCo);
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "FruitBgMud1";
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "FruitBgMud1";
 
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
-			theSprite.transform.localPosition = new Vector3(theSprite.transform.localPosition.x, theSprite.transform.localPosition.y, theSprite.transform.localPosition.z);
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
+			blockSprite.transform.localPosition = new Vector3(blockSprite.transform.localPosition.x, blockSprite.transform.localPosition.y, blockSprite.transform.localPosition.z);
 
-			theSprite.depth = 10;
+			blockSprite.depth = 10;
 
 			var effectGo = UnityEngine.Object.Instantiate(DestroyWallEffectPrefab) as GameObject;
 			effectGo.transform.parent = this._gamePanel.transform;
-			effectGo.transform.position = new Vector3(theSprite.transform.position.x + MyUIRoot.GetInstance().PixelDist * this.tileWidth / 2, theSprite.transform.position.y + MyUIRoot.GetInstance().PixelDist * this.tileHeight / 2, theSprite.transform.position.z - 0.01f);
+			effectGo.transform.position = new Vector3(blockSprite.transform.position.x + MyUIRoot.GetInstance().PixelDist * this.tileWidth / 2, blockSprite.transform.position.y + MyUIRoot.GetInstance().PixelDist * this.tileHeight / 2, blockSprite.transform.position.z - 0.01f);
 			effectGo.transform.localScale = new Vector3(GameEngine.GetInstance().tileWidth, GameEngine.GetInstance().tileHeight, 1);
 
-			var theMashSplitComp = effectGo.GetComponent(typeof(UISprite)) as UISprite;
-			theMashSplitComp.spriteName = "splitMushroom";
+			var splitSprite = effectGo.GetComponent(typeof(UISprite)) as UISprite;
+			splitSprite.spriteName = "splitMushroom";
 
 			NotifyMushroomDestroyed(xCo, yCo, xCo, yCo);
 
@@ -224,22 +194,20 @@ public partial class GameEngine : MonoBehaviour
 
 			StageManager.GetInstance().SetBackgroundMud1(xCo, yCo);
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "FruitBgMud2";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
-			theSprite.transform.localPosition = new Vector3(theSprite.transform.localPosition.x, theSprite.transform.localPosition.y, theSprite.transform.localPosition.z);
-			theSprite.depth = 10;
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "FruitBgMud2";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
+			blockSprite.transform.localPosition = new Vector3(blockSprite.transform.localPosition.x, blockSprite.transform.localPosition.y, blockSprite.transform.localPosition.z);
+			blockSprite.depth = 10;
 
 			var effectGo = UnityEngine.Object.Instantiate(DestroyWallEffectPrefab) as GameObject;
 			effectGo.transform.parent = this._gamePanel.transform;
-			effectGo.transform.position = new Vector3(theSprite.transform.position.x + MyUIRoot.GetInstance().PixelDist * this.tileWidth / 2, theSprite.transform.position.y + MyUIRoot.GetInstance().PixelDist * this.tileHeight / 2, theSprite.transform.position.z - 0.01f);
+			effectGo.transform.position = new Vector3(blockSprite.transform.position.x + MyUIRoot.GetInstance().PixelDist * this.tileWidth / 2, blockSprite.transform.position.y + MyUIRoot.GetInstance().PixelDist * this.tileHeight / 2, blockSprite.transform.position.z - 0.01f);
 			effectGo.transform.localScale = new Vector3(GameEngine.GetInstance().tileWidth, GameEngine.GetInstance().tileHeight, 1);
 
-			var theMashSplitComp = effectGo.GetComponent(typeof(UISprite)) as UISprite;
-			theMashSplitComp.spriteName = "splitMushroom";
+			var splitSprite = effectGo.GetComponent(typeof(UISprite)) as UISprite;
+			splitSprite.spriteName = "splitMushroom";
 
 			NotifyMushroomDestroyed(xCo, yCo, xCo, yCo);
 
@@ -250,23 +218,21 @@ public partial class GameEngine : MonoBehaviour
 
 			StageManager.GetInstance().SetBackgroundMud2(xCo, yCo);
 
-			var bgBlock = this._backgroundBlock[xCo, yCo];
-			var theComp = bgBlock.GetComponent(typeof(UISprite));
-			var theSprite = theComp as UISprite;
-			theSprite.spriteName = "FruitBgMud3";
-			theSprite.alpha = 1;
-			theSprite.MarkAsChanged();
-			theSprite.transform.localPosition = new Vector3(theSprite.transform.localPosition.x, theSprite.transform.localPosition.y, theSprite.transform.localPosition.z);
-			theSprite.depth = 10;
+			UISprite blockSprite = this._backgroundBlock[xCo, yCo].GetComponent(typeof(UISprite)) as UISprite;
+			blockSprite.spriteName = "FruitBgMud3";
+			blockSprite.alpha = 1;
+			blockSprite.MarkAsChanged();
+			blockSprite.transform.localPosition = new Vector3(blockSprite.transform.localPosition.x, blockSprite.transform.localPosition.y, blockSprite.transform.localPosition.z);
+			blockSprite.depth = 10;
 
 			var effectGo = UnityEngine.Object.Instantiate(DestroyWallEffectPrefab) as GameObject;
 			effectGo.transform.parent = this._gamePanel.transform;
-			effectGo.transform.position = new Vector3(theSprite.transform.position.x + MyUIRoot.GetInstance().PixelDist * this.tileWidth / 2, theSprite.transform.position.y + MyUIRoot.GetInstance().PixelDist * this.tileHeight / 2, theSprite.transform.position.z - 0.01f);
+			effectGo.transform.position = new Vector3(blockSprite.transform.position.x + MyUIRoot.GetInstance().PixelDist * this.tileWidth / 2, blockSprite.transform.position.y + MyUIRoot.GetInstance().PixelDist * this.tileHeight / 2, blockSprite.transform.position.z - 0.01f);
 			effectGo.transform.localScale = new Vector3(GameEngine.GetInstance().tileWidth, GameEngine.GetInstance().tileHeight, 1);
 
-			var theMashSplitComp = effectGo.GetComponent(typeof(UISprite)) as UISprite;
+			var splitSprite = effectGo.GetComponent(typeof(UISprite)) as UISprite;
 
-			theMashSplitComp.spriteName = "splitMushroom";
+			splitSprite.spriteName = "splitMushroom";
 
 			NotifyMushroomDestroyed(xCo, yCo, xCo, yCo);
 

@@ -75,8 +75,7 @@ public partial class GameEngine : MonoBehaviour {
 	}
 	
 	public int GetCubeDamage(){
-		var damage = UnityEngine.Random.Range( 12, 18 );
-		return damage;
+		return UnityEngine.Random.Range( 12, 18 );
 	}
 	
 	// purchase test

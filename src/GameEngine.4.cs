@@ -572,7 +572,7 @@ public partial class GameEngine : MonoBehaviour
 
         int extraGem = 0;
 
-        int type6 = 0;
+        int matchType = 0;
 
         if (_cubeData[xCo, yCo] == null)
         {
@@ -584,7 +584,7 @@ public partial class GameEngine : MonoBehaviour
             return (ret);
         }
 
-        type6 = _data[xCo, yCo];
+        matchType = _data[xCo, yCo];
 
         GameCube script1 = _cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube;
 
@@ -596,7 +596,7 @@ public partial class GameEngine : MonoBehaviour
 
         if (!script1.IsEggCube() && script1.GetCubeType() != 7)
         {
-            if (type6 > 6 || type6 <= 0)
+            if (matchType > 6 || matchType <= 0)
             {
                 return false;
             }
@@ -680,48 +680,48 @@ public partial class GameEngine : MonoBehaviour
 
             if (horiAllCount >= 5)
             {
-                if (IsCubeOfType(xCo - 4, yCo, type6))
+                if (IsCubeOfType(xCo - 4, yCo, matchType))
                 {
-                    InvokeFishPower5At(xCo, yCo, xCo - 4, yCo, xCo - 3, yCo, xCo - 2, yCo, xCo - 1, yCo, type6);
+                    InvokeFishPower5At(xCo, yCo, xCo - 4, yCo, xCo - 3, yCo, xCo - 2, yCo, xCo - 1, yCo, matchType);
                 }
-                else if (IsCubeOfType(xCo - 3, yCo, type6))
+                else if (IsCubeOfType(xCo - 3, yCo, matchType))
                 {
-                    InvokeFishPower5At(xCo, yCo, xCo + 1, yCo, xCo - 3, yCo, xCo - 2, yCo, xCo - 1, yCo, type6);
+                    InvokeFishPower5At(xCo, yCo, xCo + 1, yCo, xCo - 3, yCo, xCo - 2, yCo, xCo - 1, yCo, matchType);
                 }
-                else if (IsCubeOfType(xCo - 2, yCo, type6))
+                else if (IsCubeOfType(xCo - 2, yCo, matchType))
                 {
-                    InvokeFishPower5At(xCo, yCo, xCo + 1, yCo, xCo + 2, yCo, xCo - 2, yCo, xCo - 1, yCo, type6);
+                    InvokeFishPower5At(xCo, yCo, xCo + 1, yCo, xCo + 2, yCo, xCo - 2, yCo, xCo - 1, yCo, matchType);
                 }
-                else if (IsCubeOfType(xCo - 1, yCo, type6))
+                else if (IsCubeOfType(xCo - 1, yCo, matchType))
                 {
-                    InvokeFishPower5At(xCo, yCo, xCo + 1, yCo, xCo + 2, yCo, xCo + 3, yCo, xCo - 1, yCo, type6);
+                    InvokeFishPower5At(xCo, yCo, xCo + 1, yCo, xCo + 2, yCo, xCo + 3, yCo, xCo - 1, yCo, matchType);
                 }
                 else
                 {
-                    InvokeFishPower5At(xCo, yCo, xCo + 4, yCo, xCo + 3, yCo, xCo + 2, yCo, xCo + 1, yCo, type6);
+                    InvokeFishPower5At(xCo, yCo, xCo + 4, yCo, xCo + 3, yCo, xCo + 2, yCo, xCo + 1, yCo, matchType);
                 }
             }
             else
             {
-                if (IsCubeOfType(xCo, yCo - 4, type6))
+                if (IsCubeOfType(xCo, yCo - 4, matchType))
                 {
-                    InvokeFishPower5At(xCo, yCo, xCo, yCo - 4, xCo, yCo - 3, xCo, yCo - 2, xCo, yCo - 1, type6);
+                    InvokeFishPower5At(xCo, yCo, xCo, yCo - 4, xCo, yCo - 3, xCo, yCo - 2, xCo, yCo - 1, matchType);
                 }
-                else if (IsCubeOfType(xCo, yCo - 3, type6))
+                else if (IsCubeOfType(xCo, yCo - 3, matchType))
                 {
-                    InvokeFishPower5At(xCo, yCo, xCo, yCo + 1, xCo, yCo - 3, xCo, yCo - 2, xCo, yCo - 1, type6);
+                    InvokeFishPower5At(xCo, yCo, xCo, yCo + 1, xCo, yCo - 3, xCo, yCo - 2, xCo, yCo - 1, matchType);
                 }
-                else if (IsCubeOfType(xCo, yCo - 2, type6))
+                else if (IsCubeOfType(xCo, yCo - 2, matchType))
                 {
-                    InvokeFishPower5At(xCo, yCo, xCo, yCo + 1, xCo, yCo + 2, xCo, yCo - 2, xCo, yCo - 1, type6);
+                    InvokeFishPower5At(xCo, yCo, xCo, yCo + 1, xCo, yCo + 2, xCo, yCo - 2, xCo, yCo - 1, matchType);
                 }
-                else if (IsCubeOfType(xCo, yCo - 1, type6))
+                else if (IsCubeOfType(xCo, yCo - 1, matchType))
                 {
-                    InvokeFishPower5At(xCo, yCo, xCo, yCo + 1, xCo, yCo + 2, xCo, yCo + 3, xCo, yCo - 1, type6);
+                    InvokeFishPower5At(xCo, yCo, xCo, yCo + 1, xCo, yCo + 2, xCo, yCo + 3, xCo, yCo - 1, matchType);
                 }
                 else
                 {
-                    InvokeFishPower5At(xCo, yCo, xCo, yCo + 1, xCo, yCo + 2, xCo, yCo + 3, xCo, yCo + 4, type6);
+                    InvokeFishPower5At(xCo, yCo, xCo, yCo + 1, xCo, yCo + 2, xCo, yCo + 3, xCo, yCo + 4, matchType);
                 }
             }
 
@@ -741,15 +741,15 @@ public partial class GameEngine : MonoBehaviour
                 stage2PowerFlag = false;
             }
 
-            if (IsCubeOfType(xCo, yCo - 3, type6))
+            if (IsCubeOfType(xCo, yCo - 3, matchType))
             {
                 InvokeFishPower4At(xCo, yCo, xCo, yCo - 1, xCo, yCo - 3, xCo, yCo - 2);
             }
-            else if (IsCubeOfType(xCo, yCo - 2, type6))
+            else if (IsCubeOfType(xCo, yCo - 2, matchType))
             {
                 InvokeFishPower4At(xCo, yCo, xCo, yCo - 1, xCo, yCo + 1, xCo, yCo - 2);
             }
-            else if (IsCubeOfType(xCo, yCo - 1, type6))
+            else if (IsCubeOfType(xCo, yCo - 1, matchType))
             {
                 InvokeFishPower4At(xCo, yCo, xCo, yCo - 1, xCo, yCo + 1, xCo, yCo + 2);
             }
@@ -762,15 +762,15 @@ public partial class GameEngine : MonoBehaviour
         {
             pieceCountMatched = 2;
 
-            if (IsCubeOfType(xCo - 3, yCo, type6))
+            if (IsCubeOfType(xCo - 3, yCo, matchType))
             {
                 InvokeFishPower4At(xCo, yCo, xCo - 3, yCo, xCo - 2, yCo, xCo - 1, yCo);
             }
-            else if (IsCubeOfType(xCo - 2, yCo, type6))
+            else if (IsCubeOfType(xCo - 2, yCo, matchType))
             {
                 InvokeFishPower4At(xCo, yCo, xCo + 1, yCo, xCo - 2, yCo, xCo - 1, yCo);
             }
-            else if (IsCubeOfType(xCo - 1, yCo, type6))
+            else if (IsCubeOfType(xCo - 1, yCo, matchType))
             {
                 InvokeFishPower4At(xCo, yCo, xCo + 1, yCo, xCo + 2, yCo, xCo - 1, yCo);
             }
@@ -784,7 +784,7 @@ public partial class GameEngine : MonoBehaviour
         {
             bool isTwo = false;
             extraGem = 0;
-            if (type6 == 31 || type6 == 32)
+            if (matchType == 31 || matchType == 32)
             {
                 _lastEggScript = script1;
             }
@@ -812,7 +812,7 @@ public partial class GameEngine : MonoBehaviour
 
             for (; j > xCo; j--)
             {
-                if (IsCubeOfTypeExDestroying(j, yCo, type6))
+                if (IsCubeOfTypeExDestroying(j, yCo, matchType))
                 {
                     if (isTwo)
                     {
@@ -856,7 +856,7 @@ public partial class GameEngine : MonoBehaviour
             j = xCo - 1;
             for (; j >= 0; j--)
             {
-                if (IsCubeOfTypeExDestroying(j, yCo, type6))
+                if (IsCubeOfTypeExDestroying(j, yCo, matchType))
                 {
                     if (isTwo)
                     {
@@ -886,7 +886,7 @@ public partial class GameEngine : MonoBehaviour
         {
             bool isTwo = false;
 
-            if (type6 == 31 || type6 == 32)
+            if (matchType == 31 || matchType == 32)
             {
                 _lastEggScript = script1;
             }
@@ -919,7 +919,7 @@ public partial class GameEngine : MonoBehaviour
             j = yCo - 1;
             for (; j >= 0; j--)
             {
-                if (IsCubeOfTypeExDestroying(xCo, j, type6))
+                if (IsCubeOfTypeExDestroying(xCo, j, matchType))
                 {
                     if (isTwo)
                     {
@@ -944,7 +944,7 @@ public partial class GameEngine : MonoBehaviour
             j = yCo + 1;
             for (; j < colum; j++)
             {
-                if (IsCubeOfTypeExDestroying(xCo, j, type6))
+                if (IsCubeOfTypeExDestroying(xCo, j, matchType))
                 {
                     if (isTwo)
                     {

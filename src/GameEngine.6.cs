@@ -619,8 +619,8 @@ public partial class GameEngine : MonoBehaviour
             return -1;
         }
 
-        GameCube GameCube = _cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube;
-        if (GameCube.Selected)
+        GameCube gameCube = _cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube;
+        if (gameCube.Selected)
         {
             return -1;
         }
@@ -994,7 +994,7 @@ public partial class GameEngine : MonoBehaviour
             }
         }
 
-        int row8count = rowCount;
+        int rowMatchCount = rowCount;
 
         rowCount = 1;
         //To Top
@@ -1027,7 +1027,7 @@ public partial class GameEngine : MonoBehaviour
 
 
 
-        int colum4Count = rowCount;
+        int columMatchCount = rowCount;
 
         if (_cubeData[xCo, yCo] == null)
         {

@@ -104,14 +104,14 @@ public partial class GameEngine : MonoBehaviour
 			return;			
 		}
 		
-		int vp = ((int)UnityEngine.Random.Range(0, bugCubes.Count));
+		int vp = UnityEngine.Random.Range(0, bugCubes.Count);
 		for(int i = 0; i < bugCubes.Count; i++)
 		{
 			gc = (bugCubes[vp] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 			xCo = gc.GetCOX();
 			yCo = gc.GetCOY();
 			
-			int dir = (int)UnityEngine.Random.Range(0, 4);
+			int dir = UnityEngine.Random.Range(0, 4);
 			for(int j = 0; j < 4; j++)
 			{
 				switch(dir)
@@ -293,10 +293,10 @@ public partial class GameEngine : MonoBehaviour
 										go.transform.Rotate(new Vector3(0,0,1), Mathf.Atan(delta.y / delta.x) * 180 / Mathf.PI - 180);
 									}
 				
-									SuperPowerScript kbpps = go.GetComponent(typeof(SuperPowerScript)) as SuperPowerScript;
-									kbpps.TargetPos = GetCubePosition(m, n) ;
-									kbpps.PowerFlag = 6;
-									kbpps.CubeObj = _cubeData[m, n];
+									SuperPowerScript powerScript = go.GetComponent(typeof(SuperPowerScript)) as SuperPowerScript;
+									powerScript.TargetPos = GetCubePosition(m, n) ;
+									powerScript.PowerFlag = 6;
+									powerScript.CubeObj = _cubeData[m, n];
 								}
 							}
 						}
@@ -327,7 +327,7 @@ public partial class GameEngine : MonoBehaviour
 		if(_trappedFruit1 != null)
 		{
 			gc = _trappedFruit1.GetComponent(typeof(GameCube)) as GameCube;
-			int dir = ((int)UnityEngine.Random.Range(1, 5));
+			int dir = UnityEngine.Random.Range(1, 5);
 
 			for(int i = 0; i < 4; ++i)
 			{
@@ -374,7 +374,7 @@ public partial class GameEngine : MonoBehaviour
 		if(_trappedFruit2 != null)
 		{
 			gc = _trappedFruit2.GetComponent(typeof(GameCube)) as GameCube;
-			int dir = ((int)UnityEngine.Random.Range(1, 5));
+			int dir = UnityEngine.Random.Range(1, 5);
 				
 			for(int i = 0; i < 4; ++i)
 			{
