@@ -7,7 +7,6 @@ public partial class GameEngine : MonoBehaviour
 {
 	public void DestroyCubeByPower(int xCo, int yCo)
 	{
-		// [havenGame]
 		if (xCo < _currentWindowStartRow || xCo >= (_currentWindowStartRow + 9))
 		{
 			return;
@@ -430,7 +429,7 @@ public partial class GameEngine : MonoBehaviour
 		myPiece.transform.localPosition = GetCubePosition(xCo, yCo);
 		CubePowerPieceScript pieceScript = myPiece.GetComponent(typeof(CubePowerPieceScript)) as CubePowerPieceScript;
 		pieceScript.SetDirection(3);
-		if (Splashing)// [forbackground]
+		if (Splashing)
 		{
 			pieceScript.DestroyFlag = true;
 		}
@@ -532,7 +531,6 @@ public partial class GameEngine : MonoBehaviour
 		}
 	}
 
-	//[havenGame]
 	public void CoverCubesExceptType(int t)
 	{
 		GameCube cubeScript;
