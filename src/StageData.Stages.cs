@@ -316,9 +316,9 @@ public partial class StageData {
 
 	private int[][,] _stages;
 	private int[][] _params = new int[STAGES.Length][];
-	private int[] _p;
+	private int[] _currentParams;
 	private int[][] _fixed = new int[STAGES.Length][];
-	private int[] _f = new int[0];
+	private int[] _currentFixed = new int[0];
 
 	private StageData()
 	{
@@ -329,7 +329,7 @@ public partial class StageData {
 			typeof( StageData ).GetField( "stage" + ( i + 1 ) + "Data", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic ).SetValue( this, _stages[i] );
 		}
 		_data = stage1Data;
-		_p = _params[0];
+		_currentParams = _params[0];
 	}
 
 	private int[,] ParseStage( int index )
@@ -361,15 +361,15 @@ public partial class StageData {
 
 	private int Mode
 	{
-		get { return _p[0]; }
+		get { return _currentParams[0]; }
 	}
 
 	// the cube type that the stage fixes at a cell (x y type triples after a second '|'), or 0
 	public int GetFixedCubeType( int x, int y )
 	{
-		for ( int i=0;i+2<_f.Length;i+=3 ) {
-			if ( _f[i] == x && _f[i + 1] == y ) {
-				return _f[i + 2];
+		for ( int i=0;i+2<_currentFixed.Length;i+=3 ) {
+			if ( _currentFixed[i] == x && _currentFixed[i + 1] == y ) {
+				return _currentFixed[i + 2];
 			}
 		}
 		return 0;
@@ -377,10 +377,10 @@ public partial class StageData {
 
 	private int Param( int i )
 	{
-		if ( i < 0 || 3 + i >= _p.Length ) {
+		if ( i < 0 || 3 + i >= _currentParams.Length ) {
 			return 0;
 		}
-		return _p[3 + i];
+		return _currentParams[3 + i];
 	}
 
 	private int CountCells( int from, int to )
@@ -402,8 +402,8 @@ public partial class StageData {
 			stage = _stages.Length;
 		}
 		_data = _stages[stage - 1];
-		_p = _params[stage - 1];
-		_f = _fixed[stage - 1];
+		_currentParams = _params[stage - 1];
+		_currentFixed = _fixed[stage - 1];
 
 		int wallNum = 0;
 		for ( int i=0;i<GetStageRow();i++ ) {
@@ -414,9 +414,9 @@ public partial class StageData {
 				}
 			}
 		}
-		mode = _p[0];
-		moves = _p[1];
-		cubeTypeCount = _p[2];
+		mode = _currentParams[0];
+		moves = _currentParams[1];
+		cubeTypeCount = _currentParams[2];
 		return wallNum;
 	}
 
@@ -444,7 +444,7 @@ public partial class StageData {
 
 	public void GetStageTargetScore( out int targetScore, out int fullScore )
 	{
-		targetScore = Mode == StageManager.STAGE_MODE_SCORE ? Param( 0 ) : _p[1]*40;
+		targetScore = Mode == StageManager.STAGE_MODE_SCORE ? Param( 0 ) : _currentParams[1]*40;
 		fullScore = targetScore*2;
 	}
 
@@ -517,7 +517,7 @@ public partial class StageData {
 
 	public int GetEggReplaceCubeType()
 	{
-		return _p[2];
+		return _currentParams[2];
 	}
 
 	public int GetFlowerTarget()
