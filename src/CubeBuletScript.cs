@@ -41,7 +41,7 @@ public class CubeBuletScript : MonoBehaviour {
 		} else {
 			ScoreBulet buletScript = GetComponent(typeof(ScoreBulet)) as ScoreBulet ;
 			UserManager.GetInstance().AddCorns(buletScript.GetScore()) ;
-			MusicManager.GetInstance().PlaySE(MusicManager.SE_GRASS_DIG, FLY_FRAMES, MusicManager.ID_SE_CH_1) ;
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_GRASS_DIG, 100, MusicManager.ID_SE_CH_1) ;
 			Destroy(gameObject) ;
 		}
 	}

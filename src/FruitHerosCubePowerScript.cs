@@ -70,7 +70,7 @@ public class FruitHerosCubePowerScript : MonoBehaviour
 	
 	private void ScaleTweenCompleteHandle1()
 	{
-		iTween.ScaleTo( spriteLight3.gameObject, iTween.Hash ( "scale",sprite3OrigScale*SCALE_TWEEN_TIME_3,
+		iTween.ScaleTo( spriteLight3.gameObject, iTween.Hash ( "scale",sprite3OrigScale*0.8f,
 			                                                  "time",SCALE_TWEEN_TIME_3,
 			                                                  "islocal",true,
 			                                                  "easetype",iTween.EaseType.linear,
@@ -116,7 +116,7 @@ public class FruitHerosCubePowerScript : MonoBehaviour
 		spriteLight4.transform.localRotation=this.sprite4OrigRotation;
 		GameEngine.GetInstance().NotifyCubePowerFlyStarted();
 		
-		iTween.ScaleTo( gameObject, iTween.Hash ( "scale",new UnityEngine.Vector3( SCALE_TWEEN_TIME_3,SCALE_TWEEN_TIME_3,SCALE_TWEEN_TIME_3 ),
+		iTween.ScaleTo( gameObject, iTween.Hash ( "scale",new UnityEngine.Vector3( 0.8f,0.8f,0.8f ),
 												"time",SCALE_TWEEN_TIME_3,
 												"islocal",true,
 												"easetype",iTween.EaseType.linear)
@@ -142,7 +142,7 @@ public class FruitHerosCubePowerScript : MonoBehaviour
 		spriteLight4.transform.localRotation=this.sprite4OrigRotation;
 		GameEngine.GetInstance().NotifyCubePowerFlyStarted();
 		
-		iTween.ScaleTo( gameObject, iTween.Hash ( "scale",new UnityEngine.Vector3( SCALE_TWEEN_TIME_3,SCALE_TWEEN_TIME_3,SCALE_TWEEN_TIME_3 ),
+		iTween.ScaleTo( gameObject, iTween.Hash ( "scale",new UnityEngine.Vector3( 0.8f,0.8f,0.8f ),
 												"time",SCALE_TWEEN_TIME_3,
 												"islocal",true,
 												"easetype",iTween.EaseType.linear)
