@@ -1213,7 +1213,7 @@ public class StageManager  {
 			|| _stageData[x, y] == BlockShape.BLOCK_TYPE_SUN
 				|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM 
 				|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM1 || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM2
-				|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM_MUD || _stageData[x, y] == 35 || _stageData[x, y] == 36
+				|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM_MUD || _stageData[x, y] == StageData.BACKGROUND_MUSHROOM_MUD_1 || _stageData[x, y] == StageData.BACKGROUND_MUSHROOM_MUD_2
 				|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD1 || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD2 
 				|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM2_MUD || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM2_MUD1 || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM2_MUD2
 				|| _stageData[x, y] == BlockShape.BLOCK_TYPE_WALL2;
@@ -1231,7 +1231,7 @@ public class StageManager  {
 	
 		if ( _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM 
 			|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM1 || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM2
-			|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM_MUD || _stageData[x, y] == 35 || _stageData[x, y] == 36 || _stageData[x, y] == 37
+			|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM_MUD || _stageData[x, y] == StageData.BACKGROUND_MUSHROOM_MUD_1 || _stageData[x, y] == StageData.BACKGROUND_MUSHROOM_MUD_2 || _stageData[x, y] == StageData.BACKGROUND_MUSHROOM_MUD_3
 			|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD1 || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD2 || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD3 
 			|| _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM2_MUD || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM2_MUD1 || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM2_MUD2 || _stageData[x, y] == BlockShape.BLOCK_TYPE_MUSHROOM2_MUD3
 			
@@ -1657,9 +1657,9 @@ public class StageManager  {
 					|| _stageData[i, j] == BlockShape.BLOCK_TYPE_MUD3
 					// mushroom 
 					|| _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM_MUD 
-					|| _stageData[i, j] == 35
-					|| _stageData[i, j] == 36
-					|| _stageData[i, j] == 37
+					|| _stageData[i, j] == StageData.BACKGROUND_MUSHROOM_MUD_1
+					|| _stageData[i, j] == StageData.BACKGROUND_MUSHROOM_MUD_2
+					|| _stageData[i, j] == StageData.BACKGROUND_MUSHROOM_MUD_3
 					|| _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD 
 					|| _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD1
 					|| _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD2 
@@ -1933,9 +1933,9 @@ public class StageManager  {
 					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_MUD3
 					    
 					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM_MUD
-					    || _stageData[i, j] == 35
-					    || _stageData[i, j] == 36
-					    || _stageData[i, j] == 37
+					    || _stageData[i, j] == StageData.BACKGROUND_MUSHROOM_MUD_1
+					    || _stageData[i, j] == StageData.BACKGROUND_MUSHROOM_MUD_2
+					    || _stageData[i, j] == StageData.BACKGROUND_MUSHROOM_MUD_3
 					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD
 					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD1
 					    || _stageData[i, j] == BlockShape.BLOCK_TYPE_MUSHROOM1_MUD2
@@ -2099,7 +2099,7 @@ public class StageManager  {
 		if ( y < 0 || y >= colum ) {
 			return false;
 		}
-		return _stageData[x, y] == BlockShape.BLOCK_TYPE_BLANK || _stageData[x, y] == 11
+		return _stageData[x, y] == BlockShape.BLOCK_TYPE_BLANK || _stageData[x, y] == StageData.BACKGROUND_BLANK_NO_FRUIT
 			|| _stageData[x, y] == BlockShape.BLOCK_TYPE_PIG;		
 	}
 
@@ -2133,7 +2133,7 @@ public class StageManager  {
 		if ( y < 0 || y >= colum ) {
 			return false;
 		}
-		return _stageData[x, y] == 11;		
+		return _stageData[x, y] == StageData.BACKGROUND_BLANK_NO_FRUIT;		
 	}
 
 	public bool BackgroundBlockChain( int x, int y )
@@ -2353,7 +2353,7 @@ public class StageManager  {
 		if ( y < 0 || y >= colum ) {
 			return false;
 		}
-		return _stageData[x, y] == 35;	
+		return _stageData[x, y] == StageData.BACKGROUND_MUSHROOM_MUD_1;	
 	}
 
 	public void SetBackgroundBlankMushroomMud1( int x, int y )
@@ -2364,7 +2364,7 @@ public class StageManager  {
 		if ( y < 0 || y >= colum ) {
 			return;
 		}
-		_stageData[x, y] =  35;
+		_stageData[x, y] =  StageData.BACKGROUND_MUSHROOM_MUD_1;
 	}
 
 	public bool BackgroundBlankMushroomMud2( int x, int y )
@@ -2375,7 +2375,7 @@ public class StageManager  {
 		if ( y < 0 || y >= colum ) {
 			return false;
 		}
-		return _stageData[x, y] == 36;	
+		return _stageData[x, y] == StageData.BACKGROUND_MUSHROOM_MUD_2;	
 	}
 
 	public void SetBackgroundBlankMushroomMud2( int x, int y )
@@ -2386,7 +2386,7 @@ public class StageManager  {
 		if ( y < 0 || y >= colum ) {
 			return;
 		}
-		_stageData[x, y] =  36;
+		_stageData[x, y] =  StageData.BACKGROUND_MUSHROOM_MUD_2;
 	}
 
 	public bool BackgroundBlankMushroomMud3( int x, int y )
@@ -2397,7 +2397,7 @@ public class StageManager  {
 		if ( y < 0 || y >= colum ) {
 			return false;
 		}
-		return _stageData[x, y] == 37;	
+		return _stageData[x, y] == StageData.BACKGROUND_MUSHROOM_MUD_3;	
 	}
 
 	public void SetBackgroundBlankMushroomMud3( int x, int y )
@@ -2408,7 +2408,7 @@ public class StageManager  {
 		if ( y < 0 || y >= colum ) {
 			return;
 		}
-		_stageData[x, y] =  37;
+		_stageData[x, y] =  StageData.BACKGROUND_MUSHROOM_MUD_3;
 	}
 
 	public bool BackgroundBlankMushroom1Mud( int x, int y )
