@@ -122,7 +122,7 @@ public class FruitHerosCubePowerScript : MonoBehaviour
 												"easetype",iTween.EaseType.linear)
 					  );
 		
-		float y=GameEngine.GetInstance().CurrentTopRow*GameEngine.GetInstance().tileHeight - 100;        
+		float y=GameEngine.GetInstance().CurrentTopRow*GameEngine.GetInstance().tileHeight - FLY_OFFSET_Y;        
 		iTween.MoveTo( gameObject, iTween.Hash ( "position",new UnityEngine.Vector3( transform.localPosition.x,y,transform.localPosition.z ),
 												 "time",FLY_UP_TWEEN_TIME,
 			                                     "islocal",true,

@@ -478,7 +478,7 @@ public class GameCube : MonoBehaviour {
 		if (ge.ChuiMode) {
 			if (ge.ChuiX == _xCo && ge.ChuiY == _yCo) {
 				UserManager.GetInstance().UseCorns(UserManager.GetInstance().CHUI_COST_CORNS);
-				MusicManager.GetInstance().PlaySE(3, 100, 1);
+				MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_DESTROY, 100, 1);
 				DestroyMeByPower();
 				ge.ChuiMode = false;
 			} else {

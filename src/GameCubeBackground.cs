@@ -40,7 +40,7 @@ public class GameCubeBackground : MonoBehaviour {
 
 	private void DestroyByChui() {
 		UserManager.GetInstance().UseCorns(UserManager.GetInstance().CHUI_COST_CORNS);
-		MusicManager.GetInstance().PlaySE(3, 100, 1);
+		MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_DESTROY, 100, 1);
 		GameEngine.GetInstance().NotifyCubeDestroyed(
 			this._xCo,
 			this._yCo,

@@ -48,7 +48,7 @@ public class GatherBullet : MonoBehaviour
 			
 			switch(StageManager.GetInstance().StageMode)
 			{
-				case 13:
+				case StageManager.STAGE_MODE_BOSS:
 					transform.localPosition=new Vector3(transform.localPosition.x+((float)(FLY_FRAMES-_frames))*1.0f,
 					                                    transform.localPosition.y, 
 					                                    transform.localPosition.z);						
@@ -71,7 +71,7 @@ public class GatherBullet : MonoBehaviour
 		}
 		else
 		{
-			MusicManager.GetInstance().PlaySE(5, 100, 3);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_GATHER, 100, 3);
 			name="unnamed";
 			Destroy (gameObject);
 			GameEngine.GetInstance().FlyingGatherBulletNum--;
