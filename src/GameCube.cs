@@ -198,8 +198,8 @@ public class GameCube : MonoBehaviour {
 		if (IsEnemyCube()) n = "FruitE" + (16 - _cubeType);
 		else if (IsBugCube()) n = "CubeBug";
 		else if (IsEggCube()) n = "cubeEgg" + (_cubeType - 30);
-		else if (_cubeType >= 46 && _cubeType <= 48) n = "cubeFlower" + (_cubeType - 45);
-		else if (_cubeType >= 53 && _cubeType <= 56) n = "cubePumpkin" + (_cubeType - 52);
+		else if (_cubeType >= BlockShape.BLOCK_TYPE_FLOWER1 && _cubeType <= BlockShape.BLOCK_TYPE_FLOWER) n = "cubeFlower" + (_cubeType - 45);
+		else if (_cubeType >= BlockShape.BLOCK_TYPE_PUMPKIN1 && _cubeType <= BlockShape.BLOCK_TYPE_PUMPKIN4) n = "cubePumpkin" + (_cubeType - 52);
 		else if (IsPigCube()) n = "CubePig";
 		else if (IsDiamondCube()) n = "CubeDiamond";
 		else n = "Fruit" + _cubeType;
@@ -211,13 +211,13 @@ public class GameCube : MonoBehaviour {
 
 	public bool IsPowerCube() { return _powerType > 0; }
 	public bool IsPowerSuperBomb() { return _powerType == 5 || _powerType == 6; }
-	public bool IsEnemyCube() { return _cubeType >= 13 && _cubeType <= 15; }
-	public bool IsBugCube() { return _cubeType == 26; }
-	public bool IsEggCube() { return _cubeType >= 31 && _cubeType <= 33; }
-	public bool IsFlowerCubeSingle() { return _cubeType >= 46 && _cubeType <= 48; }
-	public bool IsFlowerCube() { return IsFlowerCubeSingle() || (_cubeType >= 53 && _cubeType <= 56); }
-	public bool IsPigCube() { return _cubeType == 57; }
-	public bool IsDiamondCube() { return _cubeType == 100; }
+	public bool IsEnemyCube() { return _cubeType >= BlockShape.BLOCK_TYPE_BOSS && _cubeType <= BlockShape.BLOCK_TYPE_RASPBERRY; }
+	public bool IsBugCube() { return _cubeType == BlockShape.BLOCK_TYPE_FRUIT_BUG; }
+	public bool IsEggCube() { return _cubeType >= StageData.BACKGROUND_EGG_1 && _cubeType <= StageData.BACKGROUND_EGG_3; }
+	public bool IsFlowerCubeSingle() { return _cubeType >= BlockShape.BLOCK_TYPE_FLOWER1 && _cubeType <= BlockShape.BLOCK_TYPE_FLOWER; }
+	public bool IsFlowerCube() { return IsFlowerCubeSingle() || (_cubeType >= BlockShape.BLOCK_TYPE_PUMPKIN1 && _cubeType <= BlockShape.BLOCK_TYPE_PUMPKIN4); }
+	public bool IsPigCube() { return _cubeType == StageData.BACKGROUND_PIG; }
+	public bool IsDiamondCube() { return _cubeType == BlockShape.BLOCK_TYPE_DIAMOND; }
 
 	public bool IsChained() {
 		if (_moving) {
@@ -335,7 +335,7 @@ public class GameCube : MonoBehaviour {
 		if (Trapped) {
 			return;
 		}
-		if (IsEggCube() && LastEggScript == this && _cubeType < 33) {
+		if (IsEggCube() && LastEggScript == this && _cubeType < StageData.BACKGROUND_EGG_3) {
 			LastEggScript = null;
 			ChangeCubeType(_cubeType + 1);
 			ge.NotifyCubeTypeChangedNoCheck(_xCo, _yCo, _cubeType);
@@ -406,7 +406,7 @@ public class GameCube : MonoBehaviour {
 	}
 
 	private void SendGather() {
-		int gt = IsEggCube() ? 31 : IsFlowerCubeSingle() ? 48 : _cubeType;
+		int gt = IsEggCube() ? BlockShape.BLOCK_TYPE_EGG : IsFlowerCubeSingle() ? BlockShape.BLOCK_TYPE_FLOWER : _cubeType;
 		GameEngine ge = GameEngine.GetInstance();
 		GameTopBannerView tb = GameTopBannerView.GetInstance();
 		GameObject[] items = { tb._gatherItem1, tb._gatherItem2, tb._gatherItem3, tb._gatherItem4 };
