@@ -54,14 +54,12 @@ public class SpriteScaleInDownOut : MonoBehaviour {
 		switch(currentState){
 			case STATE_IN:
 				if(_sprite.alpha <= 1){
-					float alphastep = alphaStep;
-					_sprite.alpha += alphastep;
+					_sprite.alpha += alphaStep;
 				}
 				break;
 			case STATE_LAST:
 				if(_sprite.alpha <= 1){
-					float alphastep = alphaStep;
-					_sprite.alpha += alphastep;
+					_sprite.alpha += alphaStep;
 				}
 				break;
 			case STATE_OUT:

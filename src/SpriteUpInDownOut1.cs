@@ -78,14 +78,12 @@ public class SpriteUpInDownOut1 : MonoBehaviour {
 		switch(currentState){
 			case STATE_IN:
 				if(_sprite.alpha <= 1){
-					float alphastep = alphaStep;
-					_sprite.alpha += alphastep;
+					_sprite.alpha += alphaStep;
 				}
 				break;
 			case STATE_LAST:
 				if(_sprite.alpha <= 1){
-					float alphastep = alphaStep;
-					_sprite.alpha += alphastep;
+					_sprite.alpha += alphaStep;
 				}
 				break;
 			case STATE_OUT:
