@@ -43,11 +43,11 @@ public class KingCubeColumPowerDisplay : MonoBehaviour
 	void Update ()
 	{
 		_arrow1.transform.localPosition=new Vector3((float)POS_START+((POS_END-POS_START)*((float)frameIndex)/((float)TOTOAL_FRAMES)),_arrow1.transform.localPosition.y,_arrow1.transform.localPosition.z);
-		_arrow2.transform.localPosition=new Vector3(-((float)_arrow1.transform.localPosition.x),_arrow2.transform.localPosition.y,_arrow2.transform.localPosition.z);
+		_arrow2.transform.localPosition=new Vector3(-_arrow1.transform.localPosition.x,_arrow2.transform.localPosition.y,_arrow2.transform.localPosition.z);
 		frameIndex++;
 		
-		_arrow1.alpha-=(float)ALPHA_STEP;
-		_arrow2.alpha-=(float)ALPHA_STEP;
+		_arrow1.alpha-=ALPHA_STEP;
+		_arrow2.alpha-=ALPHA_STEP;
 		
 		if (frameIndex>TOTOAL_FRAMES)
 		{
