@@ -70,7 +70,7 @@ public class FruitHerosCubePowerScript : MonoBehaviour
 	
 	private void ScaleTweenCompleteHandle1()
 	{
-		iTween.ScaleTo( spriteLight3.gameObject, iTween.Hash ( "scale",sprite3OrigScale*SCALE_TWEEN_TIME_3,
+		iTween.ScaleTo( spriteLight3.gameObject, iTween.Hash ( "scale",sprite3OrigScale*0.8f,
 			                                                  "time",SCALE_TWEEN_TIME_3,
 			                                                  "islocal",true,
 			                                                  "easetype",iTween.EaseType.linear,
@@ -116,13 +116,13 @@ public class FruitHerosCubePowerScript : MonoBehaviour
 		spriteLight4.transform.localRotation=this.sprite4OrigRotation;
 		GameEngine.GetInstance().NotifyCubePowerFlyStarted();
 		
-		iTween.ScaleTo( gameObject, iTween.Hash ( "scale",new UnityEngine.Vector3( SCALE_TWEEN_TIME_3,SCALE_TWEEN_TIME_3,SCALE_TWEEN_TIME_3 ),
+		iTween.ScaleTo( gameObject, iTween.Hash ( "scale",new UnityEngine.Vector3( 0.8f,0.8f,0.8f ),
 												"time",SCALE_TWEEN_TIME_3,
 												"islocal",true,
 												"easetype",iTween.EaseType.linear)
 					  );
 		
-		float y=GameEngine.GetInstance().CurrentTopRow*GameEngine.GetInstance().tileHeight - 100;        
+		float y=GameEngine.GetInstance().CurrentTopRow*GameEngine.GetInstance().tileHeight - FLY_OFFSET_Y;        
 		iTween.MoveTo( gameObject, iTween.Hash ( "position",new UnityEngine.Vector3( transform.localPosition.x,y,transform.localPosition.z ),
 												 "time",FLY_UP_TWEEN_TIME,
 			                                     "islocal",true,
@@ -142,7 +142,7 @@ public class FruitHerosCubePowerScript : MonoBehaviour
 		spriteLight4.transform.localRotation=this.sprite4OrigRotation;
 		GameEngine.GetInstance().NotifyCubePowerFlyStarted();
 		
-		iTween.ScaleTo( gameObject, iTween.Hash ( "scale",new UnityEngine.Vector3( SCALE_TWEEN_TIME_3,SCALE_TWEEN_TIME_3,SCALE_TWEEN_TIME_3 ),
+		iTween.ScaleTo( gameObject, iTween.Hash ( "scale",new UnityEngine.Vector3( 0.8f,0.8f,0.8f ),
 												"time",SCALE_TWEEN_TIME_3,
 												"islocal",true,
 												"easetype",iTween.EaseType.linear)
