@@ -170,7 +170,7 @@ public class MusicManager : MonoBehaviour {
 		if( !SettingManager.GetInstance().IsSEEnable() ){
 			return;
 		}
-		volume = SE_CLIP_COMBO_UNBLIEVABLE;
+		volume = 36;
 		switch(source){
 			case 1:
 				switch(id){
