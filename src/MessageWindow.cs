@@ -888,7 +888,7 @@ public class MessageWindow : MonoBehaviour
 		else if (UserManager.GetInstance().Stage == 6 && !IsStageTrained(6))
 		{
 			magicStepIndex = 1;
-			ShowTrainingBanner("Match fishes to clear the mud!", false, MESSAGE_WINDOW_Z_SETTING_WINDOW, 100);
+			ShowTrainingBanner("Match fishes to clear the mud!", false, -40, 100);
 			GameEngine.GetInstance().CoverCubesExceptPos(new int[8]
 			{
 				5,
@@ -993,7 +993,7 @@ public class MessageWindow : MonoBehaviour
 		else if (UserManager.GetInstance().Stage == 34 && !IsStageTrained(34))
 		{
 			magicStepIndex = 1;
-			ShowTrainingBanner("Match fishes to unlock the frozen fish!", false, MESSAGE_WINDOW_Z_SETTING_WINDOW, 20);
+			ShowTrainingBanner("Match fishes to unlock the frozen fish!", false, -40, 20);
 			GameEngine.GetInstance().CoverCubesExceptPos(new int[8]
 			{
 				4,
