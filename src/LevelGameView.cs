@@ -259,7 +259,7 @@ public class GameView:MonoBehaviour
 		
 	public	void NextStage()
 	{
-		MusicManager.GetInstance().PlaySE(15,100,2);
+		MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAGE_COMPLETE,100,2);
 
 		iTween.ScaleTo(_nextStagePanel.gameObject,iTween.Hash("islocal",true,"scale",new Vector3(0.2f,0.2f,0.2f),"time",tweenOutTime,"oncomplete","OnNextStagePanelFadeOutComplete","oncompletetarget",gameObject));
 

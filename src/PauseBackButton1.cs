@@ -18,7 +18,7 @@ public class PauseBackButton1:MonoBehaviour
 		GameEngine.GetInstance().GameDestroy();
 		
 		GameView.GetInstance().BackMainMenuEx();
-		MusicManager.GetInstance().PlayBGM(3,100);
+		MusicManager.GetInstance().PlayBGM(MusicManager.BGM_CLIP_MAINMENU,100);
 		
 	}
 

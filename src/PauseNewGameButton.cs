@@ -28,7 +28,7 @@ public class PauseNewGameButton:MonoBehaviour
 		}
 		
 		GameView.GetInstance().RestartLevel();
-		MusicManager.GetInstance().PlaySE(19,100,2);
+		MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_USE_CORNS,100,2);
 		
 		UserManager.GetInstance().UseCorns(UserManager.GetInstance().CONTINUE_COST_CORNS);
 	}

@@ -47,7 +47,7 @@ public class SpinButton:MonoBehaviour
 				_speeding = false;
 				UpdateStatus();
 				CheckSpinResult();
-				MusicManager.GetInstance().PlaySE(38,100,3);
+				MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_SPIN_STOP,100,3);
 				
 			}
 		}
@@ -83,7 +83,7 @@ public class SpinButton:MonoBehaviour
 	{
 		_speeding = true;
 		speed = UnityEngine.Random.Range(MIN_SPEED, MAX_SPEED);
-		MusicManager.GetInstance().PlaySE(37,100,3);
+		MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_SPIN_START,100,3);
 	}
 	
 	void CheckSpinResult()

@@ -69,7 +69,7 @@ public class StageCompletePanel:MonoBehaviour
 			frameIndex=0;
 			_show=true;
 			
-			MusicManager.GetInstance().PlaySE(15,100,2);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAGE_COMPLETE,100,2);
 		}
 		else
 		{
