@@ -1042,7 +1042,7 @@ public class MessageWindow : MonoBehaviour
 				_stageTargetBanner.transform.localScale = new Vector3(1f, 1f, 1f);
 				_stageTargetBanner.transform.localPosition = new Vector3(0f, 1136f, -16f);
 				StageTargetGatherObj stageTargetGatherObj = _stageTargetBanner.GetComponent(typeof(StageTargetGatherObj)) as StageTargetGatherObj;
-				if (StageManager.GetInstance().StageMode == 13)
+				if (StageManager.GetInstance().StageMode == StageManager.STAGE_MODE_BOSS)
 				{
 					stageTargetGatherObj.ShowBoss();
 				}
@@ -1053,7 +1053,7 @@ public class MessageWindow : MonoBehaviour
 				UILabel uILabel = _stageTargetBanner.transform.FindChild("Label").GetComponent(typeof(UILabel)) as UILabel;
 				switch (StageManager.GetInstance().StageMode)
 				{
-				case 1:
+				case StageManager.STAGE_MODE_SCORE:
 				{
 					uILabel.text = "Reach " + StageManager.GetInstance().TargetScore + " score.";
 					string text2;
@@ -1065,7 +1065,7 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 2:
+				case StageManager.STAGE_MODE_MUD_CLEAR:
 				{
 					uILabel.text = "Clear all the mud";
 					string text2;
@@ -1077,7 +1077,7 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 3:
+				case StageManager.STAGE_MODE_GATHER:
 				{
 					uILabel.text = "Gather required fishes";
 					string text2;
@@ -1089,10 +1089,10 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 13:
+				case StageManager.STAGE_MODE_BOSS:
 					uILabel.text = "Beat the boss!";
 					break;
-				case 4:
+				case StageManager.STAGE_MODE_DIAMOND:
 				{
 					uILabel.text = "Bring " + StageManager.GetInstance().TargetDiamondNum + " MagicBeans to the bottom.";
 					string text2;
@@ -1104,7 +1104,7 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 5:
+				case StageManager.STAGE_MODE_MUSHROOM:
 				{
 					uILabel.text = "Clear all mushrooms";
 					string text2;
@@ -1116,7 +1116,7 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 7:
+				case StageManager.STAGE_MODE_ENEMY:
 				{
 					uILabel.text = "Clear all monsters";
 					string text2;
@@ -1128,7 +1128,7 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 10:
+				case StageManager.STAGE_MODE_EGG:
 				{
 					uILabel.text = "Collect birds";
 					string text2;
@@ -1140,7 +1140,7 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 11:
+				case StageManager.STAGE_MODE_FLOWER:
 				{
 					uILabel.text = "Grow your conch";
 					string text2;
@@ -1152,7 +1152,7 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 12:
+				case StageManager.STAGE_MODE_PIG:
 				{
 					uILabel.text = "Catch pigs which eat your fishes";
 					string text2;
@@ -1164,7 +1164,7 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 6:
+				case StageManager.STAGE_MODE_RESCUE:
 				{
 					uILabel.text = "Rescue trapped fishes!";
 					string text2;
@@ -1176,7 +1176,7 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 8:
+				case StageManager.STAGE_MODE_RESCUE_FROM_MUD:
 				{
 					uILabel.text = "Rescue muddy fishes!";
 					string text2;
@@ -1188,7 +1188,7 @@ public class MessageWindow : MonoBehaviour
 					}
 					break;
 				}
-				case 9:
+				case StageManager.STAGE_MODE_COLOR_SQE:
 				{
 					uILabel.text = "Fullfill colored fishes!";
 					string text2;

@@ -54,7 +54,7 @@ public class PlayGameButton : MonoBehaviour
 			return;
 		}
 
-		if (StageManager.GetInstance().StageMode == 13)
+		if (StageManager.GetInstance().StageMode == StageManager.STAGE_MODE_BOSS)
 		{
 			MainView.GetInstance().HideStageView();
 			MessageWindow.GetInstance().ShowBossSelectorWindow();
