@@ -12,7 +12,7 @@ public class MessageOKButton:MonoBehaviour
 		switch(MessageWindow.GetInstance().Type)
 		{
 			case 1:
-				UIManager.GetInstance().ShowView(2);
+				UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
 				break;
 
 			case 2:

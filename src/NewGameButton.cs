@@ -25,7 +25,7 @@ public class NewGameButton : MonoBehaviour
         }
 
         UIManager.GetInstance().NewGameFlag = true;
-        UIManager.GetInstance().ShowView(2);
+        UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
         UserManager.GetInstance().UseCorns(BoostPanel.GetInstance().TotalPrice);
     }
     #endregion

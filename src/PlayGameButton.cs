@@ -84,7 +84,7 @@ public class PlayGameButton : MonoBehaviour
 	void FlyUpTweenCompleteHandle()
 	{
 		StageManager.GetInstance().GotoStage(UserManager.GetInstance().Stage);
-        UIManager.GetInstance().ShowView(2);
+        UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
     }
     #endregion
 }

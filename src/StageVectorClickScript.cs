@@ -95,7 +95,7 @@ public class StageVectorClickScript : MonoBehaviour {
 		StageManager.GetInstance().ReInitStageData(UserManager.GetInstance().Stage);
 		StageDescPanel.GetInstance ().PanelPreload ();
 		StageTargetObj.GetInstance ().UpdateTarget ();
-		UIManager.GetInstance().ShowView(2);
+		UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
 	}
 	void OnPress(bool pressed){
 		StageTopGridScript.GetInstance().NotifyStageVectorPressed(pressed);

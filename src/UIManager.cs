@@ -99,7 +99,7 @@ public class UIManager : MonoBehaviour
 			GameEngine.GetInstance().GameStart();
 			MusicManager.GetInstance().PlayBGM(MusicManager.BGM_CLIP_BG, 100);
 			break;
-		case 13:
+		case UIView.VIEW_STAGE:
 			MainView.GetInstance().ShowStageView();
 			break;
 		}
