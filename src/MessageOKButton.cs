@@ -11,28 +11,28 @@ public class MessageOKButton:MonoBehaviour
 		
 		switch(MessageWindow.GetInstance().Type)
 		{
-			case 1:
+			case MessageWindow.MESSAGE_WINDOW_NEW_GAME_CONFIRM:
 				UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
 				break;
 
-			case 2:
+			case MessageWindow.MESSAGE_WINDOW_BUY_CORNS_CONFIRM:
 				UIManager.GetInstance().ShowView(5);
 				break;
 
-			case 5:
+			case MessageWindow.MESSAGE_WINDOW_PURCHASE_IN_GAME:
 				MessageWindow.GetInstance().PurchaseDiamonds();
 				break;
 
-			case 6:
+			case MessageWindow.MESSAGE_WINDOW_CUSTOMER_REVIEW:
 				Application.OpenURL("itms-apps://ax.itunes.apple.com/WebObjects/MZStore.woa/wa/viewContentsUserReviews?type=Purple+Software&id=YOUR_APP_ID");
 				break;
 
-			case 8:
+			case MessageWindow.MESSAGE_WINDOW_QUIT_GAME:
 				Application.Quit();
 				System.Diagnostics.Process.GetCurrentProcess().Kill();
 				break;
 
-			case 9:
+			case MessageWindow.MESSAGE_WINDOW_GIVE_UP_GAME:
 				{
 					GameTopBannerView.GetInstance().HideWindow();
 					GameBottomBannerView.GetInstance().HideWindow();

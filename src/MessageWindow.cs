@@ -329,7 +329,7 @@ public class MessageWindow : MonoBehaviour
 		_window.transform.localPosition = new Vector3(0f, 0f, -32f);
 		UILabel uILabel = _window.transform.FindChild("Message-Label").GetComponent(typeof(UILabel)) as UILabel;
 		uILabel.text = message;
-		_type = 3;
+		_type = MESSAGE_WINDOW_WARNING;
 	}
 
 	public void ShowMessage(string title, string message, int type)

@@ -7,6 +7,6 @@ public class PauseBackButton : MonoBehaviour {
 		
 		Debug.Log("PauseBackButton  Use life  moves=[" + StageManager.GetInstance().StageMoves + ",]" + StageManager.GetInstance().TargetMoves);
 		
-		MessageWindow.GetInstance().ShowMessage("Give up?", "Give up this round? You will lose one life.", 9);
+		MessageWindow.GetInstance().ShowMessage("Give up?", "Give up this round? You will lose one life.", MessageWindow.MESSAGE_WINDOW_GIVE_UP_GAME);
 	}
 }

@@ -23,7 +23,7 @@ public class PauseNewGameButton:MonoBehaviour
 		
 		if (UserManager.GetInstance().Corns<UserManager.GetInstance().CONTINUE_COST_CORNS)
 		{
-			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough gold corns!!! get more???",5);
+			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough gold corns!!! get more???",MessageWindow.MESSAGE_WINDOW_PURCHASE_IN_GAME);
 			return;
 		}
 		

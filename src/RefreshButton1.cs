@@ -22,7 +22,7 @@ public class RefreshButton1:MonoBehaviour
 		{
 			MessageWindow.GetInstance().CloseDialog();
 			
-			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough lives!!! get more???",5);
+			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough lives!!! get more???",MessageWindow.MESSAGE_WINDOW_PURCHASE_IN_GAME);
 			
 			return;
 		}

@@ -14,7 +14,7 @@ public class SaveMe : MonoBehaviour {
 	void OnClick() {
         if (UserManager.GetInstance().Corns < 1) {
             MessageWindow.GetInstance().CloseDialog();
-            MessageWindow.GetInstance().ShowMessage(string.Empty, "Not enough lives!!! get more???", 5);
+            MessageWindow.GetInstance().ShowMessage(string.Empty, "Not enough lives!!! get more???", MessageWindow.MESSAGE_WINDOW_PURCHASE_IN_GAME);
             return;
         }
 

@@ -22,7 +22,7 @@ public class TimePlusButton : MonoBehaviour {
 		if(UserManager.GetInstance().Corns<UserManager.GetInstance().TIMEPLUS_COST_CORNS)
 		{
 			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough gold corns!!! get more???",
-			5);
+			MessageWindow.MESSAGE_WINDOW_PURCHASE_IN_GAME);
 			return;
 		}
 		GameEngine.GetInstance().AddTime(60);
