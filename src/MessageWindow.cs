@@ -1321,12 +1321,12 @@ public class MessageWindow : MonoBehaviour
 	{
 		switch (friendAppRequestType)
 		{
-		case 0:
+		case FRIEND_APP_REQUEST_TYPE_NONE:
 			break;
-		case 1:
+		case FRIEND_APP_REQUEST_TYPE_LIFE:
 			FacebookLeaderboardPannel.GetInstance().GiveFriendLife(friendId);
 			break;
-		case 2:
+		case FRIEND_APP_REQUEST_TYPE_LIFE_CONFIRM:
 			break;
 		}
 	}
@@ -1791,31 +1791,31 @@ public class MessageWindow : MonoBehaviour
 			}
 			switch (bonusType)
 			{
-			case 1:
+			case BONUS_TYPE_COINS:
 				uISprite.spriteName = "PopWindowCoins";
 				uISprite.transform.localScale = new Vector3(130f, 108f, 1f);
 				break;
-			case 2:
+			case BONUS_TYPE_DIAMOND:
 				uISprite.spriteName = "PopWindowDiamond";
 				uISprite.transform.localScale = new Vector3(190f, 162f, 1f);
 				break;
-			case 3:
+			case BONUS_TYPE_PROP1:
 				uISprite.spriteName = "props1";
 				uISprite.transform.localScale = new Vector3(150f, 150f, 1f);
 				break;
-			case 4:
+			case BONUS_TYPE_PROP2:
 				uISprite.spriteName = "props2";
 				uISprite.transform.localScale = new Vector3(150f, 150f, 1f);
 				break;
-			case 5:
+			case BONUS_TYPE_PROP3:
 				uISprite.spriteName = "props3";
 				uISprite.transform.localScale = new Vector3(150f, 150f, 1f);
 				break;
-			case 6:
+			case BONUS_TYPE_PROP4:
 				uISprite.spriteName = "props4";
 				uISprite.transform.localScale = new Vector3(150f, 150f, 1f);
 				break;
-			case 7:
+			case BONUS_TYPE_LIFE:
 				uISprite.spriteName = "SettingLifeHeartSmall";
 				uISprite.transform.localScale = new Vector3(150f, 150f, 1f);
 				break;

@@ -111,51 +111,51 @@ public class SpinButton:MonoBehaviour
 		{
 		case 1:
 			UserManager.GetInstance().AddDiamonds(3);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(2, 3);	
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_DIAMOND, 3);	
 			break;
 		case 2:
 			GameBottomBannerView.GetInstance().AddBoostByNumberEx(1, 1);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(3, 1);	
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_PROP1, 1);	
 			break;
 		case 3:
 			LifeManager.GetInstance().AddLife(3);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(7, 3);
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_LIFE, 3);
 			break;
 		case 4:
 			GameBottomBannerView.GetInstance().AddBoostByNumberEx(4, 3);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(6, 3);		
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_PROP4, 3);		
 			break;
 		case 5:
 			LifeManager.GetInstance().AddLife(6);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(7, 6);		
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_LIFE, 6);		
 			break;	
 		case 6:
 			UserManager.GetInstance().AddCorns(300);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(1, 300);			
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_COINS, 300);			
 			break;
 		case 7:
 			LifeManager.GetInstance().AddLife(5);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(7, 5);		
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_LIFE, 5);		
 			break;
 		case 8:
 			GameBottomBannerView.GetInstance().AddBoostByNumberEx(2, 1);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(4, 1);	
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_PROP2, 1);	
 			break;
 		case 9:
 			LifeManager.GetInstance().AddLife(1);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(7, 1);	
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_LIFE, 1);	
 			break;			
 		case 10:
 			UserManager.GetInstance().AddDiamonds(8);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(2, 8);		
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_DIAMOND, 8);		
 			break;
 		case 11:
 			UserManager.GetInstance().AddCorns(200);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(1, 200);			
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_COINS, 200);			
 			break;
 		case 12:
 			GameBottomBannerView.GetInstance().AddBoostByNumberEx(3, 1);
-			MessageWindow.GetInstance().ShowBonusFlashWindow(5, 1);		
+			MessageWindow.GetInstance().ShowBonusFlashWindow(MessageWindow.BONUS_TYPE_PROP3, 1);		
 			break;						
 		}
 	}
