@@ -834,13 +834,13 @@ public class MessageWindow : MonoBehaviour
 
 	public bool IsStageTrained(int t)
 	{
-		int @int = PlayerPrefs.GetInt("StageTrainedRecordPrefix" + t.ToString(), 0);
+		int @int = PlayerPrefs.GetInt(STAGE_TRAINED_RECORD_PREFIX + t.ToString(), 0);
 		return @int == 1;
 	}
 
 	public void SetStageTrained(int t)
 	{
-		PlayerPrefs.SetInt("StageTrainedRecordPrefix" + t.ToString(), 1);
+		PlayerPrefs.SetInt(STAGE_TRAINED_RECORD_PREFIX + t.ToString(), 1);
 		PlayerPrefs.Save();
 	}
 
