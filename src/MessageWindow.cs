@@ -834,8 +834,7 @@ public class MessageWindow : MonoBehaviour
 
 	public bool IsStageTrained(int t)
 	{
-		int @int = PlayerPrefs.GetInt(STAGE_TRAINED_RECORD_PREFIX + t.ToString(), 0);
-		return @int == 1;
+		return PlayerPrefs.GetInt(STAGE_TRAINED_RECORD_PREFIX + t.ToString(), 0) == 1;
 	}
 
 	public void SetStageTrained(int t)
@@ -1056,36 +1055,27 @@ public class MessageWindow : MonoBehaviour
 				case StageManager.STAGE_MODE_SCORE:
 				{
 					uILabel.text = "Reach " + StageManager.GetInstance().TargetScore + " score.";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel3 = uILabel;
-						text2 = uILabel3.text;
-						uILabel3.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
 				case StageManager.STAGE_MODE_MUD_CLEAR:
 				{
 					uILabel.text = "Clear all the mud";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel4 = uILabel;
-						text2 = uILabel4.text;
-						uILabel4.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
 				case StageManager.STAGE_MODE_GATHER:
 				{
 					uILabel.text = "Gather required fishes";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel5 = uILabel;
-						text2 = uILabel5.text;
-						uILabel5.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
@@ -1095,108 +1085,81 @@ public class MessageWindow : MonoBehaviour
 				case StageManager.STAGE_MODE_DIAMOND:
 				{
 					uILabel.text = "Bring " + StageManager.GetInstance().TargetDiamondNum + " MagicBeans to the bottom.";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel6 = uILabel;
-						text2 = uILabel6.text;
-						uILabel6.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
 				case StageManager.STAGE_MODE_MUSHROOM:
 				{
 					uILabel.text = "Clear all mushrooms";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel7 = uILabel;
-						text2 = uILabel7.text;
-						uILabel7.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
 				case StageManager.STAGE_MODE_ENEMY:
 				{
 					uILabel.text = "Clear all monsters";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel8 = uILabel;
-						text2 = uILabel8.text;
-						uILabel8.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
 				case StageManager.STAGE_MODE_EGG:
 				{
 					uILabel.text = "Collect birds";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel9 = uILabel;
-						text2 = uILabel9.text;
-						uILabel9.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
 				case StageManager.STAGE_MODE_FLOWER:
 				{
 					uILabel.text = "Grow your conch";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel10 = uILabel;
-						text2 = uILabel10.text;
-						uILabel10.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
 				case StageManager.STAGE_MODE_PIG:
 				{
 					uILabel.text = "Catch pigs which eat your fishes";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel11 = uILabel;
-						text2 = uILabel11.text;
-						uILabel11.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
 				case StageManager.STAGE_MODE_RESCUE:
 				{
 					uILabel.text = "Rescue trapped fishes!";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel12 = uILabel;
-						text2 = uILabel12.text;
-						uILabel12.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
 				case StageManager.STAGE_MODE_RESCUE_FROM_MUD:
 				{
 					uILabel.text = "Rescue muddy fishes!";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel13 = uILabel;
-						text2 = uILabel13.text;
-						uILabel13.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
 				case StageManager.STAGE_MODE_COLOR_SQE:
 				{
 					uILabel.text = "Fullfill colored fishes!";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel14 = uILabel;
-						text2 = uILabel14.text;
-						uILabel14.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
@@ -1858,8 +1821,7 @@ public class MessageWindow : MonoBehaviour
 			{
 				UIPanel uIPanel = _dailyBonusWindow.transform.FindChild("bonusPanel").GetComponent(typeof(UIPanel)) as UIPanel;
 				uIPanel.transform.localPosition = new Vector3(uIPanel.transform.localPosition.x, uIPanel.transform.localPosition.y + 275f, uIPanel.transform.localPosition.z);
-				UIPanel uIPanel2 = uIPanel;
-				uIPanel2.clipRange = new Vector4(uIPanel2.clipRange.x, uIPanel2.clipRange.y - 275f, uIPanel2.clipRange.z, uIPanel2.clipRange.w);
+				uIPanel.clipRange = new Vector4(uIPanel.clipRange.x, uIPanel.clipRange.y - 275f, uIPanel.clipRange.z, uIPanel.clipRange.w);
 			}
 			iTween.MoveTo(_dailyBonusWindow, iTween.Hash("position", new Vector3(0f, 0f - boundValue, -22f), "time", tweenTime, "islocal", true, "onComplete", "OnDailyBonusWindowInComplete1", "onCompleteTarget", base.gameObject));
 		}
