@@ -92,7 +92,7 @@ public class RecordManager
 		totalJewels=totalJew;
 		for(int i=0;i<(TOTAL_CUBE_NUM);i++)
 		{
-			_cubes[i]=cubeData[(int)(i/(GameEngine.GetInstance().colum)),(int)(i%(GameEngine.GetInstance().colum))];
+			_cubes[i]=cubeData[i/(GameEngine.GetInstance().colum),i%(GameEngine.GetInstance().colum)];
 		}
 		Flush();
 	}
@@ -166,7 +166,7 @@ public class RecordManager
 		for(int i=0;i<(TOTAL_CUBE_NUM);i++)
 		{
 			Debug.Log(	"["+i+"]="+_cubes[i]);
-			cubeData[(int)(i/(GameEngine.GetInstance().colum)),(int)(i%(GameEngine.GetInstance().colum))]=_cubes[i];	
+			cubeData[i/(GameEngine.GetInstance().colum),i%(GameEngine.GetInstance().colum)]=_cubes[i];	
 		}	
 	}
 	
