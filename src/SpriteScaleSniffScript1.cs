@@ -37,13 +37,13 @@ public class SpriteScaleSniffScript1 : MonoBehaviour
 		}
 		if (this.frameIndex < this.scaleFrameCount)
 		{
-			float num = this.scaleMax * (float)this.frameIndex / (float)this.scaleFrameCount;
-			this._sprite.transform.localScale = new Vector3(this.origScale.x * (1f + num), this.origScale.y * (1f + num), this._sprite.transform.localScale.z);
+			float rate = this.scaleMax * (float)this.frameIndex / (float)this.scaleFrameCount;
+			this._sprite.transform.localScale = new Vector3(this.origScale.x * (1f + rate), this.origScale.y * (1f + rate), this._sprite.transform.localScale.z);
 		}
 		else if (this.frameIndex < this.scaleFrameCount * 2)
 		{
-			float num = this.scaleMax * (float)(this.scaleFrameCount * 2 - this.frameIndex) / (float)this.scaleFrameCount;
-			this._sprite.transform.localScale = new Vector3(this.origScale.x * (1f + num), this.origScale.y * (1f + num), this._sprite.transform.localScale.z);
+			float rate = this.scaleMax * (float)(this.scaleFrameCount * 2 - this.frameIndex) / (float)this.scaleFrameCount;
+			this._sprite.transform.localScale = new Vector3(this.origScale.x * (1f + rate), this.origScale.y * (1f + rate), this._sprite.transform.localScale.z);
 		}
 		else
 		{
