@@ -2005,17 +2005,17 @@ public class MessageWindow : MonoBehaviour
 			_boostTrainingWindow.transform.parent = base.transform;
 			_boostTrainingWindow.transform.localScale = new Vector3(1f, 1f, 1f);
 			_boostTrainingWindow.transform.localPosition = new Vector3(0f, 1136f, -21f);
-			GameObject gameObject = _boostTrainingWindow.transform.FindChild("cObjs").gameObject;
-			UILabel uILabel = gameObject.transform.FindChild("message").GetComponent(typeof(UILabel)) as UILabel;
+			GameObject cObjs = _boostTrainingWindow.transform.FindChild("cObjs").gameObject;
+			UILabel uILabel = cObjs.transform.FindChild("message").GetComponent(typeof(UILabel)) as UILabel;
 			uILabel.text = message;
 			_boostTrainingWindow.transform.localPosition = new Vector3(fx, fy, -21f);
 			if (fx + 280 > 320)
 			{
-				gameObject.transform.localPosition = new Vector3(-280f, 0f, 0f);
+				cObjs.transform.localPosition = new Vector3(-280f, 0f, 0f);
 			}
 			else
 			{
-				gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+				cObjs.transform.localPosition = new Vector3(0f, 0f, 0f);
 			}
 		}
 	}
