@@ -329,7 +329,7 @@ public class MessageWindow : MonoBehaviour
 		_window.transform.localPosition = new Vector3(0f, 0f, -32f);
 		UILabel uILabel = _window.transform.FindChild("Message-Label").GetComponent(typeof(UILabel)) as UILabel;
 		uILabel.text = message;
-		_type = 3;
+		_type = MESSAGE_WINDOW_WARNING;
 	}
 
 	public void ShowMessage(string title, string message, int type)
@@ -834,13 +834,12 @@ public class MessageWindow : MonoBehaviour
 
 	public bool IsStageTrained(int t)
 	{
-		int @int = PlayerPrefs.GetInt("StageTrainedRecordPrefix" + t.ToString(), 0);
-		return @int == 1;
+		return PlayerPrefs.GetInt(STAGE_TRAINED_RECORD_PREFIX + t.ToString(), 0) == 1;
 	}
 
 	public void SetStageTrained(int t)
 	{
-		PlayerPrefs.SetInt("StageTrainedRecordPrefix" + t.ToString(), 1);
+		PlayerPrefs.SetInt(STAGE_TRAINED_RECORD_PREFIX + t.ToString(), 1);
 		PlayerPrefs.Save();
 	}
 
@@ -888,7 +887,7 @@ public class MessageWindow : MonoBehaviour
 		else if (UserManager.GetInstance().Stage == 6 && !IsStageTrained(6))
 		{
 			magicStepIndex = 1;
-			ShowTrainingBanner("Match fishes to clear the mud!", false, MESSAGE_WINDOW_Z_SETTING_WINDOW, 100);
+			ShowTrainingBanner("Match fishes to clear the mud!", false, -40, 100);
 			GameEngine.GetInstance().CoverCubesExceptPos(new int[8]
 			{
 				5,
@@ -993,7 +992,7 @@ public class MessageWindow : MonoBehaviour
 		else if (UserManager.GetInstance().Stage == 34 && !IsStageTrained(34))
 		{
 			magicStepIndex = 1;
-			ShowTrainingBanner("Match fishes to unlock the frozen fish!", false, MESSAGE_WINDOW_Z_SETTING_WINDOW, 20);
+			ShowTrainingBanner("Match fishes to unlock the frozen fish!", false, -40, 20);
 			GameEngine.GetInstance().CoverCubesExceptPos(new int[8]
 			{
 				4,
@@ -1042,7 +1041,7 @@ public class MessageWindow : MonoBehaviour
 				_stageTargetBanner.transform.localScale = new Vector3(1f, 1f, 1f);
 				_stageTargetBanner.transform.localPosition = new Vector3(0f, 1136f, -16f);
 				StageTargetGatherObj stageTargetGatherObj = _stageTargetBanner.GetComponent(typeof(StageTargetGatherObj)) as StageTargetGatherObj;
-				if (StageManager.GetInstance().StageMode == 13)
+				if (StageManager.GetInstance().StageMode == StageManager.STAGE_MODE_BOSS)
 				{
 					stageTargetGatherObj.ShowBoss();
 				}
@@ -1053,150 +1052,114 @@ public class MessageWindow : MonoBehaviour
 				UILabel uILabel = _stageTargetBanner.transform.FindChild("Label").GetComponent(typeof(UILabel)) as UILabel;
 				switch (StageManager.GetInstance().StageMode)
 				{
-				case 1:
+				case StageManager.STAGE_MODE_SCORE:
 				{
 					uILabel.text = "Reach " + StageManager.GetInstance().TargetScore + " score.";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel3 = uILabel;
-						text2 = uILabel3.text;
-						uILabel3.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 2:
+				case StageManager.STAGE_MODE_MUD_CLEAR:
 				{
 					uILabel.text = "Clear all the mud";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel4 = uILabel;
-						text2 = uILabel4.text;
-						uILabel4.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 3:
+				case StageManager.STAGE_MODE_GATHER:
 				{
 					uILabel.text = "Gather required fishes";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel5 = uILabel;
-						text2 = uILabel5.text;
-						uILabel5.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 13:
+				case StageManager.STAGE_MODE_BOSS:
 					uILabel.text = "Beat the boss!";
 					break;
-				case 4:
+				case StageManager.STAGE_MODE_DIAMOND:
 				{
 					uILabel.text = "Bring " + StageManager.GetInstance().TargetDiamondNum + " MagicBeans to the bottom.";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel6 = uILabel;
-						text2 = uILabel6.text;
-						uILabel6.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 5:
+				case StageManager.STAGE_MODE_MUSHROOM:
 				{
 					uILabel.text = "Clear all mushrooms";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel7 = uILabel;
-						text2 = uILabel7.text;
-						uILabel7.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 7:
+				case StageManager.STAGE_MODE_ENEMY:
 				{
 					uILabel.text = "Clear all monsters";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel8 = uILabel;
-						text2 = uILabel8.text;
-						uILabel8.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 10:
+				case StageManager.STAGE_MODE_EGG:
 				{
 					uILabel.text = "Collect birds";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel9 = uILabel;
-						text2 = uILabel9.text;
-						uILabel9.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 11:
+				case StageManager.STAGE_MODE_FLOWER:
 				{
 					uILabel.text = "Grow your conch";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel10 = uILabel;
-						text2 = uILabel10.text;
-						uILabel10.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 12:
+				case StageManager.STAGE_MODE_PIG:
 				{
 					uILabel.text = "Catch pigs which eat your fishes";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel11 = uILabel;
-						text2 = uILabel11.text;
-						uILabel11.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 6:
+				case StageManager.STAGE_MODE_RESCUE:
 				{
 					uILabel.text = "Rescue trapped fishes!";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel12 = uILabel;
-						text2 = uILabel12.text;
-						uILabel12.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 8:
+				case StageManager.STAGE_MODE_RESCUE_FROM_MUD:
 				{
 					uILabel.text = "Rescue muddy fishes!";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel13 = uILabel;
-						text2 = uILabel13.text;
-						uILabel13.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
-				case 9:
+				case StageManager.STAGE_MODE_COLOR_SQE:
 				{
 					uILabel.text = "Fullfill colored fishes!";
-					string text2;
 					if (StageManager.GetInstance().StageMoves > 0)
 					{
-						UILabel uILabel14 = uILabel;
-						text2 = uILabel14.text;
-						uILabel14.text = text2 + "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
+						uILabel.text += "\nYou have " + StageManager.GetInstance().StageMoves + " moves";
 					}
 					break;
 				}
@@ -1321,12 +1284,12 @@ public class MessageWindow : MonoBehaviour
 	{
 		switch (friendAppRequestType)
 		{
-		case 0:
+		case FRIEND_APP_REQUEST_TYPE_NONE:
 			break;
-		case 1:
+		case FRIEND_APP_REQUEST_TYPE_LIFE:
 			FacebookLeaderboardPannel.GetInstance().GiveFriendLife(friendId);
 			break;
-		case 2:
+		case FRIEND_APP_REQUEST_TYPE_LIFE_CONFIRM:
 			break;
 		}
 	}
@@ -1791,31 +1754,31 @@ public class MessageWindow : MonoBehaviour
 			}
 			switch (bonusType)
 			{
-			case 1:
+			case BONUS_TYPE_COINS:
 				uISprite.spriteName = "PopWindowCoins";
 				uISprite.transform.localScale = new Vector3(130f, 108f, 1f);
 				break;
-			case 2:
+			case BONUS_TYPE_DIAMOND:
 				uISprite.spriteName = "PopWindowDiamond";
 				uISprite.transform.localScale = new Vector3(190f, 162f, 1f);
 				break;
-			case 3:
+			case BONUS_TYPE_PROP1:
 				uISprite.spriteName = "props1";
 				uISprite.transform.localScale = new Vector3(150f, 150f, 1f);
 				break;
-			case 4:
+			case BONUS_TYPE_PROP2:
 				uISprite.spriteName = "props2";
 				uISprite.transform.localScale = new Vector3(150f, 150f, 1f);
 				break;
-			case 5:
+			case BONUS_TYPE_PROP3:
 				uISprite.spriteName = "props3";
 				uISprite.transform.localScale = new Vector3(150f, 150f, 1f);
 				break;
-			case 6:
+			case BONUS_TYPE_PROP4:
 				uISprite.spriteName = "props4";
 				uISprite.transform.localScale = new Vector3(150f, 150f, 1f);
 				break;
-			case 7:
+			case BONUS_TYPE_LIFE:
 				uISprite.spriteName = "SettingLifeHeartSmall";
 				uISprite.transform.localScale = new Vector3(150f, 150f, 1f);
 				break;
@@ -1858,8 +1821,7 @@ public class MessageWindow : MonoBehaviour
 			{
 				UIPanel uIPanel = _dailyBonusWindow.transform.FindChild("bonusPanel").GetComponent(typeof(UIPanel)) as UIPanel;
 				uIPanel.transform.localPosition = new Vector3(uIPanel.transform.localPosition.x, uIPanel.transform.localPosition.y + 275f, uIPanel.transform.localPosition.z);
-				UIPanel uIPanel2 = uIPanel;
-				uIPanel2.clipRange = new Vector4(uIPanel2.clipRange.x, uIPanel2.clipRange.y - 275f, uIPanel2.clipRange.z, uIPanel2.clipRange.w);
+				uIPanel.clipRange = new Vector4(uIPanel.clipRange.x, uIPanel.clipRange.y - 275f, uIPanel.clipRange.z, uIPanel.clipRange.w);
 			}
 			iTween.MoveTo(_dailyBonusWindow, iTween.Hash("position", new Vector3(0f, 0f - boundValue, -22f), "time", tweenTime, "islocal", true, "onComplete", "OnDailyBonusWindowInComplete1", "onCompleteTarget", base.gameObject));
 		}
@@ -2043,17 +2005,17 @@ public class MessageWindow : MonoBehaviour
 			_boostTrainingWindow.transform.parent = base.transform;
 			_boostTrainingWindow.transform.localScale = new Vector3(1f, 1f, 1f);
 			_boostTrainingWindow.transform.localPosition = new Vector3(0f, 1136f, -21f);
-			GameObject gameObject = _boostTrainingWindow.transform.FindChild("cObjs").gameObject;
-			UILabel uILabel = gameObject.transform.FindChild("message").GetComponent(typeof(UILabel)) as UILabel;
+			GameObject cObjs = _boostTrainingWindow.transform.FindChild("cObjs").gameObject;
+			UILabel uILabel = cObjs.transform.FindChild("message").GetComponent(typeof(UILabel)) as UILabel;
 			uILabel.text = message;
 			_boostTrainingWindow.transform.localPosition = new Vector3(fx, fy, -21f);
 			if (fx + 280 > 320)
 			{
-				gameObject.transform.localPosition = new Vector3(-280f, 0f, 0f);
+				cObjs.transform.localPosition = new Vector3(-280f, 0f, 0f);
 			}
 			else
 			{
-				gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+				cObjs.transform.localPosition = new Vector3(0f, 0f, 0f);
 			}
 		}
 	}

@@ -23,12 +23,12 @@ public class PauseNewGameButton:MonoBehaviour
 		
 		if (UserManager.GetInstance().Corns<UserManager.GetInstance().CONTINUE_COST_CORNS)
 		{
-			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough gold corns!!! get more???",5);
+			MessageWindow.GetInstance().ShowMessage(string.Empty,"Not enough gold corns!!! get more???",MessageWindow.MESSAGE_WINDOW_PURCHASE_IN_GAME);
 			return;
 		}
 		
 		GameView.GetInstance().RestartLevel();
-		MusicManager.GetInstance().PlaySE(19,100,2);
+		MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_USE_CORNS,100,2);
 		
 		UserManager.GetInstance().UseCorns(UserManager.GetInstance().CONTINUE_COST_CORNS);
 	}

@@ -54,7 +54,7 @@ public class PlayGameButton : MonoBehaviour
 			return;
 		}
 
-		if (StageManager.GetInstance().StageMode == 13)
+		if (StageManager.GetInstance().StageMode == StageManager.STAGE_MODE_BOSS)
 		{
 			MainView.GetInstance().HideStageView();
 			MessageWindow.GetInstance().ShowBossSelectorWindow();
@@ -84,7 +84,7 @@ public class PlayGameButton : MonoBehaviour
 	void FlyUpTweenCompleteHandle()
 	{
 		StageManager.GetInstance().GotoStage(UserManager.GetInstance().Stage);
-        UIManager.GetInstance().ShowView(2);
+        UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
     }
     #endregion
 }
