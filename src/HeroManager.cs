@@ -60,7 +60,7 @@ public class HeroManager
         vo.LifeFactorLevel = 1;
         vo.AttackRangeMin = 109f;
         vo.AttackRangeMax = 131;
-        vo.AttackFactor = HERO_SUNQUAN;
+        vo.AttackFactor = 13;
         vo.AttackFactorLevel = 1;
         vo.CritRate = 0f;
         vo.CritAmt = 0f;
@@ -83,7 +83,7 @@ public class HeroManager
         vo.AttackPlusAmt = 0;
         vo.AttackSuperimposedAmt = 1;
         vo.AttackSuperimposedFactor = 4;
-        vo.AttackSuperimposedFactorLevel = HERO_ZHANGFEI;
+        vo.AttackSuperimposedFactorLevel = 20;
         vo.HealAmt = 0f;
         vo.HealFactor = 0f;
         vo.HealFactorLevel = 1;
@@ -102,7 +102,7 @@ public class HeroManager
         vo.LifeFactorLevel = 1;
         vo.AttackRangeMin = 106f;
         vo.AttackRangeMax = 121;
-        vo.AttackFactor = HERO_LVBU;
+        vo.AttackFactor = 10;
         vo.AttackFactorLevel = 1;
         vo.CritRate = 0f;
         vo.CritAmt = 0f;
@@ -129,7 +129,7 @@ public class HeroManager
         vo.HealAll = false;
         vo.ProtectionPercent = 0.1f;
         vo.ProtectionFactor = 0.005f;
-        vo.ProtectionFactorLevel = HERO_LVBU;
+        vo.ProtectionFactorLevel = 10;
         vo.ProtectionAll = false;
         _heros.Add(vo);
 		
@@ -145,7 +145,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 109f;
 		vo.AttackRangeMax = 131;
-		vo.AttackFactor = HERO_SUNQUAN;
+		vo.AttackFactor = 13;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -223,7 +223,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 129f;
 		vo.AttackRangeMax = 141;
-		vo.AttackFactor = HERO_WUGUOTAI;
+		vo.AttackFactor = 15;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -262,12 +262,12 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 119f;
 		vo.AttackRangeMax = 131;
-		vo.AttackFactor = HERO_SUNSHANGXIANG;
+		vo.AttackFactor = 14;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0.2f;
 		vo.CritAmt = 2f;
 		vo.CritFactor = 0.01f;
-		vo.CritFactorLevel = HERO_ZHANGFEI;
+		vo.CritFactorLevel = 20;
 		vo.CritAll = false;
 		vo.VampireAmt = 0f;
 		vo.VampireFactor = 0f;
@@ -301,7 +301,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 100f;
 		vo.AttackRangeMax = 110;
-		vo.AttackFactor = HERO_LVBU;
+		vo.AttackFactor = 10;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -342,7 +342,7 @@ public class HeroManager
 		vo.LifeBase = 558f;
 		vo.LifeFactor = 78f;
 		vo.LifeFactorLevel = 1;
-		vo.AttackRangeMin = HERO_ZHENJI;
+		vo.AttackRangeMin = 23f;
 		vo.AttackRangeMax = 44;
 		vo.AttackFactor = 6;
 		vo.AttackFactorLevel = 1;
@@ -404,7 +404,7 @@ public class HeroManager
         vo.DodgeFactorLevel = 1;
         vo.DodgeAll = false;
         vo.AttackPlusAmt = 30;
-        vo.AttackPlusFactor = HERO_ZHANGFEI;
+        vo.AttackPlusFactor = 20;
         vo.AttackPlusFactorLevel = 1;
         vo.HealAmt = 0f;
         vo.HealFactor = 0f;
@@ -424,7 +424,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 89f;
 		vo.AttackRangeMax = 101;
-		vo.AttackFactor = HERO_SUNJIAN;
+		vo.AttackFactor = 12;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -463,7 +463,7 @@ public class HeroManager
         vo.LifeFactorLevel = 1;
         vo.AttackRangeMin = 120f;
         vo.AttackRangeMax = 144;
-        vo.AttackFactor = HERO_WUGUOTAI;
+        vo.AttackFactor = 15;
         vo.AttackFactorLevel = 1;
         vo.CritRate = 0f;
         vo.CritAmt = 0f;
@@ -502,7 +502,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 89f;
 		vo.AttackRangeMax = 111;
-		vo.AttackFactor = HERO_LVBU;
+		vo.AttackFactor = 10;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -541,7 +541,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 108f;
 		vo.AttackRangeMax = 121;
-		vo.AttackFactor = HERO_SIMAYI;
+		vo.AttackFactor = 11;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -580,7 +580,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 109f;
 		vo.AttackRangeMax = 131;
-		vo.AttackFactor = HERO_SUNQUAN;
+		vo.AttackFactor = 13;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -619,7 +619,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 110f;
 		vo.AttackRangeMax = 130;
-		vo.AttackFactor = HERO_SUNJIAN;
+		vo.AttackFactor = 12;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -658,7 +658,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 109f;
 		vo.AttackRangeMax = 131;
-		vo.AttackFactor = HERO_SUNQUAN;
+		vo.AttackFactor = 13;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -736,7 +736,7 @@ public class HeroManager
         vo.LifeFactorLevel = 1;
         vo.AttackRangeMin = 91f;
         vo.AttackRangeMax = 111;
-        vo.AttackFactor = HERO_SUNJIAN;
+        vo.AttackFactor = 12;
         vo.AttackFactorLevel = 1;
         vo.CritRate = 0f;
         vo.CritAmt = 0f;
@@ -814,7 +814,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 111f;
 		vo.AttackRangeMax = 130;
-		vo.AttackFactor = HERO_SUNQUAN;
+		vo.AttackFactor = 13;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0.3f;
 		vo.CritAmt = 1.6f;
@@ -853,7 +853,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 90f;
 		vo.AttackRangeMax = 129;
-		vo.AttackFactor = HERO_SUNJIAN;
+		vo.AttackFactor = 12;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -892,7 +892,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 90f;
 		vo.AttackRangeMax = 151;
-		vo.AttackFactor = HERO_SUNSHANGXIANG;
+		vo.AttackFactor = 14;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0.05f;
 		vo.CritAmt = 10f;
@@ -910,7 +910,7 @@ public class HeroManager
 		vo.DodgeRate = 0.1f;
 		vo.DodgeAmt = 0f;
 		vo.DodgeFactor = 0.0057f;
-		vo.DodgeFactorLevel = HERO_ZHANGFEI;
+		vo.DodgeFactorLevel = 20;
 		vo.DodgeAll = false;
 		vo.AttackPlusAmt = 0;
 		vo.HealAmt = 0f;
@@ -931,7 +931,7 @@ public class HeroManager
         vo.LifeFactorLevel = 1;
         vo.AttackRangeMin = 110f;
         vo.AttackRangeMax = 151;
-        vo.AttackFactor = HERO_SUNQUAN;
+        vo.AttackFactor = 13;
         vo.AttackFactorLevel = 1;
         vo.CritRate = 0f;
         vo.CritAmt = 0f;
@@ -991,7 +991,7 @@ public class HeroManager
 		vo.DodgeFactorLevel = 1;
 		vo.DodgeAll = false;
 		vo.AttackPlusAmt = 0;
-        vo.AttackSuperimposedAmt = HERO_ZHANGFEI;
+        vo.AttackSuperimposedAmt = 20;
         vo.AttackSuperimposedFactor = 2;
         vo.AttackSuperimposedFactorLevel = 1;
         vo.HealAmt = 0f;
@@ -1012,7 +1012,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 120f;
 		vo.AttackRangeMax = 155;
-		vo.AttackFactor = HERO_WUGUOTAI;
+		vo.AttackFactor = 15;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
@@ -1051,7 +1051,7 @@ public class HeroManager
 		vo.LifeFactorLevel = 1;
 		vo.AttackRangeMin = 140f;
 		vo.AttackRangeMax = 164;
-        vo.AttackFactor = HERO_XIAOQIAO;
+        vo.AttackFactor = 16;
 		vo.AttackFactorLevel = 1;
 		vo.CritRate = 0f;
 		vo.CritAmt = 0f;
