@@ -50,7 +50,7 @@ public class HeroManager
 
         //CaoCao
         vo = new HeroVO();
-        vo.HeroID = 1;
+        vo.HeroID = HERO_CAOCAO;
         vo.HeroType = 5;
         vo.Name = "CaoCao";
         vo.Image = "CaoCao";
@@ -92,7 +92,7 @@ public class HeroManager
 
         //CaoPi
         vo = new HeroVO();
-        vo.HeroID = 2;
+        vo.HeroID = HERO_CAOPI;
         vo.HeroType = 1;
         vo.Name = "CaoPi";
         vo.Image = "CaoPi";
@@ -135,7 +135,7 @@ public class HeroManager
 		
 		//DaQiao
         vo = new HeroVO();
-        vo.HeroID = 3;
+        vo.HeroID = HERO_DAQIAO;
         vo.HeroType = 4;
         vo.Name = "DaQiao";
         vo.Image = "DaQiao";
@@ -174,7 +174,7 @@ public class HeroManager
 
         //DiaoChan
         vo = new HeroVO();
-        vo.HeroID = 4;
+        vo.HeroID = HERO_DIAOCHAN;
         vo.HeroType = 7;
         vo.Name = "DiaoChan";
         vo.Image = "DiaoChan";
@@ -213,7 +213,7 @@ public class HeroManager
 
         //GanNing
         vo = new HeroVO();
-        vo.HeroID = 5;
+        vo.HeroID = HERO_GANNING;
         vo.HeroType = 5;
         vo.Name = "GanNing";
         vo.Image = "GanNing";
@@ -252,7 +252,7 @@ public class HeroManager
 
         //GuanYu
         vo = new HeroVO();
-        vo.HeroID = 6;
+        vo.HeroID = HERO_GUANYU;
         vo.HeroType = 3;
         vo.Name = "GuanYu";
         vo.Image = "GuanYu";
@@ -291,7 +291,7 @@ public class HeroManager
 
         //GuoJia
         vo = new HeroVO();
-        vo.HeroID = 7;
+        vo.HeroID = HERO_GUOJIA;
         vo.HeroType = 6;
         vo.Name = "GuoJia";
         vo.Image = "GuoJia";
@@ -334,7 +334,7 @@ public class HeroManager
 
         //LiuBei
         vo = new HeroVO();
-        vo.HeroID = 8;
+        vo.HeroID = HERO_LIUBEI;
         vo.HeroType = 5;
         vo.Name = "LiuBei";
         vo.Image = "LiuBei";

@@ -152,7 +152,7 @@ public class HeroVO
             amt = this.lifeBase;
         }
 
-        amt = (int)(amt * 1.5f);
+        amt = (int)(amt * HeroManager.HERO_LIFE_FACTOR);
         return amt;
     }
   
