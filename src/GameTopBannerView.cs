@@ -263,7 +263,7 @@ public class GameTopBannerView : MonoBehaviour
 		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
 		{
 			"position",
-			new Vector3(base.transform.localPosition.x, 150f, base.transform.localPosition.z),
+			new Vector3(base.transform.localPosition.x, HIDE_POS_Y, base.transform.localPosition.z),
 			"time",
 			this.tweenTime,
 			"islocal",
@@ -319,7 +319,7 @@ public class GameTopBannerView : MonoBehaviour
 		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
 		{
 			"position",
-			new Vector3(base.transform.localPosition.x, -120f + MyUIRoot.GetInstance().GetMagicHeight(), base.transform.localPosition.z),
+			new Vector3(base.transform.localPosition.x, SHOW_POS_Y + MyUIRoot.GetInstance().GetMagicHeight(), base.transform.localPosition.z),
 			"time",
 			this.tweenTime,
 			"islocal",
@@ -335,7 +335,7 @@ public class GameTopBannerView : MonoBehaviour
 		}
 		switch (StageManager.GetInstance().StageMode)
 		{
-		case 1:
+		case StageManager.STAGE_MODE_SCORE:
 			this.targetScoreObj.SetActive(true);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -350,7 +350,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 2:
+		case StageManager.STAGE_MODE_MUD_CLEAR:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(true);
 			this.targetGatherObj.SetActive(false);
@@ -365,7 +365,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 3:
+		case StageManager.STAGE_MODE_GATHER:
 		{
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
@@ -386,7 +386,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetBossObj.SetActive(false);
 			break;
 		}
-		case 4:
+		case StageManager.STAGE_MODE_DIAMOND:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -401,7 +401,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 5:
+		case StageManager.STAGE_MODE_MUSHROOM:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -416,7 +416,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 6:
+		case StageManager.STAGE_MODE_RESCUE:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -431,7 +431,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 7:
+		case StageManager.STAGE_MODE_ENEMY:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -446,7 +446,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 8:
+		case StageManager.STAGE_MODE_RESCUE_FROM_MUD:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -461,7 +461,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 9:
+		case StageManager.STAGE_MODE_COLOR_SQE:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -476,7 +476,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 10:
+		case StageManager.STAGE_MODE_EGG:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -491,7 +491,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 11:
+		case StageManager.STAGE_MODE_FLOWER:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -506,7 +506,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 12:
+		case StageManager.STAGE_MODE_PIG:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -521,7 +521,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(true);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 13:
+		case StageManager.STAGE_MODE_BOSS:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -576,7 +576,7 @@ public class GameTopBannerView : MonoBehaviour
 	private void OnWindowShowComplete()
 	{
 		this.UpdateTargetObj();
-		if (StageManager.GetInstance().StageMode == 3)
+		if (StageManager.GetInstance().StageMode == StageManager.STAGE_MODE_GATHER)
 		{
 			GirlManager.GetInstance().ShowNormal();
 		}
@@ -596,7 +596,7 @@ public class GameTopBannerView : MonoBehaviour
 		{
 			return "FruitBgMud1";
 		}
-		if (gatherType == 100)
+		if (gatherType == BlockShape.BLOCK_TYPE_DIAMOND)
 		{
 			return "CubeDiamond";
 		}
@@ -682,16 +682,16 @@ public class GameTopBannerView : MonoBehaviour
 	{
 		switch (StageManager.GetInstance().StageMode)
 		{
-		case 1:
+		case StageManager.STAGE_MODE_SCORE:
 			break;
-		case 2:
+		case StageManager.STAGE_MODE_MUD_CLEAR:
 		{
 			int mudNum = StageManager.GetInstance().GetMudNum();
 			int targetMud = StageManager.GetInstance().GetTargetMud();
 			this._mudLabel.text = (targetMud - mudNum).ToString() + "/" + targetMud.ToString();
 			break;
 		}
-		case 3:
+		case StageManager.STAGE_MODE_GATHER:
 		{
 			this._gatherFruit1.spriteName = this.GetGatherSprite(GameEngine.GetInstance().GetGatherType(1));
 			this._gatherFruit2.spriteName = this.GetGatherSprite(GameEngine.GetInstance().GetGatherType(2));
@@ -705,7 +705,7 @@ public class GameTopBannerView : MonoBehaviour
 			{
 				if (this._gatherOK1.alpha == 0f)
 				{
-					MusicManager.GetInstance().PlaySE(6, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_GATHER_FINISH, 100, 2);
 				}
 				this._gatherOK1.alpha = 1f;
 				this._gatherNumLabel1.alpha = 0f;
@@ -719,7 +719,7 @@ public class GameTopBannerView : MonoBehaviour
 			{
 				if (this._gatherOK2.alpha == 0f)
 				{
-					MusicManager.GetInstance().PlaySE(6, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_GATHER_FINISH, 100, 2);
 				}
 				this._gatherOK2.alpha = 1f;
 				this._gatherNumLabel2.alpha = 0f;
@@ -733,7 +733,7 @@ public class GameTopBannerView : MonoBehaviour
 			{
 				if (this._gatherOK3.alpha == 0f)
 				{
-					MusicManager.GetInstance().PlaySE(6, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_GATHER_FINISH, 100, 2);
 				}
 				this._gatherOK3.alpha = 1f;
 				this._gatherNumLabel3.alpha = 0f;
@@ -747,7 +747,7 @@ public class GameTopBannerView : MonoBehaviour
 			{
 				if (this._gatherOK4.alpha == 0f)
 				{
-					MusicManager.GetInstance().PlaySE(6, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_GATHER_FINISH, 100, 2);
 				}
 				this._gatherOK4.alpha = 1f;
 				this._gatherNumLabel4.alpha = 0f;
@@ -759,49 +759,49 @@ public class GameTopBannerView : MonoBehaviour
 			}
 			break;
 		}
-		case 4:
+		case StageManager.STAGE_MODE_DIAMOND:
 			this._diamondLabel.text = StageManager.GetInstance().DiamondNum.ToString() + "/" + StageManager.GetInstance().TargetDiamondNum.ToString();
 			break;
-		case 5:
+		case StageManager.STAGE_MODE_MUSHROOM:
 		{
 			int mushroomNum = StageManager.GetInstance().MushroomNum;
 			int targetMushroomNum = StageManager.GetInstance().TargetMushroomNum;
 			this._mushroomLabel.text = (targetMushroomNum - mushroomNum).ToString() + "/" + targetMushroomNum.ToString();
 			break;
 		}
-		case 7:
+		case StageManager.STAGE_MODE_ENEMY:
 		{
 			int enemyNum = StageManager.GetInstance().EnemyNum;
 			int targetEnemyNum = StageManager.GetInstance().TargetEnemyNum;
 			this._enemyLabel.text = (targetEnemyNum - enemyNum).ToString() + "/" + targetEnemyNum.ToString();
 			break;
 		}
-		case 10:
+		case StageManager.STAGE_MODE_EGG:
 		{
 			int eggNum = StageManager.GetInstance().EggNum;
 			int eggTarget = StageManager.GetInstance().EggTarget;
 			this._eggLabel.text = eggNum.ToString() + "/" + eggTarget.ToString();
 			break;
 		}
-		case 11:
+		case StageManager.STAGE_MODE_FLOWER:
 		{
 			int flowerNum = StageManager.GetInstance().FlowerNum;
 			int flowerTarget = StageManager.GetInstance().FlowerTarget;
 			this._flowerLabel.text = flowerNum.ToString() + "/" + flowerTarget.ToString();
 			break;
 		}
-		case 13:
+		case StageManager.STAGE_MODE_BOSS:
 			this._bossLifeSlider.fillAmount = (float)StageManager.GetInstance().GetBossLifePercent() * 1f / 100f;
 			this._bossLifePercentLabel.text = StageManager.GetInstance().GetBossLifePercent() + "%";
 			break;
-		case 12:
+		case StageManager.STAGE_MODE_PIG:
 		{
 			int pigNum = StageManager.GetInstance().PigNum;
 			int pigTarget = StageManager.GetInstance().PigTarget;
 			this._pigLabel.text = pigNum.ToString() + "/" + pigTarget.ToString();
 			break;
 		}
-		case 6:
+		case StageManager.STAGE_MODE_RESCUE:
 		{
 			int rescueNum = StageManager.GetInstance().RescueNum;
 			int targetRescueNum = StageManager.GetInstance().TargetRescueNum;
@@ -809,7 +809,7 @@ public class GameTopBannerView : MonoBehaviour
 			this._rescueFillSprite.fillAmount = 1f - (float)rescueNum * 1f / (float)targetRescueNum;
 			break;
 		}
-		case 8:
+		case StageManager.STAGE_MODE_RESCUE_FROM_MUD:
 		{
 			int rescueNum2 = StageManager.GetInstance().RescueNum;
 			int targetRescueNum2 = StageManager.GetInstance().TargetRescueNum;
@@ -817,7 +817,7 @@ public class GameTopBannerView : MonoBehaviour
 			this._rescueFromMudFillSprite.fillAmount = 1f - (float)rescueNum2 * 1f / (float)targetRescueNum2;
 			break;
 		}
-		case 9:
+		case StageManager.STAGE_MODE_COLOR_SQE:
 		{
 			int colorSeqCount = StageManager.GetInstance().ColorSeqCount;
 			int targetColorSeqCount = StageManager.GetInstance().TargetColorSeqCount;
@@ -897,7 +897,7 @@ public class GameTopBannerView : MonoBehaviour
 			gameObject.transform.parent = this._star1.transform.parent;
 			gameObject.transform.localScale = new Vector3(this._star1.transform.localScale.x, this._star1.transform.localScale.y, this._star1.transform.localScale.z);
 			gameObject.transform.localPosition = new Vector3(this._star1.transform.localPosition.x, this._star1.transform.localPosition.y, this._star1.transform.localPosition.z - 0.1f);
-			MusicManager.GetInstance().PlaySE(7, 100, 2);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAR_FILL, 100, 2);
 		}
 		if (flag2)
 		{
@@ -905,7 +905,7 @@ public class GameTopBannerView : MonoBehaviour
 			gameObject.transform.parent = this._star2.transform.parent;
 			gameObject.transform.localScale = new Vector3(this._star2.transform.localScale.x, this._star2.transform.localScale.y, this._star2.transform.localScale.z);
 			gameObject.transform.localPosition = new Vector3(this._star2.transform.localPosition.x, this._star2.transform.localPosition.y, this._star2.transform.localPosition.z - 0.1f);
-			MusicManager.GetInstance().PlaySE(7, 100, 2);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAR_FILL, 100, 2);
 		}
 		if (flag3)
 		{
@@ -913,9 +913,9 @@ public class GameTopBannerView : MonoBehaviour
 			gameObject.transform.parent = this._star3.transform.parent;
 			gameObject.transform.localScale = new Vector3(this._star3.transform.localScale.x, this._star3.transform.localScale.y, this._star3.transform.localScale.z);
 			gameObject.transform.localPosition = new Vector3(this._star3.transform.localPosition.x, this._star3.transform.localPosition.y, this._star3.transform.localPosition.z - 0.1f);
-			MusicManager.GetInstance().PlaySE(7, 100, 2);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAR_FILL, 100, 2);
 		}
-		this._starFillBar.fillAmount = this._star1.fillAmount * 0.559f + this._star2.fillAmount * 0.259f + this._star3.fillAmount * 0.18199998f;
+		this._starFillBar.fillAmount = this._star1.fillAmount * STAR1_POS_PERCENT + this._star2.fillAmount * (STAR2_POS_PERCENT - STAR1_POS_PERCENT) + this._star3.fillAmount * (STAR3_POS_PERCENT - STAR2_POS_PERCENT);
 	}
 
 	public void UpdateMoves()
