@@ -229,10 +229,10 @@ public class GameTopBannerView : MonoBehaviour
 
 	public void ShowBossHitEffect()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.bossHittedEffectPrefab) as GameObject;
-		gameObject.transform.parent = this.bossCubeTargetAnchor.transform.parent;
-		gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject.transform.localPosition = new Vector3(this.bossCubeTargetAnchor.transform.localPosition.x + UnityEngine.Random.Range(-5, 5), this.bossCubeTargetAnchor.transform.localPosition.y + UnityEngine.Random.Range(-5, 5), this.bossCubeTargetAnchor.transform.localPosition.z - 30f);
+		GameObject hitEffect = UnityEngine.Object.Instantiate(this.bossHittedEffectPrefab) as GameObject;
+		hitEffect.transform.parent = this.bossCubeTargetAnchor.transform.parent;
+		hitEffect.transform.localScale = new Vector3(1f, 1f, 1f);
+		hitEffect.transform.localPosition = new Vector3(this.bossCubeTargetAnchor.transform.localPosition.x + UnityEngine.Random.Range(-5, 5), this.bossCubeTargetAnchor.transform.localPosition.y + UnityEngine.Random.Range(-5, 5), this.bossCubeTargetAnchor.transform.localPosition.z - 30f);
 	}
 
 	public static GameTopBannerView GetInstance()
@@ -242,20 +242,20 @@ public class GameTopBannerView : MonoBehaviour
 
 	public int GetStageStars()
 	{
-		int num = 0;
+		int stars = 0;
 		if (this._star1.fillAmount >= 1f)
 		{
-			num++;
+			stars++;
 		}
 		if (this._star2.fillAmount >= 1f)
 		{
-			num++;
+			stars++;
 		}
 		if (this._star3.fillAmount >= 1f)
 		{
-			num++;
+			stars++;
 		}
-		return num;
+		return stars;
 	}
 
 	public void HideWindow()
@@ -642,37 +642,37 @@ public class GameTopBannerView : MonoBehaviour
 		case 1:
 		{
 			this._gatherFruit1.transform.localScale = new Vector3(60f * this.GATHER_SCALE_MAX, 60f * this.GATHER_SCALE_MAX, 1f);
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
-			gameObject.transform.parent = base.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.position = new Vector3(this._gatherFruit1.transform.position.x, this._gatherFruit1.transform.position.y, this._gatherFruit1.transform.position.z - 0.1f);
+			GameObject gatherStar = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
+			gatherStar.transform.parent = base.transform;
+			gatherStar.transform.localScale = new Vector3(1f, 1f, 1f);
+			gatherStar.transform.position = new Vector3(this._gatherFruit1.transform.position.x, this._gatherFruit1.transform.position.y, this._gatherFruit1.transform.position.z - 0.1f);
 			break;
 		}
 		case 2:
 		{
 			this._gatherFruit2.transform.localScale = new Vector3(60f * this.GATHER_SCALE_MAX, 60f * this.GATHER_SCALE_MAX, 1f);
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
-			gameObject.transform.parent = base.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.position = new Vector3(this._gatherFruit2.transform.position.x, this._gatherFruit2.transform.position.y, this._gatherFruit2.transform.position.z - 0.1f);
+			GameObject gatherStar = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
+			gatherStar.transform.parent = base.transform;
+			gatherStar.transform.localScale = new Vector3(1f, 1f, 1f);
+			gatherStar.transform.position = new Vector3(this._gatherFruit2.transform.position.x, this._gatherFruit2.transform.position.y, this._gatherFruit2.transform.position.z - 0.1f);
 			break;
 		}
 		case 3:
 		{
 			this._gatherFruit3.transform.localScale = new Vector3(60f * this.GATHER_SCALE_MAX, 60f * this.GATHER_SCALE_MAX, 1f);
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
-			gameObject.transform.parent = base.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.position = new Vector3(this._gatherFruit3.transform.position.x, this._gatherFruit3.transform.position.y, this._gatherFruit3.transform.position.z - 0.1f);
+			GameObject gatherStar = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
+			gatherStar.transform.parent = base.transform;
+			gatherStar.transform.localScale = new Vector3(1f, 1f, 1f);
+			gatherStar.transform.position = new Vector3(this._gatherFruit3.transform.position.x, this._gatherFruit3.transform.position.y, this._gatherFruit3.transform.position.z - 0.1f);
 			break;
 		}
 		case 4:
 		{
 			this._gatherFruit4.transform.localScale = new Vector3(60f * this.GATHER_SCALE_MAX, 60f * this.GATHER_SCALE_MAX, 1f);
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
-			gameObject.transform.parent = base.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.position = new Vector3(this._gatherFruit4.transform.position.x, this._gatherFruit4.transform.position.y, this._gatherFruit4.transform.position.z - 0.1f);
+			GameObject gatherStar = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
+			gatherStar.transform.parent = base.transform;
+			gatherStar.transform.localScale = new Vector3(1f, 1f, 1f);
+			gatherStar.transform.position = new Vector3(this._gatherFruit4.transform.position.x, this._gatherFruit4.transform.position.y, this._gatherFruit4.transform.position.z - 0.1f);
 			break;
 		}
 		}
@@ -811,10 +811,10 @@ public class GameTopBannerView : MonoBehaviour
 		}
 		case StageManager.STAGE_MODE_RESCUE_FROM_MUD:
 		{
-			int rescueNum2 = StageManager.GetInstance().RescueNum;
-			int targetRescueNum2 = StageManager.GetInstance().TargetRescueNum;
-			this._rescueFromMudLabel.text = rescueNum2.ToString() + "/" + targetRescueNum2.ToString();
-			this._rescueFromMudFillSprite.fillAmount = 1f - (float)rescueNum2 * 1f / (float)targetRescueNum2;
+			int rescueNum = StageManager.GetInstance().RescueNum;
+			int targetRescueNum = StageManager.GetInstance().TargetRescueNum;
+			this._rescueFromMudLabel.text = rescueNum.ToString() + "/" + targetRescueNum.ToString();
+			this._rescueFromMudFillSprite.fillAmount = 1f - (float)rescueNum * 1f / (float)targetRescueNum;
 			break;
 		}
 		case StageManager.STAGE_MODE_COLOR_SQE:
@@ -849,29 +849,29 @@ public class GameTopBannerView : MonoBehaviour
 
 	public void UpdateStars(int currentScore)
 	{
-		bool flag = true;
-		bool flag2 = true;
-		bool flag3 = true;
+		bool newStar1 = true;
+		bool newStar2 = true;
+		bool newStar3 = true;
 		this.UpdateTargetObj();
 		if (this._star1.fillAmount >= 1f)
 		{
-			flag = false;
+			newStar1 = false;
 		}
 		if (this._star2.fillAmount >= 1f)
 		{
-			flag2 = false;
+			newStar2 = false;
 		}
 		if (this._star3.fillAmount >= 1f)
 		{
-			flag3 = false;
+			newStar3 = false;
 		}
-		float num;
-		float num2;
-		float num3;
-		StageManager.GetInstance().GetStarsFillAmount(out num, out num2, out num3);
-		this._star1.fillAmount = num;
-		this._star2.fillAmount = num2;
-		this._star3.fillAmount = num3;
+		float star1Fill;
+		float star2Fill;
+		float star3Fill;
+		StageManager.GetInstance().GetStarsFillAmount(out star1Fill, out star2Fill, out star3Fill);
+		this._star1.fillAmount = star1Fill;
+		this._star2.fillAmount = star2Fill;
+		this._star3.fillAmount = star3Fill;
 		this._scoreSLider.fillAmount = 1f * (float)currentScore / (float)StageManager.GetInstance().TargetScore;
 		if (this._scoreSLider.fillAmount < 0f)
 		{
@@ -881,38 +881,38 @@ public class GameTopBannerView : MonoBehaviour
 		this._scoreFill.fillAmount = 1f * (float)currentScore / (float)StageManager.GetInstance().TargetScore;
 		if (this._star1.fillAmount < 1f)
 		{
-			flag = false;
+			newStar1 = false;
 		}
 		if (this._star2.fillAmount < 1f)
 		{
-			flag2 = false;
+			newStar2 = false;
 		}
 		if (this._star3.fillAmount < 1f)
 		{
-			flag3 = false;
+			newStar3 = false;
 		}
-		if (flag)
+		if (newStar1)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
-			gameObject.transform.parent = this._star1.transform.parent;
-			gameObject.transform.localScale = new Vector3(this._star1.transform.localScale.x, this._star1.transform.localScale.y, this._star1.transform.localScale.z);
-			gameObject.transform.localPosition = new Vector3(this._star1.transform.localPosition.x, this._star1.transform.localPosition.y, this._star1.transform.localPosition.z - 0.1f);
+			GameObject starScaleOut = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
+			starScaleOut.transform.parent = this._star1.transform.parent;
+			starScaleOut.transform.localScale = new Vector3(this._star1.transform.localScale.x, this._star1.transform.localScale.y, this._star1.transform.localScale.z);
+			starScaleOut.transform.localPosition = new Vector3(this._star1.transform.localPosition.x, this._star1.transform.localPosition.y, this._star1.transform.localPosition.z - 0.1f);
 			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAR_FILL, 100, 2);
 		}
-		if (flag2)
+		if (newStar2)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
-			gameObject.transform.parent = this._star2.transform.parent;
-			gameObject.transform.localScale = new Vector3(this._star2.transform.localScale.x, this._star2.transform.localScale.y, this._star2.transform.localScale.z);
-			gameObject.transform.localPosition = new Vector3(this._star2.transform.localPosition.x, this._star2.transform.localPosition.y, this._star2.transform.localPosition.z - 0.1f);
+			GameObject starScaleOut = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
+			starScaleOut.transform.parent = this._star2.transform.parent;
+			starScaleOut.transform.localScale = new Vector3(this._star2.transform.localScale.x, this._star2.transform.localScale.y, this._star2.transform.localScale.z);
+			starScaleOut.transform.localPosition = new Vector3(this._star2.transform.localPosition.x, this._star2.transform.localPosition.y, this._star2.transform.localPosition.z - 0.1f);
 			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAR_FILL, 100, 2);
 		}
-		if (flag3)
+		if (newStar3)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
-			gameObject.transform.parent = this._star3.transform.parent;
-			gameObject.transform.localScale = new Vector3(this._star3.transform.localScale.x, this._star3.transform.localScale.y, this._star3.transform.localScale.z);
-			gameObject.transform.localPosition = new Vector3(this._star3.transform.localPosition.x, this._star3.transform.localPosition.y, this._star3.transform.localPosition.z - 0.1f);
+			GameObject starScaleOut = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
+			starScaleOut.transform.parent = this._star3.transform.parent;
+			starScaleOut.transform.localScale = new Vector3(this._star3.transform.localScale.x, this._star3.transform.localScale.y, this._star3.transform.localScale.z);
+			starScaleOut.transform.localPosition = new Vector3(this._star3.transform.localPosition.x, this._star3.transform.localPosition.y, this._star3.transform.localPosition.z - 0.1f);
 			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAR_FILL, 100, 2);
 		}
 		this._starFillBar.fillAmount = this._star1.fillAmount * STAR1_POS_PERCENT + this._star2.fillAmount * (STAR2_POS_PERCENT - STAR1_POS_PERCENT) + this._star3.fillAmount * (STAR3_POS_PERCENT - STAR2_POS_PERCENT);
@@ -921,9 +921,9 @@ public class GameTopBannerView : MonoBehaviour
 	public void UpdateMoves()
 	{
 		this._movesLabel.text = StageManager.GetInstance().StageMoves.ToString();
-		GameObject gameObject = UnityEngine.Object.Instantiate(GameEngine.GetInstance().whiteSquareScaleOutPrefab) as GameObject;
-		gameObject.transform.parent = this._movesLabel.transform.parent;
-		gameObject.transform.localScale = new Vector3(100f, 120f, 1f);
-		gameObject.transform.localPosition = new Vector3(this._movesLabel.transform.localPosition.x, this._movesLabel.transform.localPosition.y, this._movesLabel.transform.localPosition.z - 0.1f);
+		GameObject squareScaleOut = UnityEngine.Object.Instantiate(GameEngine.GetInstance().whiteSquareScaleOutPrefab) as GameObject;
+		squareScaleOut.transform.parent = this._movesLabel.transform.parent;
+		squareScaleOut.transform.localScale = new Vector3(100f, 120f, 1f);
+		squareScaleOut.transform.localPosition = new Vector3(this._movesLabel.transform.localPosition.x, this._movesLabel.transform.localPosition.y, this._movesLabel.transform.localPosition.z - 0.1f);
 	}
 }
