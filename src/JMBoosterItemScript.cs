@@ -12,9 +12,9 @@ public class JMBoosterItemScript : MonoBehaviour
 
 	private void Start()
 	{
-		this._sprite = ((Transform)base.transform.FindChild("background")).GetComponent(typeof(UISprite)) as UISprite;
-		this._numSprite = ((Transform)base.transform.FindChild("numIcon")).GetComponent(typeof(UISprite)) as UISprite;
-		this._duihaoSprite = ((Transform)base.transform.FindChild("duihao")).GetComponent(typeof(UISprite)) as UISprite;
+		this._sprite = base.transform.FindChild("background").GetComponent(typeof(UISprite)) as UISprite;
+		this._numSprite = base.transform.FindChild("numIcon").GetComponent(typeof(UISprite)) as UISprite;
+		this._duihaoSprite = base.transform.FindChild("duihao").GetComponent(typeof(UISprite)) as UISprite;
 	}
 
 	private void Update()

@@ -52,7 +52,7 @@ public class JMBoosterPanel : MonoBehaviour
 
 	public void UpdateAllBoosterStatus()
 	{
-		if ((int)UserManager.GetInstance().Stage >= 3)
+		if (UserManager.GetInstance().Stage >= 3)
 		{
 			this.boost1LockFlag = false;
 		}
@@ -60,7 +60,7 @@ public class JMBoosterPanel : MonoBehaviour
 		{
 			this.boost1LockFlag = true;
 		}
-		if ((int)UserManager.GetInstance().Stage >= 4)
+		if (UserManager.GetInstance().Stage >= 4)
 		{
 			this.boost2LockFlag = false;
 		}
@@ -68,7 +68,7 @@ public class JMBoosterPanel : MonoBehaviour
 		{
 			this.boost2LockFlag = true;
 		}
-		if ((int)UserManager.GetInstance().Stage >= 16)
+		if (UserManager.GetInstance().Stage >= 16)
 		{
 			this.boost3LockFlag = false;
 		}
@@ -76,7 +76,7 @@ public class JMBoosterPanel : MonoBehaviour
 		{
 			this.boost3LockFlag = true;
 		}
-		if ((int)UserManager.GetInstance().Stage >= 500)
+		if (UserManager.GetInstance().Stage >= 500)
 		{
 			this.boost4LockFlag = false;
 		}

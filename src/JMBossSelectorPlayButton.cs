@@ -20,7 +20,7 @@ public class JMBossSelectorPlayButton : MonoBehaviour
 
 	private void Update()
 	{
-		int num = (int)UserManager.GetInstance().Stage / 10;
+		int num = UserManager.GetInstance().Stage / 10;
 		if (this.buttonIndex == 2)
 		{
 			this.price = JMBossSelectorPlayButton.BOSS_2_BASE_PRICE + num * JMBossSelectorPlayButton.BOSS_PRICE_FACTOR;

@@ -22,14 +22,14 @@ public class JMDailyBonusItemScript : MonoBehaviour
 
 	private void Start()
 	{
-		this._amountLabel = (((Transform)base.transform.FindChild("Amount-Label")).GetComponent(typeof(UILabel)) as UILabel);
-		this._bgSprite = (((Transform)base.transform.FindChild("background")).GetComponent(typeof(UISprite)) as UISprite);
-		this._dayLabel = (((Transform)base.transform.FindChild("day-Label")).GetComponent(typeof(UILabel)) as UILabel);
-		this._buttonSprite = (((Transform)base.transform.FindChild("buttonBg")).GetComponent(typeof(UISprite)) as UISprite);
-		this._iconSprite = (((Transform)base.transform.FindChild("icon")).GetComponent(typeof(UISprite)) as UISprite);
-		this._buttonTextLabel = (((Transform)base.transform.FindChild("buttonText")).GetComponent(typeof(UILabel)) as UILabel);
-		this._handSprite = (((Transform)base.transform.FindChild("hand")).GetComponent(typeof(UISprite)) as UISprite);
-		this._claimSprite = (((Transform)base.transform.FindChild("claimed")).GetComponent(typeof(UISprite)) as UISprite);
+		this._amountLabel = (base.transform.FindChild("Amount-Label").GetComponent(typeof(UILabel)) as UILabel);
+		this._bgSprite = (base.transform.FindChild("background").GetComponent(typeof(UISprite)) as UISprite);
+		this._dayLabel = (base.transform.FindChild("day-Label").GetComponent(typeof(UILabel)) as UILabel);
+		this._buttonSprite = (base.transform.FindChild("buttonBg").GetComponent(typeof(UISprite)) as UISprite);
+		this._iconSprite = (base.transform.FindChild("icon").GetComponent(typeof(UISprite)) as UISprite);
+		this._buttonTextLabel = (base.transform.FindChild("buttonText").GetComponent(typeof(UILabel)) as UILabel);
+		this._handSprite = (base.transform.FindChild("hand").GetComponent(typeof(UISprite)) as UISprite);
+		this._claimSprite = (base.transform.FindChild("claimed").GetComponent(typeof(UISprite)) as UISprite);
 		this.itemIndex = int.Parse(base.name.Substring(4));
 		this.UpdateStatus();
 	}
