@@ -19,51 +19,51 @@ public class BoostPurchaseWindowOKButton : MonoBehaviour {
 		switch (MessageWindow.GetInstance().BackBoostIndex) {
 
 		case 1:
-			if (UserManager.GetInstance().Diamonds < 15) {
+			if (UserManager.GetInstance().Diamonds < GameBottomBannerView.BOOST_PRICE_1) {
 				MessageWindow.GetInstance().PurchaseDiamonds();
 				return;
 			} else {
-				UserManager.GetInstance().UseDiamonds(15);
+				UserManager.GetInstance().UseDiamonds(GameBottomBannerView.BOOST_PRICE_1);
 				GameBottomBannerView.GetInstance().AddBoostByNumber(1, 3, gameObject);
 			}
 			break;
 
 		case 2:			
-			if (UserManager.GetInstance().Diamonds < 24) {
+			if (UserManager.GetInstance().Diamonds < GameBottomBannerView.BOOST_PRICE_2) {
 				MessageWindow.GetInstance().PurchaseDiamonds();
 				return;
 			} else {
-				UserManager.GetInstance().UseDiamonds(24);
+				UserManager.GetInstance().UseDiamonds(GameBottomBannerView.BOOST_PRICE_2);
 				GameBottomBannerView.GetInstance().AddBoostByNumber(2, 3, gameObject);
 			}
 			break;
 
 		case 3:
-			if (UserManager.GetInstance().Diamonds < 32) {
+			if (UserManager.GetInstance().Diamonds < GameBottomBannerView.BOOST_PRICE_3) {
 				MessageWindow.GetInstance().PurchaseDiamonds();
 				return;
 			} else {
-				UserManager.GetInstance().UseDiamonds(32);
+				UserManager.GetInstance().UseDiamonds(GameBottomBannerView.BOOST_PRICE_3);
 				GameBottomBannerView.GetInstance().AddBoostByNumber(3, 3, gameObject);
 			}
 			break;
 
 		case 4:
-			if (UserManager.GetInstance().Diamonds < 28) {
+			if (UserManager.GetInstance().Diamonds < GameBottomBannerView.BOOST_PRICE_4) {
 				MessageWindow.GetInstance().PurchaseDiamonds();
 				return;
 			} else {
-				UserManager.GetInstance().UseDiamonds(28);
+				UserManager.GetInstance().UseDiamonds(GameBottomBannerView.BOOST_PRICE_4);
 				GameBottomBannerView.GetInstance().AddBoostByNumber(4, 3, gameObject);
 			}
 			break;
 
 		case 5:
-			if (UserManager.GetInstance().Diamonds < 40) {
+			if (UserManager.GetInstance().Diamonds < GameBottomBannerView.BOOST_PRICE_5) {
 				MessageWindow.GetInstance().PurchaseDiamonds();
 				return;
 			} else {
-				UserManager.GetInstance().UseDiamonds(40);
+				UserManager.GetInstance().UseDiamonds(GameBottomBannerView.BOOST_PRICE_5);
 				GameBottomBannerView.GetInstance().AddBoostByNumber(5, 3, gameObject);
 			}
 			break;

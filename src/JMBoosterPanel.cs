@@ -52,7 +52,7 @@ public class JMBoosterPanel : MonoBehaviour
 
 	public void UpdateAllBoosterStatus()
 	{
-		if (UserManager.GetInstance().Stage >= 3)
+		if (UserManager.GetInstance().Stage >= JMBoosterPanel.BOOSTER_1_UNLOCK_LEVEL)
 		{
 			this.boost1LockFlag = false;
 		}
@@ -60,7 +60,7 @@ public class JMBoosterPanel : MonoBehaviour
 		{
 			this.boost1LockFlag = true;
 		}
-		if (UserManager.GetInstance().Stage >= 4)
+		if (UserManager.GetInstance().Stage >= JMBoosterPanel.BOOSTER_2_UNLOCK_LEVEL)
 		{
 			this.boost2LockFlag = false;
 		}
@@ -68,7 +68,7 @@ public class JMBoosterPanel : MonoBehaviour
 		{
 			this.boost2LockFlag = true;
 		}
-		if (UserManager.GetInstance().Stage >= 16)
+		if (UserManager.GetInstance().Stage >= JMBoosterPanel.BOOSTER_3_UNLOCK_LEVEL)
 		{
 			this.boost3LockFlag = false;
 		}
@@ -76,7 +76,7 @@ public class JMBoosterPanel : MonoBehaviour
 		{
 			this.boost3LockFlag = true;
 		}
-		if (UserManager.GetInstance().Stage >= 500)
+		if (UserManager.GetInstance().Stage >= JMBoosterPanel.BOOSTER_4_UNLOCK_LEVEL)
 		{
 			this.boost4LockFlag = false;
 		}

@@ -44,14 +44,14 @@ public class JMDailyBonusItemScript : MonoBehaviour
 		int bonusItemStatus = DailyBonusManager.GetInstance().GetBonusItemStatus(this.itemIndex);
 		switch (bonusItemStatus)
 		{
-		case 0:
+		case DailyBonusManager.BONUS_ITEM_STATUS_UNCHECK:
 			this._buttonSprite.gameObject.active = false;
 			this._bgSprite.color = new Color(1f, 1f, 1f, 1f);
 			this._buttonTextLabel.alpha = 0f;
 			this._handSprite.alpha = 0f;
 			this._claimSprite.alpha = 0f;
 			break;
-		case 1:
+		case DailyBonusManager.BONUS_ITEM_STATUS_CHECKED:
 			this._buttonSprite.gameObject.active = false;
 			this._bgSprite.color = new Color(1f, 1f, 1f, 0.8f);
 			this._buttonTextLabel.alpha = 0f;
@@ -59,7 +59,7 @@ public class JMDailyBonusItemScript : MonoBehaviour
 			this._claimSprite.alpha = 1f;
 			break;
 		default:
-			if (bonusItemStatus == 2)
+			if (bonusItemStatus == DailyBonusManager.BONUS_ITEM_STATUS_CAN_CHECK)
 			{
 				this._buttonSprite.gameObject.active = true;
 				this._bgSprite.color = new Color(1f, 1f, 1f, 1f);
