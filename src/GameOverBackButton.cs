@@ -23,6 +23,6 @@ public class GameOverBackButton : MonoBehaviour
 		MessageWindow.GetInstance ().CloseDialog ();
 		GameOverLeaderPanel.GetInstance().ConstructLeaderBoard();
 		UIManager.GetInstance().ShowView(11);
-		MusicManager.GetInstance().PlayBGM(3, 100);
+		MusicManager.GetInstance().PlayBGM(MusicManager.BGM_CLIP_MAINMENU, 100);
 	}
 }

@@ -67,7 +67,7 @@ public class GameOverLeaderPanel : MonoBehaviour
         corner.spriteName = "new arrival";
 
         AdsAppClick appClick = card.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-        appClick.SetAppID(6);
+        appClick.SetAppID(AdsAppClick.APP_ID_HEX_MAZE);
 
 
 
@@ -85,7 +85,7 @@ public class GameOverLeaderPanel : MonoBehaviour
         icon.spriteName = "pop stone";
         corner.spriteName = "free";
         appClick = card.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-        appClick.SetAppID(1);
+        appClick.SetAppID(AdsAppClick.APP_ID_POP_STONE);
 
 
 
@@ -103,7 +103,7 @@ public class GameOverLeaderPanel : MonoBehaviour
         icon.spriteName = "pop star";
         corner.spriteName = "hot";
         appClick = card.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-        appClick.SetAppID(2);
+        appClick.SetAppID(AdsAppClick.APP_ID_POP_STAR);
 
 
 
@@ -121,7 +121,7 @@ public class GameOverLeaderPanel : MonoBehaviour
         icon.spriteName = "galactic gem";
         corner.spriteName = "new arrival";
         appClick = card.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-        appClick.SetAppID(3);
+        appClick.SetAppID(AdsAppClick.APP_ID_GALACTIC_GEM);
 
 
 
@@ -139,7 +139,7 @@ public class GameOverLeaderPanel : MonoBehaviour
         icon.spriteName = "super jewels quest";
         corner.spriteName = "free";
         appClick = card.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-        appClick.SetAppID(4);
+        appClick.SetAppID(AdsAppClick.APP_ID_SUPER_JEWEL_QUEST);
 
         card = Instantiate(adsItemPrefab) as GameObject;
         nameLabel = card.transform.FindChild("Name-Label").GetComponent(typeof(UILabel)) as UILabel;
@@ -154,7 +154,7 @@ public class GameOverLeaderPanel : MonoBehaviour
         icon.spriteName = "jewelsquest";
         corner.spriteName = "hot";
         appClick = card.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-        appClick.SetAppID(5);
+        appClick.SetAppID(AdsAppClick.APP_ID_JEWELSQUEST);
        
         grid.Reposition();
 

@@ -17,7 +17,7 @@ public class GameOverPlayAgainButton : MonoBehaviour
     void OnClick()
     {
         MessageWindow.GetInstance().CloseDialog();
-        UIManager.GetInstance().ShowView(2);
+        UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
 
     }
 

@@ -72,7 +72,7 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             appIcon.spriteName = "hex maze";
             bookMark.spriteName = "new arrival";
             AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-            aac.SetAppID(6);
+            aac.SetAppID(AdsAppClick.APP_ID_HEX_MAZE);
         }
         if (true)
         {
@@ -90,7 +90,7 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             appIcon.spriteName = "pop stone";
             bookMark.spriteName = "free";
             AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-            aac.SetAppID(1);
+            aac.SetAppID(AdsAppClick.APP_ID_POP_STONE);
         }
 
         if (true)
@@ -109,7 +109,7 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             appIcon.spriteName = "pop star";
             bookMark.spriteName = "hot";
             AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-			aac.SetAppID(2);
+			aac.SetAppID(AdsAppClick.APP_ID_POP_STAR);
         }
         if (true)
         {
@@ -127,7 +127,7 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             appIcon.spriteName = "galactic gem";
             bookMark.spriteName = "new arrival";
             AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-			aac.SetAppID(3);
+			aac.SetAppID(AdsAppClick.APP_ID_GALACTIC_GEM);
         }
 
         if (true)
@@ -146,7 +146,7 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             appIcon.spriteName = "super jewels quest";
             bookMark.spriteName = "free";
             AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-			aac.SetAppID(4);
+			aac.SetAppID(AdsAppClick.APP_ID_SUPER_JEWEL_QUEST);
         }
         if (true)
         {
@@ -164,7 +164,7 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             appIcon.spriteName = "jewelsquest";
             bookMark.spriteName = "hot";
             AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-            aac.SetAppID(5);
+            aac.SetAppID(AdsAppClick.APP_ID_JEWELSQUEST);
         }
 
         grid.Reposition();

@@ -52,7 +52,7 @@ public class JMBossSelectorPlayButton : MonoBehaviour
 		{
 			MessageWindow.GetInstance().CloseBossSelectorWindow();
 			StageManager.GetInstance().BossLifePercent = 1f;
-			UIManager.GetInstance().ShowView(2);
+			UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
 			LifeManager.GetInstance().UseLife();
 		}
 		else
@@ -74,7 +74,7 @@ public class JMBossSelectorPlayButton : MonoBehaviour
 				{
 					StageManager.GetInstance().BossLifePercent = 0.7f;
 				}
-				UIManager.GetInstance().ShowView(2);
+				UIManager.GetInstance().ShowView(UIManager.VIEW_ID_GAMEBOARD);
 			}
 		}
 	}
