@@ -55,8 +55,8 @@ public class BubbleBirthPoint : MonoBehaviour
 			
 			go.transform.localPosition = new Vector3(0, 0, 0);
 			
-			BubbleScript bpk = go.GetComponent(typeof(BubbleScript)) as BubbleScript;
-			bpk.InitParams(ySpeed, xSpeed, xSwipeFrame, 
+			BubbleScript bubbleScript = go.GetComponent(typeof(BubbleScript)) as BubbleScript;
+			bubbleScript.InitParams(ySpeed, xSpeed, xSwipeFrame, 
 			               Random.Range(lifeFrameMin, lifeFrameMax), Random.Range(disappearAlphaStepMin, disappearAlphaStepMax), Random.Range(0, xSwipeFrame),
 			               scaleOut1Step, scaleOut2Step, startAlpha);
 		}

@@ -78,10 +78,10 @@ public class CrabScript : MonoBehaviour {
 		if(_moving){
 		Vector3 vecspan=targetPos-this.transform.localPosition;
 	
-			float tmp=ySpeed*Time.deltaTime*size;
+			float step=ySpeed*Time.deltaTime*size;
 			
 			
-			if(tmp>=vecspan.magnitude){
+			if(step>=vecspan.magnitude){
 				this.transform.localPosition=targetPos;
 				
 				_moving=false;
@@ -108,7 +108,7 @@ public class CrabScript : MonoBehaviour {
 				
 			}else{
 				
-				this.transform.localPosition+=vecspan*(tmp/vecspan.magnitude);
+				this.transform.localPosition+=vecspan*(step/vecspan.magnitude);
 				
 			}
 			

@@ -37,7 +37,7 @@ public class FishBirthPoint : MonoBehaviour {
 	void Start () {
 		
 		GameObject newObj;
-		float s;
+		float size;
 		FishScript fishScript;
 		
 		
@@ -48,7 +48,7 @@ public class FishBirthPoint : MonoBehaviour {
 		for(int i=0;i<fishCount;i++){
 		newObj=Instantiate(baseObj) as GameObject;
 		newObj.transform.parent=this.transform;
-		s=Random.Range(minSize,maxSize);
+		size=Random.Range(minSize,maxSize);
 		
 		newObj.transform.localPosition=new Vector3(Random.Range(-birthPosX,birthPosX),Random.Range(-birthPosY,birthPosY),0);
 		
@@ -56,7 +56,7 @@ public class FishBirthPoint : MonoBehaviour {
 		
 		
 		fishScript.InitParams(Random.Range(minSpeed,maxSpeed),Random.Range(minYSpeed,maxYSpeed),
-							  leftBoundX,rightBoundX,ySwipeFrame,rightDirection,s,
+							  leftBoundX,rightBoundX,ySwipeFrame,rightDirection,size,
 							  spriteNamePrefix,fishFrameGap,fishFrameCount,spriteDepth);
 		
 		

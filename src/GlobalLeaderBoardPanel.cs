@@ -71,8 +71,8 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             priceLabel.text = "[FREE]";
             appIcon.spriteName = "hex maze";
             bookMark.spriteName = "new arrival";
-            AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-            aac.SetAppID(AdsAppClick.APP_ID_HEX_MAZE);
+            AdsAppClick appClick = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
+            appClick.SetAppID(AdsAppClick.APP_ID_HEX_MAZE);
         }
         if (true)
         {
@@ -89,8 +89,8 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             priceLabel.text = "[FREE]";
             appIcon.spriteName = "pop stone";
             bookMark.spriteName = "free";
-            AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-            aac.SetAppID(AdsAppClick.APP_ID_POP_STONE);
+            AdsAppClick appClick = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
+            appClick.SetAppID(AdsAppClick.APP_ID_POP_STONE);
         }
 
         if (true)
@@ -108,8 +108,8 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             priceLabel.text = "[$0.99]";
             appIcon.spriteName = "pop star";
             bookMark.spriteName = "hot";
-            AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-			aac.SetAppID(AdsAppClick.APP_ID_POP_STAR);
+            AdsAppClick appClick = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
+			appClick.SetAppID(AdsAppClick.APP_ID_POP_STAR);
         }
         if (true)
         {
@@ -126,8 +126,8 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             priceLabel.text = "[FREE]";
             appIcon.spriteName = "galactic gem";
             bookMark.spriteName = "new arrival";
-            AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-			aac.SetAppID(AdsAppClick.APP_ID_GALACTIC_GEM);
+            AdsAppClick appClick = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
+			appClick.SetAppID(AdsAppClick.APP_ID_GALACTIC_GEM);
         }
 
         if (true)
@@ -145,8 +145,8 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             priceLabel.text = "[FREE]";
             appIcon.spriteName = "super jewels quest";
             bookMark.spriteName = "free";
-            AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-			aac.SetAppID(AdsAppClick.APP_ID_SUPER_JEWEL_QUEST);
+            AdsAppClick appClick = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
+			appClick.SetAppID(AdsAppClick.APP_ID_SUPER_JEWEL_QUEST);
         }
         if (true)
         {
@@ -163,8 +163,8 @@ public class GlobalLeaderBoardPanel : MonoBehaviour
             priceLabel.text = "[$0.99]";
             appIcon.spriteName = "jewelsquest";
             bookMark.spriteName = "hot";
-            AdsAppClick aac = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
-            aac.SetAppID(AdsAppClick.APP_ID_JEWELSQUEST);
+            AdsAppClick appClick = item.GetComponent(typeof(AdsAppClick)) as AdsAppClick;
+            appClick.SetAppID(AdsAppClick.APP_ID_JEWELSQUEST);
         }
 
         grid.Reposition();

@@ -20,10 +20,10 @@ public class JMBossSelectorPlayButton : MonoBehaviour
 
 	private void Update()
 	{
-		int num = UserManager.GetInstance().Stage / 10;
+		int priceSteps = UserManager.GetInstance().Stage / 10;
 		if (this.buttonIndex == 2)
 		{
-			this.price = JMBossSelectorPlayButton.BOSS_2_BASE_PRICE + num * JMBossSelectorPlayButton.BOSS_PRICE_FACTOR;
+			this.price = JMBossSelectorPlayButton.BOSS_2_BASE_PRICE + priceSteps * JMBossSelectorPlayButton.BOSS_PRICE_FACTOR;
 			if (this.price > 1200)
 			{
 				this.price = 1200;
@@ -32,7 +32,7 @@ public class JMBossSelectorPlayButton : MonoBehaviour
 		}
 		else if (this.buttonIndex == 3)
 		{
-			this.price = JMBossSelectorPlayButton.BOSS_3_BASE_PRICE + num * JMBossSelectorPlayButton.BOSS_PRICE_FACTOR * 2;
+			this.price = JMBossSelectorPlayButton.BOSS_3_BASE_PRICE + priceSteps * JMBossSelectorPlayButton.BOSS_PRICE_FACTOR * 2;
 			if (this.price > 2000)
 			{
 				this.price = 2000;
