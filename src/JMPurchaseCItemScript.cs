@@ -10,8 +10,7 @@ public class JMPurchaseCItemScript : MonoBehaviour
 
 	private void Start()
 	{
-		string name = base.transform.parent.name;
-		this.itemIndex = int.Parse(name.Substring(12));
+		this.itemIndex = int.Parse(base.transform.parent.name.Substring(12));
 		this.purchaseWindow = (base.transform.parent.parent.GetComponent(typeof(JMPurchaseCoinsWindow)) as JMPurchaseCoinsWindow);
 		this._sprite = (base.GetComponent(typeof(UISprite)) as UISprite);
 	}
