@@ -105,7 +105,7 @@ public class BoostPanel:MonoBehaviour
 		}
 		
 		UpdateSwitchStatus();
-		MusicManager.GetInstance().PlaySE(19, 2, 1);
+		MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_USE_CORNS, 2, 1);
 	}
 
 	private void UpdateSwitchStatus()

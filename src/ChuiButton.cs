@@ -48,7 +48,7 @@ public class ChuiButton : MonoBehaviour
             }
 
 
-            MusicManager.GetInstance().PlaySE(19, 100, 2);
+            MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_USE_CORNS, 100, 2);
             GameEngine.GetInstance().ChuiMode = true;
         }
 

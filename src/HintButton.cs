@@ -29,7 +29,7 @@ public class HintButton:MonoBehaviour
 			return;
 		}
 		
-		MusicManager.GetInstance().PlaySE(14,100,3);
+		MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_MGIC_ORIG,100,3);
 		
 		UserManager.GetInstance().UseCorns(UserManager.GetInstance().HINT_COST_CORNS);
 		GameEngine.GetInstance().ShowHint2();
