@@ -229,10 +229,10 @@ public class GameTopBannerView : MonoBehaviour
 
 	public void ShowBossHitEffect()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.bossHittedEffectPrefab) as GameObject;
-		gameObject.transform.parent = this.bossCubeTargetAnchor.transform.parent;
-		gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject.transform.localPosition = new Vector3(this.bossCubeTargetAnchor.transform.localPosition.x + UnityEngine.Random.Range(-5, 5), this.bossCubeTargetAnchor.transform.localPosition.y + UnityEngine.Random.Range(-5, 5), this.bossCubeTargetAnchor.transform.localPosition.z - 30f);
+		GameObject hitEffect = UnityEngine.Object.Instantiate(this.bossHittedEffectPrefab) as GameObject;
+		hitEffect.transform.parent = this.bossCubeTargetAnchor.transform.parent;
+		hitEffect.transform.localScale = new Vector3(1f, 1f, 1f);
+		hitEffect.transform.localPosition = new Vector3(this.bossCubeTargetAnchor.transform.localPosition.x + UnityEngine.Random.Range(-5, 5), this.bossCubeTargetAnchor.transform.localPosition.y + UnityEngine.Random.Range(-5, 5), this.bossCubeTargetAnchor.transform.localPosition.z - 30f);
 	}
 
 	public static GameTopBannerView GetInstance()
@@ -242,20 +242,20 @@ public class GameTopBannerView : MonoBehaviour
 
 	public int GetStageStars()
 	{
-		int num = 0;
+		int stars = 0;
 		if (this._star1.fillAmount >= 1f)
 		{
-			num++;
+			stars++;
 		}
 		if (this._star2.fillAmount >= 1f)
 		{
-			num++;
+			stars++;
 		}
 		if (this._star3.fillAmount >= 1f)
 		{
-			num++;
+			stars++;
 		}
-		return num;
+		return stars;
 	}
 
 	public void HideWindow()
@@ -263,7 +263,7 @@ public class GameTopBannerView : MonoBehaviour
 		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
 		{
 			"position",
-			new Vector3(base.transform.localPosition.x, 150f, base.transform.localPosition.z),
+			new Vector3(base.transform.localPosition.x, HIDE_POS_Y, base.transform.localPosition.z),
 			"time",
 			this.tweenTime,
 			"islocal",
@@ -319,7 +319,7 @@ public class GameTopBannerView : MonoBehaviour
 		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
 		{
 			"position",
-			new Vector3(base.transform.localPosition.x, -120f + MyUIRoot.GetInstance().GetMagicHeight(), base.transform.localPosition.z),
+			new Vector3(base.transform.localPosition.x, SHOW_POS_Y + MyUIRoot.GetInstance().GetMagicHeight(), base.transform.localPosition.z),
 			"time",
 			this.tweenTime,
 			"islocal",
@@ -335,7 +335,7 @@ public class GameTopBannerView : MonoBehaviour
 		}
 		switch (StageManager.GetInstance().StageMode)
 		{
-		case 1:
+		case StageManager.STAGE_MODE_SCORE:
 			this.targetScoreObj.SetActive(true);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -350,7 +350,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 2:
+		case StageManager.STAGE_MODE_MUD_CLEAR:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(true);
 			this.targetGatherObj.SetActive(false);
@@ -365,7 +365,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 3:
+		case StageManager.STAGE_MODE_GATHER:
 		{
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
@@ -386,7 +386,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetBossObj.SetActive(false);
 			break;
 		}
-		case 4:
+		case StageManager.STAGE_MODE_DIAMOND:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -401,7 +401,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 5:
+		case StageManager.STAGE_MODE_MUSHROOM:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -416,7 +416,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 6:
+		case StageManager.STAGE_MODE_RESCUE:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -431,7 +431,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 7:
+		case StageManager.STAGE_MODE_ENEMY:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -446,7 +446,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 8:
+		case StageManager.STAGE_MODE_RESCUE_FROM_MUD:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -461,7 +461,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 9:
+		case StageManager.STAGE_MODE_COLOR_SQE:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -476,7 +476,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 10:
+		case StageManager.STAGE_MODE_EGG:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -491,7 +491,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 11:
+		case StageManager.STAGE_MODE_FLOWER:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -506,7 +506,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(false);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 12:
+		case StageManager.STAGE_MODE_PIG:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -521,7 +521,7 @@ public class GameTopBannerView : MonoBehaviour
 			this.targetPigObj.SetActive(true);
 			this.targetBossObj.SetActive(false);
 			break;
-		case 13:
+		case StageManager.STAGE_MODE_BOSS:
 			this.targetScoreObj.SetActive(false);
 			this.targetMudObj.SetActive(false);
 			this.targetGatherObj.SetActive(false);
@@ -576,7 +576,7 @@ public class GameTopBannerView : MonoBehaviour
 	private void OnWindowShowComplete()
 	{
 		this.UpdateTargetObj();
-		if (StageManager.GetInstance().StageMode == 3)
+		if (StageManager.GetInstance().StageMode == StageManager.STAGE_MODE_GATHER)
 		{
 			GirlManager.GetInstance().ShowNormal();
 		}
@@ -596,7 +596,7 @@ public class GameTopBannerView : MonoBehaviour
 		{
 			return "FruitBgMud1";
 		}
-		if (gatherType == 100)
+		if (gatherType == BlockShape.BLOCK_TYPE_DIAMOND)
 		{
 			return "CubeDiamond";
 		}
@@ -642,37 +642,37 @@ public class GameTopBannerView : MonoBehaviour
 		case 1:
 		{
 			this._gatherFruit1.transform.localScale = new Vector3(60f * this.GATHER_SCALE_MAX, 60f * this.GATHER_SCALE_MAX, 1f);
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
-			gameObject.transform.parent = base.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.position = new Vector3(this._gatherFruit1.transform.position.x, this._gatherFruit1.transform.position.y, this._gatherFruit1.transform.position.z - 0.1f);
+			GameObject gatherStar = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
+			gatherStar.transform.parent = base.transform;
+			gatherStar.transform.localScale = new Vector3(1f, 1f, 1f);
+			gatherStar.transform.position = new Vector3(this._gatherFruit1.transform.position.x, this._gatherFruit1.transform.position.y, this._gatherFruit1.transform.position.z - 0.1f);
 			break;
 		}
 		case 2:
 		{
 			this._gatherFruit2.transform.localScale = new Vector3(60f * this.GATHER_SCALE_MAX, 60f * this.GATHER_SCALE_MAX, 1f);
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
-			gameObject.transform.parent = base.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.position = new Vector3(this._gatherFruit2.transform.position.x, this._gatherFruit2.transform.position.y, this._gatherFruit2.transform.position.z - 0.1f);
+			GameObject gatherStar = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
+			gatherStar.transform.parent = base.transform;
+			gatherStar.transform.localScale = new Vector3(1f, 1f, 1f);
+			gatherStar.transform.position = new Vector3(this._gatherFruit2.transform.position.x, this._gatherFruit2.transform.position.y, this._gatherFruit2.transform.position.z - 0.1f);
 			break;
 		}
 		case 3:
 		{
 			this._gatherFruit3.transform.localScale = new Vector3(60f * this.GATHER_SCALE_MAX, 60f * this.GATHER_SCALE_MAX, 1f);
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
-			gameObject.transform.parent = base.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.position = new Vector3(this._gatherFruit3.transform.position.x, this._gatherFruit3.transform.position.y, this._gatherFruit3.transform.position.z - 0.1f);
+			GameObject gatherStar = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
+			gatherStar.transform.parent = base.transform;
+			gatherStar.transform.localScale = new Vector3(1f, 1f, 1f);
+			gatherStar.transform.position = new Vector3(this._gatherFruit3.transform.position.x, this._gatherFruit3.transform.position.y, this._gatherFruit3.transform.position.z - 0.1f);
 			break;
 		}
 		case 4:
 		{
 			this._gatherFruit4.transform.localScale = new Vector3(60f * this.GATHER_SCALE_MAX, 60f * this.GATHER_SCALE_MAX, 1f);
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
-			gameObject.transform.parent = base.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.position = new Vector3(this._gatherFruit4.transform.position.x, this._gatherFruit4.transform.position.y, this._gatherFruit4.transform.position.z - 0.1f);
+			GameObject gatherStar = UnityEngine.Object.Instantiate(this.gatherStarPrefab) as GameObject;
+			gatherStar.transform.parent = base.transform;
+			gatherStar.transform.localScale = new Vector3(1f, 1f, 1f);
+			gatherStar.transform.position = new Vector3(this._gatherFruit4.transform.position.x, this._gatherFruit4.transform.position.y, this._gatherFruit4.transform.position.z - 0.1f);
 			break;
 		}
 		}
@@ -682,16 +682,16 @@ public class GameTopBannerView : MonoBehaviour
 	{
 		switch (StageManager.GetInstance().StageMode)
 		{
-		case 1:
+		case StageManager.STAGE_MODE_SCORE:
 			break;
-		case 2:
+		case StageManager.STAGE_MODE_MUD_CLEAR:
 		{
 			int mudNum = StageManager.GetInstance().GetMudNum();
 			int targetMud = StageManager.GetInstance().GetTargetMud();
 			this._mudLabel.text = (targetMud - mudNum).ToString() + "/" + targetMud.ToString();
 			break;
 		}
-		case 3:
+		case StageManager.STAGE_MODE_GATHER:
 		{
 			this._gatherFruit1.spriteName = this.GetGatherSprite(GameEngine.GetInstance().GetGatherType(1));
 			this._gatherFruit2.spriteName = this.GetGatherSprite(GameEngine.GetInstance().GetGatherType(2));
@@ -705,7 +705,7 @@ public class GameTopBannerView : MonoBehaviour
 			{
 				if (this._gatherOK1.alpha == 0f)
 				{
-					MusicManager.GetInstance().PlaySE(6, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_GATHER_FINISH, 100, 2);
 				}
 				this._gatherOK1.alpha = 1f;
 				this._gatherNumLabel1.alpha = 0f;
@@ -719,7 +719,7 @@ public class GameTopBannerView : MonoBehaviour
 			{
 				if (this._gatherOK2.alpha == 0f)
 				{
-					MusicManager.GetInstance().PlaySE(6, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_GATHER_FINISH, 100, 2);
 				}
 				this._gatherOK2.alpha = 1f;
 				this._gatherNumLabel2.alpha = 0f;
@@ -733,7 +733,7 @@ public class GameTopBannerView : MonoBehaviour
 			{
 				if (this._gatherOK3.alpha == 0f)
 				{
-					MusicManager.GetInstance().PlaySE(6, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_GATHER_FINISH, 100, 2);
 				}
 				this._gatherOK3.alpha = 1f;
 				this._gatherNumLabel3.alpha = 0f;
@@ -747,7 +747,7 @@ public class GameTopBannerView : MonoBehaviour
 			{
 				if (this._gatherOK4.alpha == 0f)
 				{
-					MusicManager.GetInstance().PlaySE(6, 100, 2);
+					MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_CUBE_GATHER_FINISH, 100, 2);
 				}
 				this._gatherOK4.alpha = 1f;
 				this._gatherNumLabel4.alpha = 0f;
@@ -759,49 +759,49 @@ public class GameTopBannerView : MonoBehaviour
 			}
 			break;
 		}
-		case 4:
+		case StageManager.STAGE_MODE_DIAMOND:
 			this._diamondLabel.text = StageManager.GetInstance().DiamondNum.ToString() + "/" + StageManager.GetInstance().TargetDiamondNum.ToString();
 			break;
-		case 5:
+		case StageManager.STAGE_MODE_MUSHROOM:
 		{
 			int mushroomNum = StageManager.GetInstance().MushroomNum;
 			int targetMushroomNum = StageManager.GetInstance().TargetMushroomNum;
 			this._mushroomLabel.text = (targetMushroomNum - mushroomNum).ToString() + "/" + targetMushroomNum.ToString();
 			break;
 		}
-		case 7:
+		case StageManager.STAGE_MODE_ENEMY:
 		{
 			int enemyNum = StageManager.GetInstance().EnemyNum;
 			int targetEnemyNum = StageManager.GetInstance().TargetEnemyNum;
 			this._enemyLabel.text = (targetEnemyNum - enemyNum).ToString() + "/" + targetEnemyNum.ToString();
 			break;
 		}
-		case 10:
+		case StageManager.STAGE_MODE_EGG:
 		{
 			int eggNum = StageManager.GetInstance().EggNum;
 			int eggTarget = StageManager.GetInstance().EggTarget;
 			this._eggLabel.text = eggNum.ToString() + "/" + eggTarget.ToString();
 			break;
 		}
-		case 11:
+		case StageManager.STAGE_MODE_FLOWER:
 		{
 			int flowerNum = StageManager.GetInstance().FlowerNum;
 			int flowerTarget = StageManager.GetInstance().FlowerTarget;
 			this._flowerLabel.text = flowerNum.ToString() + "/" + flowerTarget.ToString();
 			break;
 		}
-		case 13:
+		case StageManager.STAGE_MODE_BOSS:
 			this._bossLifeSlider.fillAmount = (float)StageManager.GetInstance().GetBossLifePercent() * 1f / 100f;
 			this._bossLifePercentLabel.text = StageManager.GetInstance().GetBossLifePercent() + "%";
 			break;
-		case 12:
+		case StageManager.STAGE_MODE_PIG:
 		{
 			int pigNum = StageManager.GetInstance().PigNum;
 			int pigTarget = StageManager.GetInstance().PigTarget;
 			this._pigLabel.text = pigNum.ToString() + "/" + pigTarget.ToString();
 			break;
 		}
-		case 6:
+		case StageManager.STAGE_MODE_RESCUE:
 		{
 			int rescueNum = StageManager.GetInstance().RescueNum;
 			int targetRescueNum = StageManager.GetInstance().TargetRescueNum;
@@ -809,15 +809,15 @@ public class GameTopBannerView : MonoBehaviour
 			this._rescueFillSprite.fillAmount = 1f - (float)rescueNum * 1f / (float)targetRescueNum;
 			break;
 		}
-		case 8:
+		case StageManager.STAGE_MODE_RESCUE_FROM_MUD:
 		{
-			int rescueNum2 = StageManager.GetInstance().RescueNum;
-			int targetRescueNum2 = StageManager.GetInstance().TargetRescueNum;
-			this._rescueFromMudLabel.text = rescueNum2.ToString() + "/" + targetRescueNum2.ToString();
-			this._rescueFromMudFillSprite.fillAmount = 1f - (float)rescueNum2 * 1f / (float)targetRescueNum2;
+			int rescueNum = StageManager.GetInstance().RescueNum;
+			int targetRescueNum = StageManager.GetInstance().TargetRescueNum;
+			this._rescueFromMudLabel.text = rescueNum.ToString() + "/" + targetRescueNum.ToString();
+			this._rescueFromMudFillSprite.fillAmount = 1f - (float)rescueNum * 1f / (float)targetRescueNum;
 			break;
 		}
-		case 9:
+		case StageManager.STAGE_MODE_COLOR_SQE:
 		{
 			int colorSeqCount = StageManager.GetInstance().ColorSeqCount;
 			int targetColorSeqCount = StageManager.GetInstance().TargetColorSeqCount;
@@ -849,29 +849,29 @@ public class GameTopBannerView : MonoBehaviour
 
 	public void UpdateStars(int currentScore)
 	{
-		bool flag = true;
-		bool flag2 = true;
-		bool flag3 = true;
+		bool newStar1 = true;
+		bool newStar2 = true;
+		bool newStar3 = true;
 		this.UpdateTargetObj();
 		if (this._star1.fillAmount >= 1f)
 		{
-			flag = false;
+			newStar1 = false;
 		}
 		if (this._star2.fillAmount >= 1f)
 		{
-			flag2 = false;
+			newStar2 = false;
 		}
 		if (this._star3.fillAmount >= 1f)
 		{
-			flag3 = false;
+			newStar3 = false;
 		}
-		float num;
-		float num2;
-		float num3;
-		StageManager.GetInstance().GetStarsFillAmount(out num, out num2, out num3);
-		this._star1.fillAmount = num;
-		this._star2.fillAmount = num2;
-		this._star3.fillAmount = num3;
+		float star1Fill;
+		float star2Fill;
+		float star3Fill;
+		StageManager.GetInstance().GetStarsFillAmount(out star1Fill, out star2Fill, out star3Fill);
+		this._star1.fillAmount = star1Fill;
+		this._star2.fillAmount = star2Fill;
+		this._star3.fillAmount = star3Fill;
 		this._scoreSLider.fillAmount = 1f * (float)currentScore / (float)StageManager.GetInstance().TargetScore;
 		if (this._scoreSLider.fillAmount < 0f)
 		{
@@ -881,49 +881,49 @@ public class GameTopBannerView : MonoBehaviour
 		this._scoreFill.fillAmount = 1f * (float)currentScore / (float)StageManager.GetInstance().TargetScore;
 		if (this._star1.fillAmount < 1f)
 		{
-			flag = false;
+			newStar1 = false;
 		}
 		if (this._star2.fillAmount < 1f)
 		{
-			flag2 = false;
+			newStar2 = false;
 		}
 		if (this._star3.fillAmount < 1f)
 		{
-			flag3 = false;
+			newStar3 = false;
 		}
-		if (flag)
+		if (newStar1)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
-			gameObject.transform.parent = this._star1.transform.parent;
-			gameObject.transform.localScale = new Vector3(this._star1.transform.localScale.x, this._star1.transform.localScale.y, this._star1.transform.localScale.z);
-			gameObject.transform.localPosition = new Vector3(this._star1.transform.localPosition.x, this._star1.transform.localPosition.y, this._star1.transform.localPosition.z - 0.1f);
-			MusicManager.GetInstance().PlaySE(7, 100, 2);
+			GameObject starScaleOut = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
+			starScaleOut.transform.parent = this._star1.transform.parent;
+			starScaleOut.transform.localScale = new Vector3(this._star1.transform.localScale.x, this._star1.transform.localScale.y, this._star1.transform.localScale.z);
+			starScaleOut.transform.localPosition = new Vector3(this._star1.transform.localPosition.x, this._star1.transform.localPosition.y, this._star1.transform.localPosition.z - 0.1f);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAR_FILL, 100, 2);
 		}
-		if (flag2)
+		if (newStar2)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
-			gameObject.transform.parent = this._star2.transform.parent;
-			gameObject.transform.localScale = new Vector3(this._star2.transform.localScale.x, this._star2.transform.localScale.y, this._star2.transform.localScale.z);
-			gameObject.transform.localPosition = new Vector3(this._star2.transform.localPosition.x, this._star2.transform.localPosition.y, this._star2.transform.localPosition.z - 0.1f);
-			MusicManager.GetInstance().PlaySE(7, 100, 2);
+			GameObject starScaleOut = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
+			starScaleOut.transform.parent = this._star2.transform.parent;
+			starScaleOut.transform.localScale = new Vector3(this._star2.transform.localScale.x, this._star2.transform.localScale.y, this._star2.transform.localScale.z);
+			starScaleOut.transform.localPosition = new Vector3(this._star2.transform.localPosition.x, this._star2.transform.localPosition.y, this._star2.transform.localPosition.z - 0.1f);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAR_FILL, 100, 2);
 		}
-		if (flag3)
+		if (newStar3)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
-			gameObject.transform.parent = this._star3.transform.parent;
-			gameObject.transform.localScale = new Vector3(this._star3.transform.localScale.x, this._star3.transform.localScale.y, this._star3.transform.localScale.z);
-			gameObject.transform.localPosition = new Vector3(this._star3.transform.localPosition.x, this._star3.transform.localPosition.y, this._star3.transform.localPosition.z - 0.1f);
-			MusicManager.GetInstance().PlaySE(7, 100, 2);
+			GameObject starScaleOut = UnityEngine.Object.Instantiate(GameEngine.GetInstance().starScaleOutPrefab) as GameObject;
+			starScaleOut.transform.parent = this._star3.transform.parent;
+			starScaleOut.transform.localScale = new Vector3(this._star3.transform.localScale.x, this._star3.transform.localScale.y, this._star3.transform.localScale.z);
+			starScaleOut.transform.localPosition = new Vector3(this._star3.transform.localPosition.x, this._star3.transform.localPosition.y, this._star3.transform.localPosition.z - 0.1f);
+			MusicManager.GetInstance().PlaySE(MusicManager.SE_CLIP_STAR_FILL, 100, 2);
 		}
-		this._starFillBar.fillAmount = this._star1.fillAmount * 0.559f + this._star2.fillAmount * 0.259f + this._star3.fillAmount * 0.18199998f;
+		this._starFillBar.fillAmount = this._star1.fillAmount * STAR1_POS_PERCENT + this._star2.fillAmount * (STAR2_POS_PERCENT - STAR1_POS_PERCENT) + this._star3.fillAmount * (STAR3_POS_PERCENT - STAR2_POS_PERCENT);
 	}
 
 	public void UpdateMoves()
 	{
 		this._movesLabel.text = StageManager.GetInstance().StageMoves.ToString();
-		GameObject gameObject = UnityEngine.Object.Instantiate(GameEngine.GetInstance().whiteSquareScaleOutPrefab) as GameObject;
-		gameObject.transform.parent = this._movesLabel.transform.parent;
-		gameObject.transform.localScale = new Vector3(100f, 120f, 1f);
-		gameObject.transform.localPosition = new Vector3(this._movesLabel.transform.localPosition.x, this._movesLabel.transform.localPosition.y, this._movesLabel.transform.localPosition.z - 0.1f);
+		GameObject squareScaleOut = UnityEngine.Object.Instantiate(GameEngine.GetInstance().whiteSquareScaleOutPrefab) as GameObject;
+		squareScaleOut.transform.parent = this._movesLabel.transform.parent;
+		squareScaleOut.transform.localScale = new Vector3(100f, 120f, 1f);
+		squareScaleOut.transform.localPosition = new Vector3(this._movesLabel.transform.localPosition.x, this._movesLabel.transform.localPosition.y, this._movesLabel.transform.localPosition.z - 0.1f);
 	}
 }

@@ -22,14 +22,14 @@ public class JMDailyBonusItemScript : MonoBehaviour
 
 	private void Start()
 	{
-		this._amountLabel = (((Transform)base.transform.FindChild("Amount-Label")).GetComponent(typeof(UILabel)) as UILabel);
-		this._bgSprite = (((Transform)base.transform.FindChild("background")).GetComponent(typeof(UISprite)) as UISprite);
-		this._dayLabel = (((Transform)base.transform.FindChild("day-Label")).GetComponent(typeof(UILabel)) as UILabel);
-		this._buttonSprite = (((Transform)base.transform.FindChild("buttonBg")).GetComponent(typeof(UISprite)) as UISprite);
-		this._iconSprite = (((Transform)base.transform.FindChild("icon")).GetComponent(typeof(UISprite)) as UISprite);
-		this._buttonTextLabel = (((Transform)base.transform.FindChild("buttonText")).GetComponent(typeof(UILabel)) as UILabel);
-		this._handSprite = (((Transform)base.transform.FindChild("hand")).GetComponent(typeof(UISprite)) as UISprite);
-		this._claimSprite = (((Transform)base.transform.FindChild("claimed")).GetComponent(typeof(UISprite)) as UISprite);
+		this._amountLabel = (base.transform.FindChild("Amount-Label").GetComponent(typeof(UILabel)) as UILabel);
+		this._bgSprite = (base.transform.FindChild("background").GetComponent(typeof(UISprite)) as UISprite);
+		this._dayLabel = (base.transform.FindChild("day-Label").GetComponent(typeof(UILabel)) as UILabel);
+		this._buttonSprite = (base.transform.FindChild("buttonBg").GetComponent(typeof(UISprite)) as UISprite);
+		this._iconSprite = (base.transform.FindChild("icon").GetComponent(typeof(UISprite)) as UISprite);
+		this._buttonTextLabel = (base.transform.FindChild("buttonText").GetComponent(typeof(UILabel)) as UILabel);
+		this._handSprite = (base.transform.FindChild("hand").GetComponent(typeof(UISprite)) as UISprite);
+		this._claimSprite = (base.transform.FindChild("claimed").GetComponent(typeof(UISprite)) as UISprite);
 		this.itemIndex = int.Parse(base.name.Substring(4));
 		this.UpdateStatus();
 	}
@@ -44,14 +44,14 @@ public class JMDailyBonusItemScript : MonoBehaviour
 		int bonusItemStatus = DailyBonusManager.GetInstance().GetBonusItemStatus(this.itemIndex);
 		switch (bonusItemStatus)
 		{
-		case 0:
+		case DailyBonusManager.BONUS_ITEM_STATUS_UNCHECK:
 			this._buttonSprite.gameObject.active = false;
 			this._bgSprite.color = new Color(1f, 1f, 1f, 1f);
 			this._buttonTextLabel.alpha = 0f;
 			this._handSprite.alpha = 0f;
 			this._claimSprite.alpha = 0f;
 			break;
-		case 1:
+		case DailyBonusManager.BONUS_ITEM_STATUS_CHECKED:
 			this._buttonSprite.gameObject.active = false;
 			this._bgSprite.color = new Color(1f, 1f, 1f, 0.8f);
 			this._buttonTextLabel.alpha = 0f;
@@ -59,7 +59,7 @@ public class JMDailyBonusItemScript : MonoBehaviour
 			this._claimSprite.alpha = 1f;
 			break;
 		default:
-			if (bonusItemStatus == 2)
+			if (bonusItemStatus == DailyBonusManager.BONUS_ITEM_STATUS_CAN_CHECK)
 			{
 				this._buttonSprite.gameObject.active = true;
 				this._bgSprite.color = new Color(1f, 1f, 1f, 1f);
