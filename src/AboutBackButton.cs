@@ -4,6 +4,6 @@ public class AboutBackButton:MonoBehaviour
 {		
 	void OnClick()
 	{
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(View.MAIN);
 	}
 }

@@ -13,7 +13,7 @@ public class ContinueBackButton : MonoBehaviour {
 	}
 	
 	void OnClick(){
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(View.MAIN);
 	
 	}
 }

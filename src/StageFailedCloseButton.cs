@@ -12,7 +12,7 @@ public class StageFailedCloseButton : MonoBehaviour
 		MusicManager.GetInstance().PlayButtonClickSound();
 		MessageWindow.GetInstance().StageFailedClose();
 		GameEngine.GetInstance().GameDestroy();
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(View.MAIN);
 		MainView.GetInstance().HideStageView();
 	}
 }

@@ -20,7 +20,7 @@ public class StageReplayButton : MonoBehaviour {
 		//更新关卡提示窗
 		StageDescPanel.GetInstance().PanelPreload();
 		StageTargetObj.GetInstance().UpdateTarget();
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(View.MAIN);
 		MainView.GetInstance().ShowStageView();
 	}
 }

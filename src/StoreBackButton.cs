@@ -12,6 +12,6 @@ public class StoreBackButton : MonoBehaviour {
 	
 	}
 	void OnClick(){
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(View.MAIN);
 	}
 }

@@ -60,7 +60,7 @@ public class UIManager : MonoBehaviour
 	IEnumerator ShowHomeView()
 	{
 		yield return null;
-		ShowView(1);
+		ShowView(View.MAIN);
 	}
 
 	public Camera GetCamera()
